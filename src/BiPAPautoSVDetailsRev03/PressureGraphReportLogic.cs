@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using CalveLin.ActiveReports.Therapy.BL;
-using CalveLin.ActiveReports.Therapy.Common;
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V3;
 using CalveLin.TherapyDataContainers.PSTD.V6;
-using CalveLin.TherapyDataContainers.Utilities.Settings;
 using C1.Win.C1Chart;
 
 namespace CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails

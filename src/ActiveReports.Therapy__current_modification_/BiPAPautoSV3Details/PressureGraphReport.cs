@@ -11,8 +11,6 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
     using DataEngine = CalveLin.TherapyDataContainers.Utilities;
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.SectionReportModel;
-    using CalveLin.ActiveReports.Common.GraphDataProcessing;
-    using CalveLin.ActiveReports.Common.GraphicsControls;
     using CalveLin.ActiveReports.Common.Workarounds;
     using Properties = CalveLin.ActiveReports.Therapy.Properties;
     #endregion

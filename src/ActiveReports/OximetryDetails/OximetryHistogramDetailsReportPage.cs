@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using CalveLin.ActiveReports.WinControls.Common;
 
 namespace CalveLin.ActiveReports.Therapy.OximetryDetails;
 /// <summary>

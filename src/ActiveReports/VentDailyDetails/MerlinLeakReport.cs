@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
-using CalveLin.ActiveReports.Common.Utilities;
 
 using CalveLin.ActiveReports.Common;
-using CalveLin.ActiveReports.Common.Base;
-using CalveLin.ActiveReports.Common.Decorators;
 
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.Utilities;
-using GrapeCity.ActiveReports.Extensibility.Rendering;
-using GrapeCity.ActiveReports.Extensibility.Rendering.Components;
 using C1.Win.C1Chart;
 using Encore.Logger;
 using CalveLin.ActiveReports.DataContainers;
@@ -17,7 +12,6 @@ using CalveLin.ActiveReports.WinControls;
 using Encore.Exception;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
-using GrapeCity.ActiveReports.Rendering;
 
 
 namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
@@ -356,7 +350,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
             // Graphic Control need to be disposed specifically.
             if (disposing)
             {
-                Workarounds.ActiveReports3Workarounds.CleanupCustomControl(this.ctGraph);
+                CalveLin.ActiveReports.Common.Workarounds.ActiveReports3Workarounds.CleanupCustomControl(this.ctGraph);
                 if (this.components != null)
                 {
                     this.components.Dispose();

@@ -8,7 +8,6 @@ using GrapeCity.ActiveReports.SectionReportModel;
 
 using CalveLin.ActiveReports.Common;
 using CalveLin.ActiveReports.DataContainers;
-using CalveLin.ActiveReports.Interaction;
 
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.Utilities;

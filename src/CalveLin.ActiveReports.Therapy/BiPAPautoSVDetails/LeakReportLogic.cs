@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CalveLin.ActiveReports.HypoventilationReport.BL;
-using CalveLin.TherapyDataContainers.PTD.V2.Parser;
 
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.BL;
@@ -11,7 +9,6 @@ using CalveLin.TherapyDataContainers.PSTD.V3;
 using CalveLin.TherapyDataContainers.PSTD.V4;
 using CalveLin.TherapyDataContainers.PSTD.V5;
 using CalveLin.TherapyDataContainers.PSTD.V6;
-using CalveLin.TherapyDataContainers.PSTD.V7;
 using CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails;
 using C1.Win.C1Chart;
 using System.Collections;

@@ -57,7 +57,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
    this.textAverageLeak.Value = reportLogic.AverageLeak < 0 ? 0d : reportLogic.AverageLeak;   
    this.textLargeLeak.Value = reportLogic.LargeLeak;
    this.textLargeLeakPercent.Text = string.Format(Properties.Resources.PercentOfNight, Math.Round(reportLogic.LargeLeakPercent, 2).ToString());
-   this.lblAverageLeak.Text = (reportLogic.LeaksDisplayedInReport == Obtedex.ActiveReports.DataContainers.LeakDisplayed.Total) ? 
+   this.lblAverageLeak.Text = (reportLogic.LeaksDisplayedInReport == LeakDisplayed.Total) ? 
     Properties.Resources.AverageTotalLeak : 
     Properties.Resources.AverageUnintentionalLeak;
   }

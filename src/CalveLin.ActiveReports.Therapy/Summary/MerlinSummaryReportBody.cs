@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using CalveLin.ActiveReports.DataContainers;
-using CalveLin.ActiveReports.Interaction;
 using CalveLin.ActiveReports.Therapy.BL;
 using CalveLin.ActiveReports.Therapy.Properties;
 using CalveLin.TherapyDataContainers;

@@ -10,7 +10,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.SectionReportModel;
     using C1.Win.C1Chart;
-    using C1.Win.C1Chart.Extended;
 
     internal class FlowLimitationIndexReport : SectionReport, IComponentHeight, IGraphComponent
     {

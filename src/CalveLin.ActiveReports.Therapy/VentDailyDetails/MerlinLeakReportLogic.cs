@@ -11,7 +11,6 @@ using CalveLin.ActiveReports.SeriesMenuChart;
 using CalveLin.ActiveReports.Therapy;
 using CalveLin.ActiveReports.Therapy.BL;
 using C1.Win.C1Chart;
-using CalveLin.ActiveReports.Therapy.PSTD.V3;
 
 namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
 {
@@ -151,7 +150,6 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
             List<RelativeTimeData> leakDataList;
             List<C1.Win.C1Chart.ChartDataSeries> chartDataSeries = new List<ChartDataSeries>();
             bool splitSessionPass = true;
-            IList<GroupSessionWithQSeries> sessionsData = this.RDL.Session.GetTrendTimeInLargeLeak();
             TimeWeightedValue timeWeightedValue = new TimeWeightedValue();
             if (sessions != null)
             {

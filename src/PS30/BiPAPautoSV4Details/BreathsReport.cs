@@ -8,7 +8,6 @@ using CalveLin.ActiveReports.Common;
 using CalveLin.ActiveReports.Common.Workarounds;
 
 using CalveLin.TherapyDataContainers.Base;
-using CalveLin.TherapyDataContainers.DataParsing;
 using CalveLin.TherapyDataContainers.PTD;
 
 using CalveLin.ActiveReports.Therapy.Properties;

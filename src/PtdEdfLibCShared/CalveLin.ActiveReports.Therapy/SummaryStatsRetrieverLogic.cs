@@ -6,7 +6,6 @@ namespace CalveLin.ActiveReports.Therapy
     using CalveLin.TherapyDataContainers;
     using CalveLin.TherapyDataContainers.Base;
     using CalveLin.TherapyDataContainers.DataParsing.Common;
-    using CalveLin.TherapyDataContainers.DataParsing.Common.SettingMap;
 
     /// <summary>
     /// This class creates the Summary Statistics Dictionary with statistics needed for the summary page and the chart logic

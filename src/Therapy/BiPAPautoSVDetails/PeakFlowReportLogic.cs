@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using C1.Win.C1Chart;
 using CalveLin.ActiveReports.Therapy.BL;
-using CalveLin.ActiveReports.Therapy.Common;
 using CalveLin.TherapyDataContainers.PSTD.V3;
 using CalveLin.TherapyDataContainers.PSTD.V6;
 using RelativeTimeData = CalveLin.TherapyDataContainers.PSTD.RelativeTimeData;

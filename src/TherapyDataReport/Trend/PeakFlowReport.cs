@@ -2,7 +2,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
 {
     using System;
     using C1.Win.C1Chart;
-    using CalveLin.ActiveReports.Interaction;
     using CalveLin.ActiveReports.Therapy.Properties;
     using CalveLin.ActiveReports.Common.Workarounds;
 

@@ -4,7 +4,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
     using System.Collections.Generic;
     using C1.Win.C1Chart;
     using CalveLin.ActiveReports.DataContainers;
-    using CalveLin.ActiveReports.DataContainers.DataSets;
     using CalveLin.ActiveReports.Therapy.Properties;
 
     internal class PeakFlowReportLogic : TherapyDataReportLogic

@@ -4,7 +4,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
     using System.Collections.Generic;
     using C1.Win.C1Chart;
     using CalveLin.ActiveReports.DataContainers;
-    using Encore.Utilities.Assertions;
 
     /// <summary>
     /// Provides the data for the Percentage Of Night In CSR graph.

@@ -1,7 +1,5 @@
 using CalveLin.ActiveReports.DataContainers;
-using CalveLin.ActiveReports.WinControls.Settings;
 using CalveLin.TherapyDataContainers;
-using CalveLin.TherapyDataContainers.DataParsing.Common.Utilities;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V5;
 using CalveLin.TherapyDataContainers.PSTD.V6;

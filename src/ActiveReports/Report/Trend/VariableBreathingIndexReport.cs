@@ -9,7 +9,6 @@ using GrapeCity.ActiveReports.SectionReportModel;
 using CalveLin.ActiveReports.Common.Workarounds;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.Properties;
-using CalveLin.ActiveReports.WinControls.TrendGraph;
 using CalveLin.TherapyDataContainers;
 using C1.Win.C1Chart;
 using Font = System.Drawing.Font;

@@ -8,6 +8,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
     using C1.Win.C1Chart;
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.SectionReportModel;
+    using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
 
     using CalveLin.ActiveReports.Common.Workarounds;
 

@@ -1,6 +1,4 @@
 namespace CalveLin.ActiveReports.Therapy.Trend {
-    using GrapeCity.ActiveReports.Extensibility.Rendering;
-    using GrapeCity.ActiveReports.Rendering.IO;
     using GrapeCity.ActiveReports.SectionReportModel;
     using CalveLin.ActiveReports.Common.Workarounds;
     using System;

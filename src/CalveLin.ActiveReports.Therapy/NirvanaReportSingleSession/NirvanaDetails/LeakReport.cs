@@ -9,7 +9,6 @@ using CalveLin.ActiveReports.Common.Workarounds;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.NirvanaDetails;
 using CalveLin.ActiveReports.Therapy.Properties;
-using CalveLin.TherapyDataContainers.Base.SummaryEvents;
 using System.Windows.Forms;
 
 namespace CalveLin.ActiveReports.Therapy.NirvanaDetails {

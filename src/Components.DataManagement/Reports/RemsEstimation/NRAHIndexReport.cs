@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GrapeCity.ActiveReports;
-using CalveLin.ActiveReports.Common.Extensions;
 using CalveLin.ActiveReports.Common.Workarounds;
 using DDCssLib;
 

@@ -5,12 +5,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails
     using System.ComponentModel;
     using System.Drawing;
     using GrapeCity.ActiveReports;
-    using GrapeCity.ActiveReports.Data;
-    using GrapeCity.ActiveReports.Data.SqlDBUtils;
     using GrapeCity.ActiveReports.Document;
-    using GrapeCity.ActiveReports.Drawing;
-    using GrapeCity.ActiveReports.PageReportModel;
-    using GrapeCity.ActiveReports.Rendering.Printing;
     using GrapeCity.ActiveReports.SectionReportModel;
     using System.Windows.Forms;
     using Common.Workarounds;

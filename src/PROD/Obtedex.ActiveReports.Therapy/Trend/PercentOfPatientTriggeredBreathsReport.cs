@@ -8,7 +8,6 @@ using C1.Win.C1Chart;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Controls;
 using GrapeCity.ActiveReports.Document;
-using GrapeCity.ActiveReports.Extensibility;
 using GrapeCity.ActiveReports.SectionReportModel;
 
 using CalveLin.ActiveReports.DataContainers;

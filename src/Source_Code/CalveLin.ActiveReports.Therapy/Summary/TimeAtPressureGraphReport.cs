@@ -7,7 +7,6 @@ namespace CalveLin.ActiveReports.Therapy.Summary
     using Properties;
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.SectionReportModel;
-    using GrapeCity.ActiveReports.SectionReportModel.TableModel;
     using global::C1.Win.C1Chart;
 
     /// <summary>

@@ -10,7 +10,6 @@ namespace CalveLin.ActiveReports.Therapy.HeaderPage
     using GrapeCity.ActiveReports.SectionReportModel;
     using DDCssLib;
     using CalveLin.ActiveReports.Therapy.Properties;
-    using CalveLin.ActiveReports.Interaction;
     using CalveLin.ActiveReports.Common.Workarounds;
 
     /// <summary>

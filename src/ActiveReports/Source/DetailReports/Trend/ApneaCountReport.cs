@@ -1,4 +1,3 @@
-using CalveLin.ActiveReports.Trend;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using System;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using CalveLin.ActiveReports.Common.Workarounds;
 using CalveLin.ActiveReports.Therapy.Properties;
 using CalveLin.ActiveReports.WinControls;
-using CalveLin.ActiveReports.Interaction.ExceptionHandling;
 using C1.Win.C1Chart;
 
 namespace CalveLin.ActiveReports.Therapy.Trend

@@ -9,7 +9,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
 
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.Document;
-    using GrapeCity.ActiveReports.Extensibility;
     using GrapeCity.ActiveReports.SectionReportModel;
 
     using CalveLin.ActiveReports.Common.Workarounds;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
-using CalveLin.Common;
 
 namespace CalveLin.ActiveReports.Therapy.DailyDetails
 {

@@ -3,13 +3,11 @@
 using System;
 using System.Collections.Generic;
 using C1.Win.C1Chart;
-using GrapeCity.ActiveReports.Expressions;
 using CalveLin.ActiveReports.Therapy.BL;
 using CalveLin.TherapyDataContainers.PSTD.V6;
 using System.Drawing;
 using CalveLin.TherapyDataContainers.PSTD.V3;
 using CalveLin.TherapyDataContainers.PSTD;
-using CalveLin.ActiveReports.DataContainers.PSTD;
 using CalveLin.TherapyDataContainers.Base;
 #endregion
 

@@ -6,7 +6,6 @@ namespace CalveLin.ActiveReports.Therapy.Trend
     using System.Drawing;
     using C1.Win.C1Chart;
     using GrapeCity.ActiveReports;
-    using CalveLin.ActiveReports.Common;
     using CalveLin.ActiveReports.Common.Workarounds;
     using CalveLin.ActiveReports.Therapy.Properties;
 

@@ -11,11 +11,7 @@ using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V5;
 using CalveLin.TherapyDataContainers.DataParsing.Common;
 
-using CalveLin.ActiveReports.Common.Interfaces;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.ActiveReports.Common.Watchdog;
-using CalveLin.ActiveReports.Common.Utilities;
-using CalveLin.ActiveReports.Exceptions;
 using CalveLin.ActiveReports.DataContainers;
 
 namespace CalveLin.ActiveReports.Therapy.Trend

@@ -12,9 +12,6 @@ using C1.Win.C1Chart;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.DataParsing.Common;
 
-using CalveLin.ActiveReports.Common.Watchdog;
-using CalveLin.ActiveReports.Common.Utilities;
-using CalveLin.ActiveReports.Common.Interfaces;
 
 // for ActiveReports Pro fix
 using CalveLin.ActiveReports.Common.Workarounds;

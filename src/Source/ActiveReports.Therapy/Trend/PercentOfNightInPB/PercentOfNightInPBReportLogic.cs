@@ -9,11 +9,7 @@ using C1.Win.C1Chart;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.DataParsing.Common;
 
-using CalveLin.ActiveReports.Common.Interfaces;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.ActiveReports.Common.Watchdog;
-using CalveLin.ActiveReports.Common.Utilities;
-using CalveLin.ActiveReports.Exceptions;
 using CalveLin.ActiveReports.DataContainers;
 
 namespace CalveLin.ActiveReports.Therapy.Trend

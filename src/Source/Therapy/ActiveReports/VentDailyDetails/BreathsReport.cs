@@ -4,6 +4,7 @@ using System.ComponentModel;
 
 using C1.Win.C1Chart;
 using GrapeCity.ActiveReports.SectionReportModel;
+using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
 using CalveLin.ActiveReports.Common.Workarounds;
 using GrapeCity.ActiveReports;
 using DDCssLib;

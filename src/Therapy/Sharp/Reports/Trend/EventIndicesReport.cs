@@ -1,6 +1,7 @@
 using C1.Win.C1Chart;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
+using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
 using CalveLin.ActiveReports.Common.Workarounds;
 using CalveLin.ActiveReports.Therapy.Patient;
 using CalveLin.ActiveReports.Therapy.Properties;

@@ -1,11 +1,6 @@
 using System;
 using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Interfaces.Document;
-using GrapeCity.ActiveReports.Interfaces.Section;
-using GrapeCity.ActiveReports.Interfaces.SectionReportModel;
 using GrapeCity.ActiveReports.SectionReportModel;
-using GrapeCity.ActiveReports.Extensibility;
-using GrapeCity.ActiveReports.Extensibility.VisualElements;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.Properties;
 using CalveLin.TherapyDataContainers;

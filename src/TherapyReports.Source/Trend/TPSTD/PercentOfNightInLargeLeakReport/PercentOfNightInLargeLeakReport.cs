@@ -5,7 +5,6 @@ using GrapeCity.ActiveReports;
 using C1.Win.C1Chart;
 using System.Drawing;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.TherapyDataContainers.Utilities.UnitConversion;
 using resources = CalveLin.ActiveReports.Therapy.Properties.Resources;
 
 namespace CalveLin.ActiveReports.Therapy.Trend

@@ -7,7 +7,7 @@ using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V6;
 using CalveLin.TherapyDataContainers.PTD;
-using CalveLin.TherapyDataContainers.PTD.V5;
+using CalveLin.TherapyDataContainers.Base;
 using CalveLin.ActiveReports.Therapy.Utilities;
 using CalveLin.ActiveReports.DataContainers;
 

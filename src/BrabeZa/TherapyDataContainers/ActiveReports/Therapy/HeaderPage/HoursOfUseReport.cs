@@ -9,7 +9,6 @@ using GrapeCity.ActiveReports.SectionReportModel;
 using Encore.Logger;
 using Encore.Utilities;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.ActiveReports.Interaction;
 
 namespace CalveLin.ActiveReports.Therapy.HeaderPage
 {

@@ -9,7 +9,6 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
     using C1.Win.C1Chart;
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.Document.Section;
-    using GrapeCity.ActiveReports.Extensibility.Converters;
     using GrapeCity.ActiveReports.SectionReportModel;
 
     using CalveLin.ActiveReports.Common.Workarounds;

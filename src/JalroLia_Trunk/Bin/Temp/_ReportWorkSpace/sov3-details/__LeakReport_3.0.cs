@@ -12,7 +12,6 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details {
 	using CalveLin.ActiveReports.Therapy.BL;
     using CalveLin.ActiveReports.Therapy.Properties;
     using CalveLin.ActiveReports.WinControls;
-    using CalveLin.ActiveReports.Therapy.Common;
     using CalveLin.TherapyDataContainers.PSTD;
     using CalveLin.TherapyDataContainers.PSTD.V3;
     using C1.Win.C1Chart;

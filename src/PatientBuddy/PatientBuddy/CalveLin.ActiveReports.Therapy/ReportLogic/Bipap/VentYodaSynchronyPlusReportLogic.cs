@@ -7,7 +7,6 @@ using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V5;
 using CalveLin.TherapyDataContainers.PSTD.V6;
 using CalveLin.TherapyDataContainers.PTD;
-using DataModeSource = CalveLin.TherapyDataContainers.Base.DataModeSource;
 using DeviceDataSource = CalveLin.TherapyDataContainers.Base.DeviceDataSource;
 
 namespace CalveLin.ActiveReports.Therapy

@@ -5,10 +5,9 @@ using System.Collections.Generic;
 using C1.Win.C1Chart;
 using DDCssLib;
 using CalveLin.ActiveReports.Common;
-using GrapeCity.ActiveReports.Common;
+using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using GrapeCity.ActiveReports.SectionReportModel;
-using GrapeCity.ActiveReports.SectionReportModel.TableModel.RowColumn;
 using CalveLin.ActiveReports.Common.Workarounds;
 using System.Drawing;
 

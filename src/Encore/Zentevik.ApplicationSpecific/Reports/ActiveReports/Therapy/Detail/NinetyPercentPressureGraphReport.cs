@@ -4,7 +4,6 @@ using GrapeCity.ActiveReports;
 using CalveLin.ActiveReports.Common.Workarounds;
 using CalveLin.ActiveReports.Therapy.HeaderPage;
 using CalveLin.ActiveReports.Therapy.Properties;
-using CalveLin.ActiveReports.WinControls.WinComCtls;
 
 namespace CalveLin.ActiveReports.Therapy.HeaderPage
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using C1.Win.C1Chart;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
+using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
 using StyleSheetRule = DDCssLib.StyleSheetRule;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

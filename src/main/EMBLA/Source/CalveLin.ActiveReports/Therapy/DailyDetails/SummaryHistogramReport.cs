@@ -617,12 +617,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
             this.Sections.Add(this.groupFooter2);
             this.Sections.Add(this.groupFooter1);
             this.Sections.Add(this.SummaryHistogramFooter);
-            this.StyleSheet.Add(new GrapeCity.ActiveReports.DDCssLib.StyleSheetRule("font-family: Arial; font-style: normal; text-decoration: none; font-weight: normal; font-" +
+            this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Arial; font-style: normal; text-decoration: none; font-weight: normal; font-" +
                         "size: 10pt; color: Black; ", "Normal"));
-            this.StyleSheet.Add(new GrapeCity.ActiveReports.DDCssLib.StyleSheetRule("font-size: 16pt; font-weight: bold; ", "Heading1", "Normal"));
-            this.StyleSheet.Add(new GrapeCity.ActiveReports.DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style:" +
+            this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 16pt; font-weight: bold; ", "Heading1", "Normal"));
+            this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-family: Times New Roman; font-size: 14pt; font-weight: bold; font-style:" +
                         " italic; ", "Heading2", "Normal"));
-            this.StyleSheet.Add(new GrapeCity.ActiveReports.DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold; ", "Heading3", "Normal"));
+            this.StyleSheet.Add(new DDCssLib.StyleSheetRule("font-size: 13pt; font-weight: bold; ", "Heading3", "Normal"));
             this.ReportStart += new System.EventHandler(this.SummaryHistogramReport_ReportStart);
             ((System.ComponentModel.ISupportInitialize)(this.label1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fldSummaryDateSpan)).EndInit();

@@ -9,7 +9,6 @@ using C1.Win.C1Chart;
 
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.WinControls;
-using CalveLin.ActiveReports.WinControls.Extensions;
 using RDL = CalveLin.TherapyDataContainers.PSTD;
 
 namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details

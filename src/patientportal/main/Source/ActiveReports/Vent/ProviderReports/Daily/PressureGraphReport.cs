@@ -7,8 +7,8 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
     using System.ComponentModel;
     using System.Drawing;
     using GrapeCity.ActiveReports.SectionReportModel;
+    using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
     using CalveLin.ActiveReports.Common;
-    using CalveLin.ActiveReports.Common.Interactivity.Vent;
     using CalveLin.ActiveReports.Common.Workarounds;
     using CalveLin.ActiveReports.Therapy.Properties;
     using CalveLin.TherapyDataContainers;

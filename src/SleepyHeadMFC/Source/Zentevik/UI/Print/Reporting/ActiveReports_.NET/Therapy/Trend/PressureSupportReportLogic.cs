@@ -9,8 +9,6 @@ using C1.Win.C1Chart;
 using Encore.Utilities;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.Properties;
-using CalveLin.TherapyDataContainers.DataInterfaces;
-using CalveLin.TherapyDataContainers.SharedEnums;
 using Encore.Exception;
 
 namespace CalveLin.ActiveReports.Therapy.Trend
