@@ -37,7 +37,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
         {
             get
             {
-                return GetValue<float>(startDate, RDL.Day.GetAvgMinuteVent());
+                return GetValue(startDate, RDL.Day.GetAvgMinuteVent());
             }
         }
         public TimeSpan TotalDuration

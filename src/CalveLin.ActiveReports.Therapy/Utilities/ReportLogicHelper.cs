@@ -35,7 +35,7 @@ namespace CalveLin.ActiveReports.Therapy.Utilities
                         }
                         else
                         {
-                            rtd = new RelativeTimeData(currentRelativeTime, ((RelativeTimeDataV3)relativeTimeDataList[i]).RelativeTime - currentRelativeTime, ((RelativeTimeDataV3)relativeTimeDataList[i - 1]).Value, ((RelativeTimeDataV3)relativeTimeDataList[i - 1]).LocationLogged);
+                            rtd = new RelativeTimeDataV3(currentRelativeTime, ((RelativeTimeDataV3)relativeTimeDataList[i]).RelativeTime - currentRelativeTime, ((RelativeTimeDataV3)relativeTimeDataList[i - 1]).Value, ((RelativeTimeDataV3)relativeTimeDataList[i - 1]).LocationLogged);
                             isConnect = TherapyDataHelper.IsRelativeTimeDataWithinConnectDuration(connectors, rtd);
 
                             if (!isConnect)

@@ -35,11 +35,11 @@ namespace CalveLin.ActiveReports.Therapy
             IDictionary<StatisticType, ISummaryStatistic> complianceStats = new Dictionary<StatisticType, ISummaryStatistic>();
             if ((this._therapyDataReportLogic != null) && (this._therapyDataReportLogic.HasData))
             {
-                IDictionary<StatisticType, ISummaryStatistic> statisticGroup = this._therapyDataReportLogic.GetStatisticGroup(StatisticGroup.Compliance);
+                IDictionary<StatisticType, ISummaryStatistic> statisticGroup = this._therapyDataReportLogic.GetStatisticGroup(StatisticGroup.StatisticGroupFixedRange);
                 if (statisticGroup != null)
                 {
                     ISummaryStatistic retrievedStatistic;
-                    if (statisticGroup.TryGetValue(StatisticType.TotalUsageHours, out retrievedStatistic))
+                    if (statisticGroup.TryGetValue(StatisticType.TotalUsageDuration, out retrievedStatistic))
                     {
                         SummaryStatistic<string> tempComplianceHours = new SummaryStatistic<string>(retrievedStatistic.StatisticType);
                         TimeSpan usageHours = (TimeSpan)retrievedStatistic.StatisticValue;
@@ -47,7 +47,7 @@ namespace CalveLin.ActiveReports.Therapy
                         complianceStats.Add(tempComplianceHours.StatisticType, tempComplianceHours);
                     }
 
-                    if (statisticGroup.TryGetValue(StatisticType.AverageUsageHours, out retrievedStatistic))
+                    if (statisticGroup.TryGetValue(StatisticType.AverageUsageDuration, out retrievedStatistic))
                     {
                         SummaryStatistic<string> tempAverageUsageHours = new SummaryStatistic<string>(retrievedStatistic.StatisticType);
                         TimeSpan averageUsageHours = (TimeSpan)retrievedStatistic.StatisticValue;
@@ -55,7 +55,7 @@ namespace CalveLin.ActiveReports.Therapy
                         complianceStats.Add(tempAverageUsageHours.StatisticType, tempAverageUsageHours);
                     }
 
-                    if (statisticGroup.TryGetValue(StatisticType.UsageDaysPercent, out retrievedStatistic))
+                    if (statisticGroup.TryGetValue(StatisticType.UsagePercentage, out retrievedStatistic))
                     {
                         SummaryStatistic<string> tempUsageDaysPercent = new SummaryStatistic<string>(retrievedStatistic.StatisticType);
                         double usageDaysPercent = (double)retrievedStatistic.StatisticValue;

@@ -227,8 +227,8 @@ namespace CalveLin.ActiveReports.Therapy
             string C1DateRange = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.C1Duration);
-                TimeSpan ExcludedDays = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.ExcludedDuration);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.TotalPeriodDays);
+                TimeSpan ExcludedDays = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.DaysExcluded);
 
                 if (ExcludedDays.TotalDays > 0)
                 {
@@ -258,7 +258,7 @@ namespace CalveLin.ActiveReports.Therapy
             string withUsageDays = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.UsageDays);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.DaysUsed);
                 withUsageDays = this.TherapyDataLogic.FormatDuration(totalDuration, Properties.Resources.Days);
             }
             catch (Exception)
@@ -279,7 +279,7 @@ namespace CalveLin.ActiveReports.Therapy
             string withoutUsageDays = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.NonusageDays);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.DaysNonCompliance);
                 withoutUsageDays = this.TherapyDataLogic.FormatDuration(totalDuration, Properties.Resources.Days);
             }
             catch (Exception)
@@ -300,7 +300,7 @@ namespace CalveLin.ActiveReports.Therapy
             string daysGEMinUsage = this.LocalNA;
             try
             {
-                double percentGEMinUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.GEUsage);
+                double percentGEMinUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.UsagePercentageWithMCH);
                 daysGEMinUsage = this.TherapyDataLogic.FormatPercent(percentGEMinUsage, 1);
             }
             catch (Exception)
@@ -321,7 +321,7 @@ namespace CalveLin.ActiveReports.Therapy
             string daysLTMinUsage = this.LocalNA;
             try
             {
-                double percentLTMinUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.LTUsage);
+                double percentLTMinUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.UsagePercentageNormalized);
                 daysLTMinUsage = this.TherapyDataLogic.FormatPercent(percentLTMinUsage, 1);
             }
             catch (Exception)
@@ -342,7 +342,7 @@ namespace CalveLin.ActiveReports.Therapy
             string daysWithUsage = this.LocalNA;
             try
             {
-                double percentWithUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.PercentUsageDays);
+                double percentWithUsage = this.TherapyDataLogic.GetDoubleStatistic(StatisticType.UsagePercentage);
                 daysWithUsage = this.TherapyDataLogic.FormatPercent(percentWithUsage, 1);
             }
             catch (Exception)
@@ -365,12 +365,12 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (TherapyDataLogic.ReportComplianceByBlowerTime)
                 {
-                    TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.BlowerUsage);
+                    TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.TotalBlowerTime);
                     usage = this.TherapyDataLogic.FormatDuration(totalDuration);
                 }
                 else
                 {
-                    TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.BT3);
+                    TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.TotalUsageDuration);
                     usage = this.TherapyDataLogic.FormatDuration(totalDuration);
                 }
 
@@ -393,7 +393,7 @@ namespace CalveLin.ActiveReports.Therapy
             string maxOneDay = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.MaxBlowerUsage);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.MaxUsageDuration);
                 maxOneDay = this.TherapyDataLogic.FormatDuration(totalDuration);
             }
             catch (Exception)
@@ -414,7 +414,7 @@ namespace CalveLin.ActiveReports.Therapy
             string minOneDay = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.MinBlowerUsage);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.MinUsageDuration);
                 minOneDay = this.TherapyDataLogic.FormatDuration(totalDuration);
             }
             catch (Exception)
@@ -435,7 +435,7 @@ namespace CalveLin.ActiveReports.Therapy
             string avgAllDays = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.AvgDayBlowerUsage);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.AverageUsageDuration);
                 avgAllDays = this.TherapyDataLogic.FormatDuration(totalDuration);
             }
             catch (Exception)
@@ -454,7 +454,7 @@ namespace CalveLin.ActiveReports.Therapy
             string usageDaysUsed = this.LocalNA;
             try
             {
-                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.AvgDayBlowerUsageDaysUsed);
+                TimeSpan totalDuration = this.TherapyDataLogic.GetTimeSpanStatistic(StatisticType.AverageUsageWithUsage);
                 usageDaysUsed = this.TherapyDataLogic.FormatDuration(totalDuration);
             }
             catch (Exception)

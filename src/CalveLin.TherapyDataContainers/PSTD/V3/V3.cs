@@ -8,6 +8,14 @@ namespace CalveLin.TherapyDataContainers.PSTD.V3
     /// </summary>
     public class RelativeTimeDataV3 : RelativeTimeData
     {
+        public RelativeTimeDataV3()
+        {
+        }
+
+        public RelativeTimeDataV3(TimeSpan relativeTime, TimeSpan duration, float value, EventLocationWithinSession locationLogged)
+            : base(relativeTime, duration, value, locationLogged)
+        {
+        }
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ namespace CalveLin.ActiveReports.Therapy
 {
     using System;
     using System.Collections.Generic;
-    using BL = CalveLin.ActiveReports.Therapy.BL;
     using DataConstants = CalveLin.ActiveReports.DataContainers;
     using CalveLin.TherapyDataContainers.Base;
     using CalveLin.TherapyDataContainers.PSTD;

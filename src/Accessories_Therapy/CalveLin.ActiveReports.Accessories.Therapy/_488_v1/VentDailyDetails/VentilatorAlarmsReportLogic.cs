@@ -213,7 +213,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
 
                 do
                 {
-                    series1.X.Add(timeRange / TimeSpan.MinutesPerHour);
+                    series1.X.Add(timeRange / AppConstants.MINUTES_PER_HOUR);
                     series1.Y.Add(graph);
                     timeRange = timeRange + 0.33333333333333331;
                 }
@@ -358,21 +358,21 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                         if (splitSessionPass)
                                         {
                                             totalAccumalatedDuration = totalAccumalatedDuration + ((((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[count]).RelativeTime + ((RelativeTimeDataV3)relativeTimeData[count]).Duration) - this.actualStart);
-                                            ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / TimeSpan.MinutesPerHour);
+                                            ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / AppConstants.MINUTES_PER_HOUR);
                                             splitSessionPass = false;
                                         }
                                         else
                                         {
                                             duration1 = (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[count]).RelativeTime + ((RelativeTimeDataV3)relativeTimeData[count]).Duration) - this.actualStart;
                                             totalAccumalatedDuration = totalAccumalatedDuration + (duration1 - totalAccumalatedDuration);
-                                            ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / TimeSpan.MinutesPerHour);
+                                            ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / AppConstants.MINUTES_PER_HOUR);
                                         }
                                     }
                                     else
                                     {
                                         totalDuration = (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[count]).RelativeTime + ((RelativeTimeDataV3)relativeTimeData[count]).Duration) - this.actualStart;
                                         totalAccumalatedDuration = totalAccumalatedDuration + (totalDuration - totalAccumalatedDuration);
-                                        ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / TimeSpan.MinutesPerHour);
+                                        ventSeries.X.Add(totalAccumalatedDuration.TotalMinutes / AppConstants.MINUTES_PER_HOUR);
                                     }
 
                                     if (AlarmsToShow == ShowAlarms.ShowOmnilabAlarms)

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using CalveLin.ActiveReports.DataContainers;
+using Xunit;
+
+namespace CalveLin.ActiveReports.Therapy.Tests
+{
+    /// <summary>
+    /// The CSV export and compliance statistics jobs on example/data/xpap.json (six days, 31 hours of use on five of them,
+    /// one day without use), and the statistic rules of TherapyDataReportLogic they rest on.
+    /// </summary>
+    public class ComplianceStatisticsTests
+    {
+        private static readonly List<TherapyDataCSVExportColumnName> Columns = new List<TherapyDataCSVExportColumnName>
+        {
+            TherapyDataCSVExportColumnName.PatientUUID, TherapyDataCSVExportColumnName.DaysWithDeviceUsage,
+            TherapyDataCSVExportColumnName.CumulativeUsageHours, TherapyDataCSVExportColumnName.AverageUsageDaysUsed,
+            TherapyDataCSVExportColumnName.PercentDaysGEMinUsage, TherapyDataCSVExportColumnName.AverageAHI
+        };
+
+        public ComplianceStatisticsTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        [Fact]
+        public void CsvExportHasTheTotalsOfTheRangeAndOneRowPerDay()
+        {
+            using (var logic = new TherapyDataReportLogic(ExampleData.Settings("xpap")))
+            using (var export = new CSVExport())
+            {
+                Assert.Equal("patient_id,days_with_device_usage,cumulative_usage,average_usage_days_used,Percent_days_GE_X_Hours_usage,average_ahi\r\n",
+                             export.GetHeadersString(Columns, 4));
+                Assert.Equal("XP-1001,5Days,1Day7Hours,6Hours12Minutes,66.7%,N/A\r\n", export.GetRowString(Columns, export.GetAggregateData(logic)));
+
+                List<string> days = export.GetDailyData(logic, ExampleData.SummarizedData("xpap")).Select(d => export.GetRowString(Columns, d)).ToList();
+                Assert.Equal(6, days.Count);
+                Assert.Equal("XP-1001,1,6Hours30Minutes,6Hours30Minutes,100.0%,4.2\r\n", days[0]);
+                Assert.Equal("XP-1001,0,0Seconds,0Seconds,0.0%,N/A\r\n", days[3]);
+            }
+        }
+
+        [Fact]
+        public void ComplianceStatisticsCountTheDaysUsedAndTheAverageUse()
+        {
+            var retriever = new SummaryStatsRetrieverLogic(new TherapyDataReportLogic(ExampleData.Settings("xpap")));
+
+            IDictionary<StatisticType, ISummaryStatistic> stats = retriever.GetComplianceStats();
+            Assert.Equal("1Day7Hours", stats[StatisticType.TotalUsageDuration].StatisticValue);
+            Assert.Equal("5Hours10Minutes", stats[StatisticType.AverageUsageDuration].StatisticValue);
+            Assert.Equal("83.3%", stats[StatisticType.UsagePercentage].StatisticValue);
+        }
+
+        [Fact]
+        public void AveragesAreWeightedByEachDaysUse()
+        {
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            var logic = new TherapyDataReportLogic(settings);
+
+            // (24 * 6.5 + 26.5 * 7.25 + 31 * 3.5 + 22 * 8 + 25.5 * 5.75) / 31 hours
+            Assert.Equal(25.1f, logic.GetTimeWeightedAverage(settings.View.Day.AverageLeak, settings.View.Day.ConnectTimeDuration), 3);
+        }
+
+        [Fact]
+        public void InactiveDaysAreLeftOutOfTheRange()
+        {
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            settings.InactiveDays.Add(new DateTime(2026, 11, 3));
+            IDictionary<StatisticType, ISummaryStatistic> stats = new TherapyDataReportLogic(settings).GetStatisticGroup(StatisticGroup.StatisticGroupFixedRange);
+
+            Assert.Equal(TimeSpan.FromDays(1), stats[StatisticType.DaysExcluded].StatisticValue);
+            Assert.Equal(TimeSpan.FromHours(27.5), stats[StatisticType.TotalUsageDuration].StatisticValue);
+            Assert.Equal(TimeSpan.FromHours(5.5), stats[StatisticType.AverageUsageDuration].StatisticValue);
+        }
+
+        [Fact]
+        public void OnlyDaysReachingTheMinimumComplianceHoursAreCompliant()
+        {
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            settings.MinimumComplianceHours = 6;
+            IDictionary<StatisticType, ISummaryStatistic> stats = new TherapyDataReportLogic(settings).GetStatisticGroup(StatisticGroup.StatisticGroupFixedRange);
+
+            Assert.Equal(TimeSpan.FromDays(3), stats[StatisticType.DaysWithUsageMCH].StatisticValue);
+            Assert.Equal(50d, (double)stats[StatisticType.UsagePercentageWithMCH].StatisticValue, 3);
+        }
+    }
+}
