@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using C1.Win.C1Chart;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy;
+using CalveLin.ActiveReports.Therapy.WaveformReport;
 using CalveLin.TherapyDataContainers.PSTD.V4;
+using GrapeCity.ActiveReports.Document.Section;
 using Newtonsoft.Json.Linq;
 
 namespace TherapyReportExample
@@ -34,7 +39,7 @@ namespace TherapyReportExample
         {
             if (args.Length != 2 || !File.Exists(args[1]))
             {
-                Console.Error.WriteLine("usage: TherapyReportExample.exe csv <file.json>");
+                Console.Error.WriteLine("usage: TherapyReportExample.exe csv|waveform <file.json>");
                 return 2;
             }
 
@@ -43,6 +48,9 @@ namespace TherapyReportExample
             {
                 case "csv":
                     WriteCsv(input.ToObject<TherapyReportSettings>(), input["SummarizedTherapyData"]?.ToObject<PatientSummarizedTherapyDataV4>());
+                    return 0;
+                case "waveform":
+                    WriteWaveform(input.ToObject<WaveformReportSettings>(), (string)input["SoftwareVersion"]);
                     return 0;
                 default:
                     Console.Error.WriteLine("unknown mode: " + args[0]);
@@ -65,6 +73,61 @@ namespace TherapyReportExample
                 {
                     Console.Write(export.GetRowString(CsvColumns, day));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Writes the pages of the waveform report: the header page first, then the flow and pressure pages.
+        /// </summary>
+        internal static void WriteWaveform(WaveformReportSettings settings, string softwareVersion)
+        {
+            using (var report = new WaveFormFlowDataReport(softwareVersion, settings))
+            {
+                report.Run();
+                WritePages(report.Document.Pages);
+            }
+        }
+
+        /// <summary>
+        /// Writes each page's printed items: a text as name and text, a picture with an image as (image), a chart as its series.
+        /// </summary>
+        internal static void WritePages(IList<Page> pages)
+        {
+            for (int i = 0; i < pages.Count; i++)
+            {
+                Console.WriteLine("page " + (i + 1));
+                foreach (PrintedItem item in pages[i].Items)
+                {
+                    var chart = item.Control as C1Chart;
+                    if (chart != null)
+                    {
+                        Console.WriteLine("  " + item.Name + ":");
+                        WriteSeries("Group0", chart.ChartGroups.Group0.ChartData.SeriesList);
+                        WriteSeries("Group1", chart.ChartGroups.Group1.ChartData.SeriesList);
+                    }
+                    else if (item.Text != null)
+                    {
+                        Console.WriteLine("  " + item.Name + ": " + item.Text);
+                    }
+                    else if (item.HasImage)
+                    {
+                        Console.WriteLine("  " + item.Name + ": (image)");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes each series in short form: its point count, its first three points and its last one.
+        /// </summary>
+        private static void WriteSeries(string group, ChartDataSeriesCollection seriesList)
+        {
+            int index = 0;
+            foreach (ChartDataSeries series in seriesList)
+            {
+                var points = Enumerable.Range(0, series.Length).Select(p => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", series.X[p], series.Y[p])).ToList();
+                string shown = points.Count > 4 ? string.Join(" ", points.Take(3)) + " ... " + points.Last() : string.Join(" ", points);
+                Console.WriteLine("    {0}[{1}]: {2} points {3}", group, index++, points.Count, shown);
             }
         }
     }

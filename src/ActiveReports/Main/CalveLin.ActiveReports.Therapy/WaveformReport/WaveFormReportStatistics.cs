@@ -153,6 +153,15 @@ namespace CalveLin.ActiveReports.Therapy.WaveformReport
                             lastSessionInfo = info;
                         }
                         break;
+                    case StatisticGroup.ASV4:
+                    case StatisticGroup.DSVent:
+                        if (info.StartTime > lastSessionInfoDate)
+                        {
+                            lastHeatedTubeSessionInfo = info;
+                            lastSessionInfoDate = info.StartTime;
+                            lastSessionInfo = info;
+                        }
+                        break;
                     default:
                         break;
                 }
