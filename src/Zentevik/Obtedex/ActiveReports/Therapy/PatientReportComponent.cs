@@ -130,10 +130,10 @@ namespace CalveLin.ActiveReports.Therapy.PatientReportComponents
             this.labelTitle.Text = Resources.DeviceUsage;
 
             TimeSpan ts;
-            ts = _houReportLogic.GetTimeSpanStatistic(StatisticType.StatisticHoursTimeSpanAverage);
+            ts = _houReportLogic.GetTimeSpanStatistic(StatisticType.AverageUsageDuration);
             this.textAverage.Text = ts.Hours.ToString() + ":" + ts.Minutes.ToString("00");
             
-            ts = _houReportLogic.GetTimeSpanStatistic(StatisticType.StatisticHoursTimeSpanMaximum);
+            ts = _houReportLogic.GetTimeSpanStatistic(StatisticType.MaxUsageDuration);
             this.textMax.Text = ts.Hours.ToString() + ":" + ts.Minutes.ToString("00");
 
             series = _houReportLogic.ChartData["HoursOfUse"];
