@@ -1074,7 +1074,7 @@ namespace CalveLin.ActiveReports.Therapy
 
             if (AutoSVReportLogic.HasData)
             {
-                components.Add(new BiPapAutoSVSummaryReport(AutoSVReportLogic));
+                components.Add(new AutoSVSettingsReport(AutoSVReportLogic, true));
             }
 
             if (NirvanaAutoCPAPLogic.HasData)

@@ -1373,22 +1373,22 @@ namespace CalveLin.ActiveReports.Therapy.Summary
 
                     this.fldAVAPSEnabledMode.Text = Resources.ResourceManager.GetString("TherapyMode_" + displayMode.ToString());
 
-                    float fMaxIPAP = _reportLogic.GetFloatStatistic(StatisticType.MaxIpap);
+                    float fMaxIPAP = _reportLogic.GetFloatStatistic(StatisticType.MaxIpapPressureSetting);
                     this.fldMaxIPAP.Text = CommonReportUtilityFunctions.FormatAverage(fMaxIPAP, 1);
 
-                    float fMinIPAP = _reportLogic.GetFloatStatistic(StatisticType.MinIpap);
+                    float fMinIPAP = _reportLogic.GetFloatStatistic(StatisticType.MinIpapPressureSetting);
                     this.fldMinIPAP.Text = CommonReportUtilityFunctions.FormatAverage(fMinIPAP, 1);
 
-                    float fAverageEPAP = _reportLogic.GetFloatStatistic(StatisticType.AverageEpap);
+                    float fAverageEPAP = _reportLogic.GetFloatStatistic(StatisticType.EpapPressureSetting);
                     this.fldAVAPSEnabledEPAP.Text = CommonReportUtilityFunctions.FormatAverage(fAverageEPAP, 1);
 
-                    float fAvapsBreathRate = _reportLogic.GetFloatStatistic(StatisticType.AverageAvapsBackupRate);
+                    float fAvapsBreathRate = _reportLogic.GetFloatStatistic(StatisticType.AVAPSRateSetting);
                     this.fldAVAPSRate.Text = CommonReportUtilityFunctions.FormatAverage(fAvapsBreathRate, 1);
 
-                    float fAvapsTargetTidalVolume = _reportLogic.GetFloatStatistic(StatisticType.AverageTargetTidalVolumeSetting);
+                    float fAvapsTargetTidalVolume = _reportLogic.GetFloatStatistic(StatisticType.TargetTidalVolumeSetting);
                     this.fldTargetTidalVolume.Text = CommonReportUtilityFunctions.FormatAverage(fAvapsTargetTidalVolume, 1);
 
-                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AverageTargetBreathingRateSetting);
+                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AssistedBreathRateSetting);
                     this.fldAVAPSEnabledBreathRate.Text = CommonReportUtilityFunctions.GetStringBackUpRateSetting(selected, false);
 
                 }
@@ -1398,28 +1398,28 @@ namespace CalveLin.ActiveReports.Therapy.Summary
 
                     this.fldAvapsAeMode.Text = Resources.ResourceManager.GetString("TherapyMode_" + displayMode.ToString());
 
-                    float fEpapMin = _reportLogic.GetFloatStatistic(StatisticType.EPAPMin);
+                    float fEpapMin = _reportLogic.GetFloatStatistic(StatisticType.MinEpapPressureSetting);
                     this.fldEpapMin.Text = CommonReportUtilityFunctions.FormatAverage(fEpapMin, 1);
 
-                    float fEpapMax = _reportLogic.GetFloatStatistic(StatisticType.EPAPMax);
+                    float fEpapMax = _reportLogic.GetFloatStatistic(StatisticType.MaxEpapPressureSetting);
                     this.fldEpapMax.Text = CommonReportUtilityFunctions.FormatAverage(fEpapMax, 1);
 
-                    float fPSMax = _reportLogic.GetFloatStatistic(StatisticType.PSMax);
+                    float fPSMax = _reportLogic.GetFloatStatistic(StatisticType.MaxPressureSupportSetting);
                     this.fldPSMax.Text = CommonReportUtilityFunctions.FormatAverage(fPSMax, 1);
 
-                    float fPSMin = _reportLogic.GetFloatStatistic(StatisticType.PSMin);
+                    float fPSMin = _reportLogic.GetFloatStatistic(StatisticType.MinPressureSupportSetting);
                     this.fldPSMin.Text = CommonReportUtilityFunctions.FormatAverage(fPSMin, 1);
 
-                    float fMaxPressure = _reportLogic.GetFloatStatistic(StatisticType.MaxPressure);
+                    float fMaxPressure = _reportLogic.GetFloatStatistic(StatisticType.MaxPressureSetting);
                     this.fldMaxPressure.Text = CommonReportUtilityFunctions.FormatAverage(fMaxPressure, 1);
 
-                    float fAvapsBreathRate = _reportLogic.GetFloatStatistic(StatisticType.AverageAvapsBackupRate);
+                    float fAvapsBreathRate = _reportLogic.GetFloatStatistic(StatisticType.AVAPSRateSetting);
                     this.fldAVAPSRate_AvapsAE.Text = CommonReportUtilityFunctions.FormatAverage(fAvapsBreathRate, 1);
 
-                    float fAvapsTargetTidalVolume = _reportLogic.GetFloatStatistic(StatisticType.AverageTargetTidalVolumeSetting);
+                    float fAvapsTargetTidalVolume = _reportLogic.GetFloatStatistic(StatisticType.TargetTidalVolumeSetting);
                     this.fldAvapsAETidalVolume.Text = CommonReportUtilityFunctions.FormatAverage(fAvapsTargetTidalVolume, 1);
 
-                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AverageTargetBreathingRateSetting);
+                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AssistedBreathRateSetting);
                     this.fldavapsAEBreathRate.Text = CommonReportUtilityFunctions.GetStringBackUpRateSetting(selected, false);
 
                     if (selected == 0 || selected == 255)
@@ -1428,7 +1428,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                     }
                     else
                     {
-                        float fAverageAvapsInspiratoryTime = _reportLogic.GetFloatStatistic(StatisticType.AverageAvapsInspiratoryTime);
+                        float fAverageAvapsInspiratoryTime = _reportLogic.GetFloatStatistic(StatisticType.InspiratoryTimeSetting);
                         this.fldInspiratoryTime.Text = CommonReportUtilityFunctions.FormatAverage(fAverageAvapsInspiratoryTime, 1);
                     }
                 }
@@ -1438,22 +1438,22 @@ namespace CalveLin.ActiveReports.Therapy.Summary
 
                     this.fldAVAPSNotEnabledMode.Text = Resources.ResourceManager.GetString("TherapyMode_" + displayMode.ToString());
 
-                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AverageTargetBreathingRateSetting);
+                    Int32 selected = (Int32)_reportLogic.GetFloatStatistic(StatisticType.AssistedBreathRateSetting);
                     this.fldAVAPSNotEnabledBreathRate.Text = CommonReportUtilityFunctions.GetStringBackUpRateSetting(selected, false);
 
                     if (((SessionInfoV6)_reportLogic.LastSessionInfo).TherapyMode == TherapyModes.CPAP || ((SessionInfoV6)_reportLogic.LastSessionInfo).TherapyMode == TherapyModes.CPAP_Check)
                     {
-                        float fCPAPPressure = _reportLogic.GetFloatStatistic(StatisticType.CpapPressure);
+                        float fCPAPPressure = _reportLogic.GetFloatStatistic(StatisticType.CpapPressureSetting);
                         this.lblIPAP.Text = Resources.ResourceManager.GetString("TherapyMode_" + displayMode.ToString()) + ":";
                         this.fldIPAP.Text = CommonReportUtilityFunctions.FormatAverage(fCPAPPressure, 1);
                         this.fldAVAPSNotEnabledEPAP.Text = Resources.NA;
                     }
                     else
                     {
-                        float fAverageIPAP = _reportLogic.GetFloatStatistic(StatisticType.AverageIpap);
+                        float fAverageIPAP = _reportLogic.GetFloatStatistic(StatisticType.IpapPressureSetting);
                         this.fldIPAP.Text = CommonReportUtilityFunctions.FormatAverage(fAverageIPAP, 1);
 
-                        float fAverageEPAP = _reportLogic.GetFloatStatistic(StatisticType.AverageEpap);
+                        float fAverageEPAP = _reportLogic.GetFloatStatistic(StatisticType.EpapPressureSetting);
                         this.fldAVAPSNotEnabledEPAP.Text = CommonReportUtilityFunctions.FormatAverage(fAverageEPAP, 1);
                     }
 
@@ -1486,7 +1486,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                         this.lblHumidifierSetting1.Visible = true;
                         this.fldHumidifierSetting1.Visible = true;
                         this.lblHumidifierSetting1.Text = Resources.HumidifierSettingLabel_HS + ":";
-                        Int32 hs = (Int32)_reportLogic.GetFloatStatistic(StatisticType.HumidifierGrade);
+                        Int32 hs = (Int32)_reportLogic.GetFloatStatistic(StatisticType.HumidifierSetting);
 
                         this.fldHumidifierSetting1.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(hs);
 
@@ -1503,13 +1503,13 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                         this.fldHumidifierSetting2.Visible = true;
 
                         this.lblHumidifierSetting1.Text = Resources.HumidifierSettingLabel_TT + ":";
-                        Int32 tt = (Int32)_reportLogic.GetFloatStatistic(StatisticType.TubeTemperature);
+                        Int32 tt = (Int32)_reportLogic.GetFloatStatistic(StatisticType.HeatedTubeSetting);
 
                         this.fldHumidifierSetting1.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(tt);
 
 
                         this.lblHumidifierSetting2.Text = Resources.HumidifierSettingLabel_HL + ":";
-                        Int32 hl = (Int32)_reportLogic.GetFloatStatistic(StatisticType.HumidifierLevel);
+                        Int32 hl = (Int32)_reportLogic.GetFloatStatistic(StatisticType.HumidityLevelSetting);
 
                         this.fldHumidifierSetting2.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(hl);
 

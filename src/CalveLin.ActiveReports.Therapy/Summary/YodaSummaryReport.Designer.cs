@@ -68,57 +68,57 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                 if (TherapyModeUtilities.IsAVAPSMode(_reportLogic.LastSessionInfo.TherapyMode))
                 {
                     aVAPSEnabledSettings.Visible = true;
-                    fldAVAPSEnabledMode.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
-                    float f = _reportLogic.GetFloatStatistic(StatisticType.STAT_MAX_IPAP);
+                    fldAVAPSEnabledMode.Text = Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
+                    float f = _reportLogic.GetFloatStatistic(StatisticType.MaximumInspirationPressureSetting);
                     fldMaxIPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
-                    f = _reportLogic.GetFloatStatistic(StatisticType.STAT_MIN_IPAP);
+                    f = _reportLogic.GetFloatStatistic(StatisticType.MinimumInspirationPressureSetting);
                     fldMinIPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
-                    f = _reportLogic.GetFloatStatistic(StatisticType.STAT_EPAP);
+                    f = _reportLogic.GetFloatStatistic(StatisticType.AverageExpirationPressureSetting);
                     fldAVAPSEnabledEPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
-                    f = _reportLogic.GetFloatStatistic(StatisticType.STAT_TARGET_VT);
+                    f = _reportLogic.GetFloatStatistic(StatisticType.AverageTargetVentSetting);
                     fldTargetTidalVolume.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
                     if ((_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_VOLUME_GUARANTEE_ST_ENABLED_VG4N)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_VOLUME_GUARANTEE_ST_ENABLED_VGTN)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_PRESSURE_AND_VG_MODIFICATION_S_T_ENABLED_VG4Y)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_PRESSURE_AND_VG_MODIFICATION_S_ENABLED_VG4))
                     {
-                        fldAVAPSEnabledBreathRate.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.NA;
+                        fldAVAPSEnabledBreathRate.Text = Properties.Resources.NA;
                     }
                     else
                     {
-                        f = _reportLogic.GetFloatStatistic(StatisticType.STAT_RR_SET);
+                        f = _reportLogic.GetFloatStatistic(StatisticType.AverageBreathRateSetting);
                         int val = (int)f;
-                        fldAVAPSEnabledBreathRate.Text = val.ToString() + Obtedex.ActiveReports.Therapy.Properties.Resources.BPM;
+                        fldAVAPSEnabledBreathRate.Text = val.ToString() + Properties.Resources.BPM;
                     }
                 }
                 else if ((_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.CPAP) || 
                                         (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.CPAP_AUTO_RAMP))
                 {                   
                     cpapNotAvapsSettings.Visible = true;
-                    fldCPAPMode.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
-                    float f = _reportLogic.GetFloatStatistic(StatisticType.STAT_CPAP);
+                    fldCPAPMode.Text = Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
+                    float f = _reportLogic.GetFloatStatistic(StatisticType.AverageCPAPSetting);
                     fldCPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
                 }
                 else
                 {
                     aVAPSnotEnabledSettings.Visible = true;
-                    fldAVAPSNotEnabledMode.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
-                    float f = _reportLogic.GetFloatStatistic(StatisticType.STAT_IPAP);
+                    fldAVAPSNotEnabledMode.Text = Properties.Resources.ResourceManager.GetString("TherapyMode_" + mode);
+                    float f = _reportLogic.GetFloatStatistic(StatisticType.AverageInspirationPressureSetting);
                     fldIPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
-                    f = _reportLogic.GetFloatStatistic(StatisticType.STAT_EPAP);
+                    f = _reportLogic.GetFloatStatistic(StatisticType.AverageExpirationPressureSetting);
                     fldAVAPSNotEnabledEPAP.Text = CommonReportUtilityFunctions.FormatAverage(f,1);
                     if ((_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_VOLUME_GUARANTEE_ST_ENABLED_VG4N)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_VOLUME_GUARANTEE_ST_ENABLED_VGTN)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_PRESSURE_AND_VG_MODIFICATION_S_T_ENABLED_VG4Y)
                             || (_reportLogic.LastSessionInfo.TherapyMode == TherapyModes.ASV_PRESSURE_AND_VG_MODIFICATION_S_ENABLED_VG4))
                     {
-                        fldAVAPSNotEnabledBreathRate.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.NA;
+                        fldAVAPSNotEnabledBreathRate.Text = Properties.Resources.NA;
                     }
                     else
                     {
-                        f = _reportLogic.GetFloatStatistic(StatisticType.STAT_RR_SET);
+                        f = _reportLogic.GetFloatStatistic(StatisticType.AverageBreathRateSetting);
                         int val = (int)f;
-                        fldAVAPSNotEnabledBreathRate.Text = val.ToString() + Obtedex.ActiveReports.Therapy.Properties.Resources.BPM;
+                        fldAVAPSNotEnabledBreathRate.Text = val.ToString() + Properties.Resources.BPM;
                     }
                 }
                 HumidifierSettings.Visible = _reportLogic.IncludeHeatedTubeComponents;
@@ -142,8 +142,8 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                                     CommonReportUtilityFunctions.GetStringHumidificationMethodSetting(hMode);
                                 lblHumidifierSetting1.Visible = true;
                                 fldHumidifierSetting1.Visible = true;
-                                lblHumidifierSetting1.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.HumidifierSettingLabel_HS + ":";
-                                int setting = (int)_reportLogic.GetFloatStatistic(StatisticType.STAT_HUMIDIFIER_SETTING);
+                                lblHumidifierSetting1.Text = Properties.Resources.HumidifierSettingLabel_HS + ":";
+                                int setting = (int)_reportLogic.GetFloatStatistic(StatisticType.HumidifierSettings);
                                 fldHumidifierSetting1.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(setting);
                             }
                             break;
@@ -157,11 +157,11 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                                 lblHumidifierSetting2.Visible = true;
                                 fldHumidifierSetting1.Visible = true;
                                 fldHumidifierSetting2.Visible = true;
-                                lblHumidifierSetting1.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.HumidifierSettingLabel_TT + ":";
-                                int setting = (int)_reportLogic.GetFloatStatistic(StatisticType.STAT_HEATED_TUBE_TEMPERATURE);
+                                lblHumidifierSetting1.Text = Properties.Resources.HumidifierSettingLabel_TT + ":";
+                                int setting = (int)_reportLogic.GetFloatStatistic(StatisticType.HeatedTubeSetting);
                                 fldHumidifierSetting1.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(setting);
-                                lblHumidifierSetting2.Text = Obtedex.ActiveReports.Therapy.Properties.Resources.HumidifierSettingLabel_HL + ":";
-                                int setting2 = (int)_reportLogic.GetFloatStatistic(StatisticType.STAT_HEATED_TUBE_LEVEL);
+                                lblHumidifierSetting2.Text = Properties.Resources.HumidifierSettingLabel_HL + ":";
+                                int setting2 = (int)_reportLogic.GetFloatStatistic(StatisticType.HumidityLevelSetting);
                                 fldHumidifierSetting2.Text = CommonReportUtilityFunctions.GetStringHumidifierSetting(setting2);
                             }
                             break;

@@ -10,7 +10,6 @@ using CalveLin.ActiveReports;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.TherapyDataContainers;
 
-using CalveLin.ActiveReports.Therapy.PresentationData;
 using CalveLin.ActiveReports.Therapy.Properties;
 
 namespace CalveLin.ActiveReports.Therapy.Summary

@@ -61,12 +61,12 @@ namespace CalveLin.ActiveReports.Therapy.Summary
             this.lblPctGTHours.Text = string.Format(resources.GetString("lblPctGTHours.Text"), this.reportLogic.MinimumComplianceHours);
             resources = null;
 
-            TimeSpan totalDuration = reportLogic.GetTimeSpanStatistic(StatisticType.TotalTherapyDuration);
-            TimeSpan excludeDuration = reportLogic.GetTimeSpanStatistic(StatisticType.TotalExcludeDuration);
-            TimeSpan avgAllDays = reportLogic.GetTimeSpanStatistic(StatisticType.AverageUsageAllDays);
-            TimeSpan avgUsageDays = reportLogic.GetTimeSpanStatistic(StatisticType.AverageUsagePositiveDays);
-            double pctWithUsage = reportLogic.GetDoubleStatistic(StatisticType.PercentDaysWithUsage);
-            double pctGtX = reportLogic.GetDoubleStatistic(StatisticType.PercentDaysUsageGTUpperComplianceHours);
+            TimeSpan totalDuration = reportLogic.GetTimeSpanStatistic(StatisticType.TotalUsageDuration);
+            TimeSpan excludeDuration = reportLogic.GetTimeSpanStatistic(StatisticType.DaysExcluded);
+            TimeSpan avgAllDays = reportLogic.GetTimeSpanStatistic(StatisticType.AverageUsageDuration);
+            TimeSpan avgUsageDays = reportLogic.GetTimeSpanStatistic(StatisticType.AverageUsageWithUsage);
+            double pctWithUsage = reportLogic.GetDoubleStatistic(StatisticType.UsagePercentage);
+            double pctGtX = reportLogic.GetDoubleStatistic(StatisticType.UsagePercentageWithMCH);
 
             if (excludeDuration.TotalDays > 0)
             {

@@ -439,6 +439,17 @@ namespace CalveLin.ActiveReports.Therapy
                     case CalveLin.TherapyDataContainers.Base.DeviceDataSource.SpO2Session:
                     case CalveLin.TherapyDataContainers.Base.DeviceDataSource.MobileOSCARDeviceSession:
                     case CalveLin.TherapyDataContainers.Base.DeviceDataSource.MobileOSCARSummaryData:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.V5:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.SYMPH:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.CAIRO:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.SynchronyPlusTidalVolume:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.Transport3CPAP3VS:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.YodaSynchronyPlus:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.ClinicalYodaSynchronyPlus:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.StrPlus:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.Stellar:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.PR_600T:
+                    case CalveLin.TherapyDataContainers.Base.DeviceDataSource.TrilogyC:
                         {
                             modeSpans.Add(((CalveLin.TherapyDataContainers.PSTD.V5.DataModeSourceSpanV5)span).StartDate, span);                            
                             break;
@@ -871,18 +882,30 @@ namespace CalveLin.ActiveReports.Therapy
                         switch (statisticType)
                         {
                             case StatisticType.StatisticsAverageBreathRate:
+                            case StatisticType.AvgBreathRate:
+                            case StatisticType.BreathsPerMinute:
+                            case StatisticType.BreathRateTimeWeightedAverageExcludingZeros:
+                            case StatisticType.BreathRate:
                                 dataDictionary = this.BreathRate;
                                 break;
                             case StatisticType.StatisticsAveragePctPatientTriggeredBreaths:
+                            case StatisticType.AvgPctPatientTriggeredBreaths:
+                            case StatisticType.PercentTriggeredBreaths:
+                            case StatisticType.PctPtTrigBreaths:
+                            case StatisticType.PctPatientTriggeredBreaths:
                                 dataDictionary = this.PctPatientTriggeredBreaths;
                                 break;
                             case StatisticType.StatisticsAveragePeakFlow:
+                            case StatisticType.AveragePeakFlow:
+                            case StatisticType.AvgPeakFlow:
                                 dataDictionary = this.PeakFlow;
                                 break;
                             case StatisticType.StatisticsAverageExhaledTidalVolume:
+                            case StatisticType.ExhaledTidalVolume:
                                 dataDictionary = this.ExhaledTidalVolume;
                                 break;
                             case StatisticType.StatisticsAverageCpapPressure:
+                            case StatisticType.AvgEpapPressure:
                             case StatisticType.SmallSummaryDeviceTrendDataSignaturesPressureCmH2O:
                                 //If the day in the boundary doesn't have mode CPAP, Set to N/A.
                                 switch (mode)
@@ -928,6 +951,7 @@ namespace CalveLin.ActiveReports.Therapy
                                 }
                                 break;
                             case StatisticType.StatisticsAverageIpapPressure:
+                            case StatisticType.AvgIpapPressure:
                             case StatisticType.SmallSummaryDeviceTrendDataSignaturesPressureCmH2OTimes2:
                                 //If the day in the boundary doesn't have mode CPAP, Set to N/A.
                                 switch (mode)
@@ -945,7 +969,7 @@ namespace CalveLin.ActiveReports.Therapy
                                             case DeviceDataSource.SmallSummaryTop:
                                                 break;
                                             default:
-                                                dataDictionary = this.AvgEpapPressure;
+                                                dataDictionary = this.AvgIpapPressure;
                                                 break;
                                         }
                                         break;
@@ -991,48 +1015,80 @@ namespace CalveLin.ActiveReports.Therapy
                                 }
                                 break;
                             case StatisticType.StatisticsPatientDiscoCount:
+                            case StatisticType.PatientDisconnectAlarmCount:
                                 dataDictionary = this.PatientDiscoCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsHighPressureOutCount:
+                            case StatisticType.HighPressureAlarmCount:
                                 dataDictionary = this.HighPressureOutCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsLowPressureOutCount:
+                            case StatisticType.LowPressureAlarmCount:
                                 dataDictionary = this.LowPressureOutCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsLowMinuteVentCount:
+                            case StatisticType.LowMinuteVentAlarmCount:
                                 dataDictionary = this.LowMinuteVentCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsApneaAlarmCount:
+                            case StatisticType.ApneaAlarmCount:
                                 dataDictionary = this.ApneaAlarmCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsLowPressureSupportCount:
+                            case StatisticType.LowPressureSupportAlarmCount:
                                 dataDictionary = this.LowPressureSupportCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsLowTidalVolumeCount:
+                            case StatisticType.LowTidalVolumeAlarmCount:
                                 dataDictionary = this.LowTidalVolumeCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsApneaCount:
+                            case StatisticType.ApneaCount:
+                            case StatisticType.ApneasPerHour:
                                 dataDictionary = this.ApneaCount;
                                 duration = 1f;
                                 break;
                             case StatisticType.StatisticsAverageLeak:
+                            case StatisticType.AvgLeak:
+                            case StatisticType.AverageLeak:
+                            case StatisticType.LeakMax:
                                 dataDictionary = this.AverageLeak;
                                 break;
                             case StatisticType.StatisticsAverageMinuteVent:
+                            case StatisticType.AvgMinuteVent:
+                            case StatisticType.AverageMinuteVent:
                                 dataDictionary = this.AvgMinuteVent;
                                 break;
                             case StatisticType.StatisticsApneaHypopneaIndex:
+                            case StatisticType.AHI:
+                            case StatisticType.ApneaHypopneaIndex:
                                 dataDictionary = this.ApneaHypopneaIndex;
                                 break;
                             case StatisticType.StatisticsAverageUnintentionalLeak:
+                            case StatisticType.AvgUnintendedLeak:
+                            case StatisticType.AverageUnintentionalLeakTrend:
                                 dataDictionary = this.AverageUnintentionalLeak;
+                                break;
+                            case StatisticType.ClearAirwayApneaIndex:
+                            case StatisticType.CentralApneaIndex:
+                                dataDictionary = this.ClearAirwayApneaIndex;
+                                break;
+                            case StatisticType.ObstructedAirwayApneaIndex:
+                            case StatisticType.ObstructiveApneaIndex:
+                                dataDictionary = this.ObstructedAirwayApneaIndex;
+                                break;
+                            case StatisticType.HypopneaIndex:
+                                dataDictionary = this.HypopneaIndex;
+                                break;
+                            case StatisticType.ApneasIndex:
+                                dataDictionary = this.ApneaIndex;
                                 break;
                         }
 
