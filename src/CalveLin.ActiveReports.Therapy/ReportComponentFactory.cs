@@ -24,6 +24,7 @@ using CalveLin.TherapyDataContainers.DataParsing.Common;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V5;
 using CalveLin.TherapyDataContainers.PSTD.V6;
+using MinuteVentReport = CalveLin.ActiveReports.Therapy.Trend.MinuteVentReport;
 
 namespace CalveLin.ActiveReports.Therapy
 {
@@ -1390,7 +1391,7 @@ namespace CalveLin.ActiveReports.Therapy
                     var ahiLogic = new ApneaHypopneaIndexLogic(_reportLogic);
                     if (ahiLogic.HasData)
                     {
-                        components.Add(new HeaderPage.ApneaHypopneaIndexReport(ahiLogic));
+                        components.Add(new Trend.ApneaHypopneaIndexReport(ahiLogic));
                     }
                 }
             }

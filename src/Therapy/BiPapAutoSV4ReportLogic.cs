@@ -125,7 +125,7 @@ namespace CalveLin.ActiveReports.Therapy
                     statistics.Add(temp.StatisticType, temp);
 
                     float ahi = ComputeAverageAHI(centralApneaIndex, -1, hypopneaIndex, obstructiveApneaIndex);
-                    temp = new SummaryStatistic<float>(StatisticType.AHI, ahi);
+                    temp = new SummaryStatistic<float>(StatisticType.ApneaHypopneaIndex, ahi);
                     statistics.Add(temp.StatisticType, temp);
 
                     float viSnoreIxAvg = GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), RDL.Day.GetConnectTimeDuration());
@@ -149,7 +149,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                     float breathRate = GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(),
                                                                             RDL.Day.GetConnectTimeDuration());
-                    temp = new SummaryStatistic<float>(StatisticType.BreathRateVSSMin, breathRate);
+                    temp = new SummaryStatistic<float>(StatisticType.BreathRate, breathRate);
                     statistics.Add(temp.StatisticType, temp);
 
                     float patTriggeredBreathPct = GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(),
@@ -160,7 +160,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                     float ninetyPctVE = GetTimeWeightedAverage(RDL.Day.GetAvgMinuteVent(),
                                                                RDL.Day.GetConnectTimeDuration());
-                    temp = new SummaryStatistic<float>(StatisticType.Ninety90PctMinuteVent, ninetyPctVE);
+                    temp = new SummaryStatistic<float>(StatisticType.AverageMinuteVent, ninetyPctVE);
                     statistics.Add(temp.StatisticType, temp);
 
                     float ninetyPctVTe = GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(),

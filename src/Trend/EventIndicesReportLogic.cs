@@ -43,7 +43,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageVibratorySnoreIndex
         {
-            get { return this.GetFloatStatistic(StatisticType.AverageVibratorySnoreIndex); }
+            get { return this.GetFloatStatistic(StatisticType.VibratorySnoreIndex); }
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageFlowLimitationIndex
         {
-            get { return this.GetFloatStatistic(StatisticType.AverageFlowLimitationIndex); }
+            get { return this.GetFloatStatistic(StatisticType.FlowLimitationIndex); }
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageTidalVolume
         {
-            get { return this.GetFloatStatistic(StatisticType.AverageTidalVolume); }
+            get { return this.GetFloatStatistic(StatisticType.Ninety90PctExhaledTidalVolume); }
         }
 
         /// <summary>

@@ -19,14 +19,14 @@ namespace CalveLin.ActiveReports.Therapy.Trend
 
         public float AverageHypopneaIndex
         {
-            get { return GetFloatStatistic(DataContainers.StatisticType.AHI_PATIENT); }
+            get { return GetFloatStatistic(DataContainers.StatisticType.HypopneaIndex); }
         }
 
         public float AverageAHI
         {
             get
             {
-                return GetFloatStatistic(DataContainers.StatisticType.AHI);
+                return GetFloatStatistic(DataContainers.StatisticType.ApneaHypopneaIndex);
             }
         }
 

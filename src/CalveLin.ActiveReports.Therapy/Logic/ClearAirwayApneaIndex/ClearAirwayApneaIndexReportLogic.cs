@@ -23,7 +23,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         {
             get
             {
-                return this.GetFloatStatistic(DataContainers.StatisticType.AverageClearAirwayApneaIndex);
+                return this.GetFloatStatistic(DataContainers.StatisticType.CentralApneaIndex);
             }
         }
 

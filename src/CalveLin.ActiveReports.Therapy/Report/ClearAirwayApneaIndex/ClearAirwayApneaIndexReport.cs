@@ -10,7 +10,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         private ClearAirwayApneaIndexReport()
         {
             InitializeComponent();
-            this.shape2.BackColor = Trend.TemplatedTherapyDataReport.Palette.Blue;
+            this.shape2.BackColor = TemplatedTherapyDataReport.Palette.Blue;
         }
 
         public ClearAirwayApneaIndexReport(ClearAirwayApneaIndexReportLogic logic)

@@ -42,7 +42,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// <summary>
         /// Gets the AverageAHI.
         /// </summary>
-        public float AverageAHI => this.GetFloatStatistic(StatisticType.AverageHypopneaIndex);
+        public float AverageAHI => this.GetFloatStatistic(StatisticType.ApneaHypopneaIndex);
 
         /// <summary>
         /// The Dispose.
@@ -83,7 +83,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
             if ((this.Parent is BiPapAutoSVAdvancedReportLogic) || (this.Parent is BiPapAutoSV4ReportLogic))
             {
                 chartData = this.CreateStepChartDataSeries("ApneaIndex", this.RDL.Day.GetObstructedAirwayApneaIndex());
-                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.AverageApneaIndex);
+                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.ObstructiveApneaIndex);
             }
             else if (this.Parent is MerlinReportLogic)
             {
@@ -93,7 +93,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
             else
             {
                 chartData = this.CreateStepChartDataSeries("ApneaIndex", this.RDL.Day.GetApneaIndex());
-                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.AverageApneaIndex);
+                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.ApneaIndex);
             }
 
             this.chartData.Add(chartData.Label, chartData);

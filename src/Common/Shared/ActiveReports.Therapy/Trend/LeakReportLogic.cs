@@ -40,7 +40,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageLeak
         {
-            get { return this.GetFloatStatistic(StatisticType.LeakAverage); }
+            get { return this.GetFloatStatistic(StatisticType.LeakAvg); }
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageMaxLeak
         {
-            get { return this.GetFloatStatistic(StatisticType.MaskPairsMaxLeak); }
+            get { return this.GetFloatStatistic(StatisticType.LeakMax); }
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageNinetyPercentLeak
         {
-            get { return this.GetFloatStatistic(StatisticType.NinetyPctLeak); }
+            get { return this.GetFloatStatistic(StatisticType.Leak95Percentile); }
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public TimeSpan AverageTimeInLargeLeakPerDay
         {
-            get { return this.GetTimeSpanStatistic(StatisticType.AverageLargeLeakTime); }
+            get { return this.GetTimeSpanStatistic(StatisticType.LargeLeak); }
         }
 
         #endregion  // Report Section Properties

@@ -37,7 +37,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// <value>The average NRAH index.</value>
         public float AverageNRAHIndex
         {
-            get { return GetFloatStatistic(StatisticType.AverageNonRemNonApneaHypopneaIndex); }
+            get { return GetFloatStatistic(StatisticType.NRAHI); }
         }
 
         /// <summary>

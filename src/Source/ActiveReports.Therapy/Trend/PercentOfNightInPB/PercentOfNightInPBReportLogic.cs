@@ -66,7 +66,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AveragePercentOfNightInPB
         {
-            get { return GetFloatStatistic(StatisticType.AveragePercentageOfNightInPB); }
+            get { return GetFloatStatistic(StatisticType.AvgNightPB); }
         }
         #endregion
 
@@ -84,7 +84,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
             chartData.Add(data.Label, data);
 
             // Determine if we should show the average percent of night in pb statistic
-            if (this.Parent.HasStatistic(StatisticType.AveragePercentageOfNightInPB))
+            if (this.Parent.HasStatistic(StatisticType.AvgNightPB))
             {
                 this.showAveragePercentOfNightInPB = true;
             }

@@ -3,7 +3,6 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using Label = GrapeCity.ActiveReports.SectionReportModel.Label;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.ActiveReports.Therapy.Patient;
 using CalveLin.ActiveReports.Therapy.Properties;
 using System;
 using System.ComponentModel;

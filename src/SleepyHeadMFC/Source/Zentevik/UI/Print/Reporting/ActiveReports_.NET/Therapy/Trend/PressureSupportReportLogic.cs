@@ -74,7 +74,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
             
             ChartData.Add(pressureSupportGraphSeries.Label, pressureSupportGraphSeries);
 
-            this.AveragePressureSupport = this.GetFloatStatistic(StatisticType.PressureSupportCMHO2AverageAvg);
+            this.AveragePressureSupport = this.GetFloatStatistic(StatisticType.AvgPressureSupport);
 
             this.hasData = avgPressureSupport.Where(A => A.Value > -1).Count() > 0;
             if (this.Parent is MerlinReportLogic && !this.Parent.HasASVData) {
