@@ -6,7 +6,6 @@ using C1.Win.C1Chart;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
 using CalveLin.ActiveReports.Common.Workarounds;
-using CalveLin.ActiveReports.Therapy.DataFactories;
 using CalveLin.ActiveReports.Therapy.Properties;
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.Base.Enums;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CalveLin.ActiveReports.DataContainers;
-using RDL = CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details.LocalDataLayer;
 using System.Drawing;
 using CalveLin.ActiveReports.Therapy.BL;
 using CalveLin.TherapyDataContainers.Base;
