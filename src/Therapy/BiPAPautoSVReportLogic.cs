@@ -101,6 +101,28 @@ namespace CalveLin.ActiveReports.Therapy
                         GetAverageDurationPerDay(RDL.Day.GetTimeInLargeLeak(), connectTime)));
                     statistics.Add(StatisticType.AvgTimeinApneaPerDay, new SummaryStatistic<TimeSpan>(StatisticType.AvgTimeinApneaPerDay,
                         GetAverageDurationPerDay(RDL.Day.GetTimeInApnea(), connectTime)));
+
+                    // the averages the trend sections of the autoSV report read, each over the series they chart
+                    var trends = new Dictionary<StatisticType, float>
+                    {
+                        { StatisticType.ApneaIndex, GetTimeWeightedAverage(RDL.Day.GetApneaIndex(), connectTime, true) },
+                        { StatisticType.HypopneaIndex, GetTimeWeightedAverage(RDL.Day.GetHypopneaIndex(), connectTime, true) },
+                        { StatisticType.ApneaHypopneaIndex, ahi },
+                        { StatisticType.LeakAvg, GetTimeWeightedAverage(RDL.Day.GetAverageLeak(), connectTime) },
+                        { StatisticType.LeakMax, GetTimeWeightedAverage(RDL.Day.GetMaxLeak(), connectTime) },
+                        { StatisticType.Leak95Percentile, GetTimeWeightedAverage(RDL.Day.Get90percentLeak(), connectTime) },
+                        { StatisticType.BreathRate, GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), connectTime) },
+                        { StatisticType.PeakFlowAverage, GetTimeWeightedAverage(RDL.Day.GetPeakFlow(), connectTime) },
+                        { StatisticType.PctNightInCSRAvg, GetTimeWeightedAverage(RDL.Day.GetPctNightCSR(), connectTime) },
+                        { StatisticType.Ninety90PctExhaledTidalVolume, GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), connectTime) }
+                    };
+                    foreach (var trend in trends)
+                    {
+                        statistics.Add(trend.Key, new SummaryStatistic<float>(trend.Key, trend.Value));
+                    }
+
+                    statistics.Add(StatisticType.LargeLeak, new SummaryStatistic<TimeSpan>(StatisticType.LargeLeak,
+                        GetAverageDurationPerDay(RDL.Day.GetTimeInLargeLeak(), connectTime)));
                 }
             }
         }

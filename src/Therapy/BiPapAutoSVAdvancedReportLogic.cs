@@ -98,6 +98,26 @@ namespace CalveLin.ActiveReports.Therapy
                         GetTimeWeightedAverage(RDL.Day.Get90percentLeak(), connectTime)));
                     statistics.Add(StatisticType.AvgTimeinApneaPerDay, new SummaryStatistic<TimeSpan>(StatisticType.AvgTimeinApneaPerDay,
                         GetAverageDurationPerDay(RDL.Day.GetTimeInApnea(), connectTime)));
+
+                    // the averages the trend sections of the autoSV Advanced report read, each over the series they chart
+                    var trends = new Dictionary<StatisticType, float>
+                    {
+                        { StatisticType.ObstructiveApneaIndex, obstructedIndex },
+                        { StatisticType.CentralApneaIndex, clearAirwayIndex },
+                        { StatisticType.HypopneaIndex, hypopneaIndex },
+                        { StatisticType.ApneaHypopneaIndex, ComputeAverageAHI(clearAirwayIndex, obstructedIndex, hypopneaIndex, -1f) },
+                        { StatisticType.FlowLimitationIndex, GetTimeWeightedAverage(RDL.Day.GetFlowLimitationIndex(), connectTime) },
+                        { StatisticType.VibratorySnoreIndex, GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), connectTime) },
+                        { StatisticType.BreathRate, GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), connectTime) },
+                        { StatisticType.PctPatientTriggeredBreaths, GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), connectTime) },
+                        { StatisticType.PctNightInCSRAvg, GetTimeWeightedAverage(RDL.Day.GetPctNightCSR(), connectTime) },
+                        { StatisticType.AvgPressureSupport, GetTimeWeightedAverage(RDL.Day.GetAvgPressureSupport(), connectTime) },
+                        { StatisticType.AverageMinuteVent, GetTimeWeightedAverage(RDL.Day.GetAvgMinuteVent(), connectTime) }
+                    };
+                    foreach (var trend in trends)
+                    {
+                        statistics.Add(trend.Key, new SummaryStatistic<float>(trend.Key, trend.Value));
+                    }
                 }
             }
         }

@@ -65,16 +65,16 @@ namespace CalveLin.ActiveReports.Therapy.Summary
 
         private void BiPapAutoSV4SummaryReport_ReportStart(object sender, EventArgs e)
         {
-            float averageEPAP = this.ReportLogic.GetFloatStatistic(StatisticType.EpapAvg);
-            float averagePressureSupport = this.ReportLogic.GetFloatStatistic(StatisticType.PsAvg);
-            float value90PercentEPAP = this.ReportLogic.GetFloatStatistic(StatisticType.Epap90);
-            float value90PercentPressureSupport = this.ReportLogic.GetFloatStatistic(StatisticType.Ps90);
-            float csrPct = this.ReportLogic.GetFloatStatistic(StatisticType.CSRPct);
-            TimeSpan largeLeakDurationAvg = this.ReportLogic.GetTimeSpanStatistic(StatisticType.LeakDuration);
-            float percentNightLL = this.ReportLogic.GetFloatStatistic(StatisticType.LeakPct);
-            float averageBreathRate = this.ReportLogic.GetFloatStatistic(StatisticType.BreathRateAvg);
-            float averageAHI = this.ReportLogic.GetFloatStatistic(StatisticType.AhiAvg);
-            float averageMinuteVentilation = this.ReportLogic.GetFloatStatistic(StatisticType.MinVentAvg);
+            float averageEPAP = this.ReportLogic.GetFloatStatistic(StatisticType.AvgEPAP);
+            float averagePressureSupport = this.ReportLogic.GetFloatStatistic(StatisticType.AvgPressureSupport);
+            float value90PercentEPAP = this.ReportLogic.GetFloatStatistic(StatisticType.Ninety90PctEPAP);
+            float value90PercentPressureSupport = this.ReportLogic.GetFloatStatistic(StatisticType.Ninety90PctPressureSupport);
+            float csrPct = this.ReportLogic.GetFloatStatistic(StatisticType.AvgNightPB);
+            TimeSpan largeLeakDurationAvg = this.ReportLogic.GetTimeSpanStatistic(StatisticType.AvgLargeLeakTime);
+            float percentNightLL = this.ReportLogic.GetFloatStatistic(StatisticType.LargeLeakPct);
+            float averageBreathRate = this.ReportLogic.GetFloatStatistic(StatisticType.BreathRate);
+            float averageAHI = this.ReportLogic.GetFloatStatistic(StatisticType.ApneaHypopneaIndex);
+            float averageMinuteVentilation = this.ReportLogic.GetFloatStatistic(StatisticType.AverageMinuteVent);
 
             this.fldAvgEPAP.Text = this.ReportLogic.FormatPressureValue(averageEPAP, 1);
             this.fldAvgPS.Text = this.ReportLogic.FormatPressureValue(averagePressureSupport, 1);

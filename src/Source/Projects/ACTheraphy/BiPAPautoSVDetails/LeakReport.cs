@@ -44,7 +44,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails
             txtAvgLeak.Value = reportLogic.AvgLeak < 0 ? 0.0 : reportLogic.AvgLeak;
             txtLargeLeakPct.Text = string.Format(Properties.Resources.PercentOfNight, Math.Round(reportLogic.LargeLeakPercent, 2).ToString());
             txtLargeLeakMins.Value = reportLogic.LargeLeak;
-            lblAverageLeak.Text = reportLogic.LeaksDisplayedInReport == LeakDisplayed.Total ? Properties.Resources.AverageTotalLeak : Properties.Resources.AverageUnintentionalLeak;
+            lblAverageLeak.Text = reportLogic.LeaksDisplayedInReport == LeakDisplayed.Leak ? Properties.Resources.AverageTotalLeak : Properties.Resources.AverageUnintentionalLeak;
             PopulateChart();
             FormatChart();
         }

@@ -68,7 +68,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details {
             this.txtAvgLeak.Value = this.reportLogic.AvgLeak < 0 ? 0d : this.reportLogic.AvgLeak;
             txtLargeLeakPct.Text = String.Format(Properties.Resources.PercentOfNight,Math.Round(this.reportLogic.LargeLeakPercent,2).ToString());
             this.txtLargeLeakMins.Value = this.reportLogic.LargeLeak;
-            lblAverageLeak.Text = this.reportLogic.LeaksDisplayedInReport == LeakDisplayed.Total ? Resources.AverageTotalLeak : Resources.AverageUnintentionalLeak;
+            lblAverageLeak.Text = this.reportLogic.LeaksDisplayedInReport == LeakDisplayed.TotalLeak ? Resources.AverageTotalLeak : Resources.AverageUnintentionalLeak;
 
             PopulateChart();
             FormatChart();

@@ -76,7 +76,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
         {
             chart = (C1Chart)ctGraph.Control;
 
-            if (reportLogic.LeaksDisplayedInReport == LeakDisplayed.UnintentionalValues)
+            if (reportLogic.LeaksDisplayedInReport == LeakDisplayed.ShowUnintended)
             {
                 labelTitle.Text = Resources.LeakType_UnintendedLeak;
                 labelLeakType.Text = Resources.UnintendedLeakLabel;
