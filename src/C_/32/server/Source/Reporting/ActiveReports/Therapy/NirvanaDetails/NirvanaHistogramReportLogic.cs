@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.ActiveReports.Therapy.DailyDetails;
-using CalveLin.ActiveReports.Therapy.DailyDetails.HistogramChart;
+using static CalveLin.ActiveReports.Therapy.DailyDetails.HistogramChart;
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V5;
@@ -81,7 +81,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                 IDictionary<string, double> cpapHistogramData = GetHistogramChartData(RDL.Day.GetTimeAtPressures(), "CPAP");
                 chartData.Add(typeof(CalveLin.ActiveReports.Therapy.DailyDetails.HistogramChart.CPAP).Name, cpapHistogramData);
             }
-            if (tableType == DailyDetailsSummaryType.STCPAP)
+            if (tableType == DailyDetailsSummaryType.AutoBiLevel)
             {
                 connectDurationInMinutes = GetConnectTimeDuration(RDL.Day.GetTimeAtPressures(), "IPAP");
                 IDictionary<string, double> ipapHistogramData = GetHistogramChartData(RDL.Day.GetTimeAtPressures(), "IPAP");
