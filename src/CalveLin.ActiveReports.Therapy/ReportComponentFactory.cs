@@ -2211,7 +2211,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (MerlinLogic.HasData && MerlinLogic.DataStartDate <= pageInfo.SessionDate.Date && MerlinLogic.DataEndDate >= pageInfo.SessionDate.Date || IsOmniLabData(pageInfo))
                 {
-                    var logicObject = new VentDailyDetails.VentilatorAlarmsReportLogic(MerlinLogic, pageInfo.SessionInfo, pageInfo.SessionDate, IsOmniLabData(pageInfo) ? ShowAlarms.ShowOmniLabAlarms : IsDreamStationVentData(pageInfo) ? ShowAlarms.ShowDreamStationAlarms   : ShowAlarms.ShowMerlinAlarms);
+                    var logicObject = new VentDailyDetails.VentilatorAlarmsReportLogic(MerlinLogic, pageInfo.SessionInfo, pageInfo.SessionDate, IsOmniLabData(pageInfo) ? ShowAlarms.ShowOmnilabAlarms : IsDreamStationVentData(pageInfo) ? ShowAlarms.ShowDSVentAlarms   : ShowAlarms.ShowMerlinAlarms);
                     components.Add(new VentDailyDetails.VentilatorAlarmsReport(logicObject));
                 }
             }

@@ -7,7 +7,6 @@ using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V6;
 using CalveLin.TherapyDataContainers.PSTD.V3;
-using CalveLin.ActiveReports.SeriesMenuChart;
 using CalveLin.ActiveReports.Therapy;
 using CalveLin.ActiveReports.Therapy.BL;
 using C1.Win.C1Chart;

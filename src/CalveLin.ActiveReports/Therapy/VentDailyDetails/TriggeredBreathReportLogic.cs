@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using C1.Win.C1Chart;
 using Encore.Logger;
 using CalveLin.ActiveReports.Therapy.BL;
-using CalveLin.ActiveReports.Therapy.Query;
 using CalveLin.ActiveReports.WinControls;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V3;

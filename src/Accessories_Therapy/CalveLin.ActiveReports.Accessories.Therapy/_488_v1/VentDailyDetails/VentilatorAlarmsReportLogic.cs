@@ -127,7 +127,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
             apneaAlarmData = RDL.Session.GetApneaAlarms();
             this.LoadVentAlarmData(AlarmType.Apnea, apneaAlarmData);
 
-            if (AlarmsToShow == ShowAlarms.None || AlarmsToShow == ShowAlarms.ShowSynchronyPlusAlarms)
+            if (AlarmsToShow == ShowAlarms.ShowSynchronyAlarms || AlarmsToShow == ShowAlarms.ShowSynchronyPlusAlarms)
             {
                 resAlarmData = RDL.Session.GetLowTidalVolumeAlarms();
                 this.LoadVentAlarmData(AlarmType.LowTidalVolume, resAlarmData);

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using C1.Win.C1Chart;
+using CalveLin.ActiveReports.Therapy.OximetryDetails;
+using CalveLin.ActiveReports.Therapy.VentDailyDetails;
+using CalveLin.TherapyDataContainers.PSTD;
+using GrapeCity.ActiveReports;
+using Xunit;
+
+namespace CalveLin.ActiveReports.Therapy.Tests
+{
+    /// <summary>
+    /// The daily details of the ventilators and the oximetry, built as ReportComponentFactory builds them for a detail day:
+    /// the device family's logic, the vent sessions of the day (its VentDetails), then the page's logic and report.
+    /// Input: example/data/merlin.json (11-02: an 8-hour session from 10:00, an oximeter, LS 90%), trilogy.json
+    /// (Synchrony 11-01, Harmony 11-03, Yoda Synchrony Plus 11-06 with an oximeter, LS 88%) and omnilab.json
+    /// (11-11: an OmniLab ASV session on the Merlin platform).
+    /// </summary>
+    public class VentDailyDetailsTests
+    {
+        private static readonly DateTime MerlinDay = new DateTime(2026, 11, 2);
+        private static readonly DateTime YodaDay = new DateTime(2026, 11, 6);
+
+        public VentDailyDetailsTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        private static TherapyDataReportLogic Logic(string file)
+        {
+            return new TherapyDataReportLogic(ExampleData.Settings(file));
+        }
+
+        private static MerlinReportLogic Merlin(string file)
+        {
+            return new MerlinReportLogic(Logic(file));
+        }
+
+        /// <summary>The (hours, value) points of a chart series.</summary>
+        private static string[] Points(ChartDataSeries series)
+        {
+            return Enumerable.Range(0, series.Length)
+                .Select(i => string.Format(CultureInfo.InvariantCulture, "{0:0.##}:{1:0.##}", series.X[i], series.Y[i])).ToArray();
+        }
+
+        /// <summary>The oximetry pages of a day, as ReportComponentFactory makes them when there is oximetry.</summary>
+        private static List<SectionReport> OximetryPages(VentReportLogic vent, DateTime day, bool processBySessions)
+        {
+            IList<GroupSessionInfo> sessions = vent.VentDetails[day];
+            var spo2 = new SpO2ReportLogic(vent, sessions, day, processBySessions);
+            var pulse = new PulseReportLogic(vent, sessions, day, processBySessions);
+            var histogram = new OximetryHistogramReportLogic(vent, day, 0);
+            histogram.O2DesaturationCount = spo2.DesaturationEventsCount;
+            histogram.O2DesaturationIndex = spo2.DesaturationIndex;
+            histogram.ActualTimeBelowLS = spo2.ActualTimeBelowLS;
+            histogram.PercentTimeBelowLS = spo2.PercentTimeBelowLS;
+            histogram.AvgO2Saturation = spo2.AverageSaturation;
+            histogram.AvgHeartRate = pulse.AveragePulse;
+            return new List<SectionReport> { new SpO2AndPulseReport(spo2, pulse), new OximetryHistogramDetailsReportPage(histogram) };
+        }
+
+        private static Dictionary<string, string> Run(SectionReport report)
+        {
+            report.Run();
+            return report.Document.Pages.SelectMany(p => p.Items).Where(i => i.Text != null)
+                .GroupBy(i => i.Name).ToDictionary(g => g.Key, g => g.Last().Text);
+        }
+
+        [Fact]
+        public void OximetryPagesShowTheSpO2AndPulseOfTheSessionAndTheTimeInEachSaturationRange()
+        {
+            List<SectionReport> pages = OximetryPages(Merlin("merlin"), MerlinDay, true);
+
+            pages[0].Run();
+            var items = pages[0].Document.Pages.Single().Items.ToArray();
+            Assert.Equal("SpO2 (%)", items.Single(i => i.Name == "lblSpO2").Text);
+            var spo2Chart = (C1Chart)items.Single(i => i.Name == "ctSpO2").Control.Controls["SpO2Chart"];
+            ChartDataSeries[] spo2 = spo2Chart.ChartGroups[0].ChartData.SeriesList.ToArray();
+            Assert.Equal(new[] { "0:90", "8:90" }, Points(spo2[0]));                  // the LS of the patient, over the chart
+            Assert.Equal(new[] { "0:96", "0.5:95", "1:94" }, Points(spo2[1]).Where(p => !p.EndsWith("NaN")).Take(3));
+            // under the LS from 2:30 to 3:30, closed on the LS
+            Assert.Equal(new[] { "2.5:90", "2.5:89", "3:88", "3.5:90" }, Points(spo2[2]).Where(p => !p.EndsWith("NaN")));
+            var desaturations = (C1Chart)items.Single(i => i.Name == "ctSpO2").Control.Controls["DesaturationChart"];
+            Assert.Equal(12, desaturations.ChartGroups[0].ChartData.SeriesList.Single().Length); // 3 events from 2:30 on
+            var pulseChart = (C1Chart)items.Single(i => i.Name == "ctPulse").Control.Controls["Chart"];
+            Assert.Equal(new[] { "0:62", "0.5:64" }, Points(pulseChart.ChartGroups[0].ChartData.SeriesList.Single()).Skip(1).Take(2));
+
+            // 16 half-hour samples: 4 at 96-100%, 10 at 90-95%, 2 at 85-89%; 2 below the LS of 90%, 1 at 88% or less
+            Dictionary<string, string> shown = Run(pages[1]);
+            Assert.Equal(new[] { "25.0%", "62.5%", "12.5%", "0.0%", "0.0%" }, Enumerable.Range(1, 5).Select(r => shown["lblPercentTimeRange" + r]));
+            Assert.Equal(new[] { "02:00:00", "05:00:00", "01:00:00" }, Enumerable.Range(1, 3).Select(r => shown["lblActualTimeRange" + r]));
+            Assert.Equal("97.0%", shown["lblSpO2High"]);
+            Assert.Equal("93.4%", shown["lblSpO2Mean"]);
+            Assert.Equal("88.0%", shown["lblSpO2Low"]);
+            Assert.Equal("67.2", shown["lblHeartRateMean"]);
+            Assert.Equal("12.5%", shown["lblPercentBelowLS"]);
+            Assert.Equal("01:00:00", shown["lblActualTimeVal"]);
+            Assert.Equal("3", shown["lblDesatVal"]);
+            Assert.Equal("0.4", shown["lblODIVal"]);
+            Assert.Equal("00:30:00", shown["lblPeriodsGreaterThan88Val"]);
+        }
+
+        [Fact]
+        public void AlarmsOfTheDayStandAtTheirTimeInTheirRow()
+        {
+            MerlinReportLogic merlin = Merlin("merlin");
+            var logic = new VentilatorAlarmsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay, ShowAlarms.ShowMerlinAlarms);
+
+            // hours from the session start at the alarm's end : the alarm's row on the chart
+            Assert.Equal(TimeSpan.FromHours(8), logic.TotalDuration);
+            Assert.Equal(new[] { "1:1" }, logic.ChartData[AlarmType.Apnea].SelectMany(Points));
+            Assert.Equal(new[] { "2.25:5" }, logic.ChartData[AlarmType.HighRespiratoryRate].SelectMany(Points));
+            Assert.Equal(new[] { "4.5:2" }, logic.ChartData[AlarmType.PatientDisconnect].SelectMany(Points));
+            Assert.Equal(new[] { "6:3" }, logic.ChartData[AlarmType.LowMinuteVent].SelectMany(Points));
+            Assert.Empty(logic.ChartData[AlarmType.LowTidalVolume].SelectMany(Points));
+        }
+
+        [Fact]
+        public void BreathsAndTidalVolumeFollowTheSessionOfTheDay()
+        {
+            MerlinReportLogic merlin = Merlin("merlin");
+            var breaths = new BreathsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay);
+            var triggered = new TriggeredBreathReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay);
+            Assert.Equal(new[] { "0:14", "2:14", "2:15", "4:15", "4:16", "6:16", "6:15", "8:15" },
+                         breaths.ChartData[BreathsType.BreathPerMinute].SelectMany(Points));
+            Assert.Equal(15f, breaths.AvgBreathsPerMinute);
+            Assert.Equal(new[] { "0:85", "2:85" }, triggered.ChartData[TriggeredBreath.TBreath].SelectMany(Points).Take(2));
+            Assert.Equal(88f, triggered.AvgTriggeredBreath);
+
+            var yoda = new VentYodaSynchronyPlusReportLogic(Logic("trilogy"));
+            var tidalVolume = new TidalVolumeReportLogic(yoda, yoda.VentDetails[YodaDay], YodaDay);
+            Assert.Equal(new[] { "0:530", "2.5:530", "2.5:540", "5:540", "5:550", "7.5:550" },
+                         tidalVolume.ChartData[TidalVolume.TVolume].SelectMany(Points));
+            Assert.Equal(540f, tidalVolume.AvgTidalVolume);
+            Assert.Equal(TimeSpan.FromHours(7.5), tidalVolume.TotalDuration);
+        }
+
+        [Theory]
+        [InlineData("trilogy", "Synchrony", 1, "ShowSynchronyAlarms", "PatientDisconnect 4:2|Apnea 1:1|HighPressure 2:7|LowPressure 3:6")]
+        [InlineData("trilogy", "SynchronyPlus", 6, "ShowSynchronyPlusAlarms", "Apnea 1:1|LowTidalVolume 2.5:4|LowPressureSupport 4.5:5")]
+        [InlineData("trilogy", "Harmony", 3, "ShowHarmonyAlarms", "Apnea 1.5:1")]  // its high pressure alarm is not shown
+        [InlineData("omnilab", "Merlin", 11, "ShowOmnilabAlarms", "Apnea 1:3|LowMinuteVent 3:5|LossOfSpO2Signal 5.58:2|LowSpO2 3.52:1")]
+        public void EachVentilatorShowsItsOwnKindsOfAlarms(string file, string family, int day, string alarms, string expected)
+        {
+            TherapyDataReportLogic logic = Logic(file);
+            VentReportLogic vent = family == "Synchrony" ? new VentSynchronyReportLogic(logic)
+                : family == "SynchronyPlus" ? new VentYodaSynchronyPlusReportLogic(logic)
+                : family == "Harmony" ? new VentHarmonyReportLogic(logic) : (VentReportLogic)new MerlinReportLogic(logic);
+            var date = new DateTime(2026, 11, day);
+            var alarmsLogic = new VentilatorAlarmsReportLogic(vent, vent.VentDetails[date], date, (ShowAlarms)Enum.Parse(typeof(ShowAlarms), alarms));
+
+            var shown = alarmsLogic.ChartData.Where(a => !a.Key.ToString().EndsWith("Band", StringComparison.Ordinal))
+                .SelectMany(a => a.Value.SelectMany(Points).Select(p => a.Key + " " + p));
+            Assert.Equal(expected, string.Join("|", shown));
+            // OmniLab alarms lie on bands, one for each of its seven kinds of alarm
+            Assert.Equal(alarms == "ShowOmnilabAlarms" ? 7 : 0, alarmsLogic.ChartData.Keys.Count(k => k.ToString().EndsWith("Band", StringComparison.Ordinal)));
+        }
+
+        [Theory]
+        [InlineData("merlin", 2, true, "93.4 3 12.5 67.2")]   // Merlin reads the oximetry of the day's sessions
+        [InlineData("trilogy", 6, false, "92.4 2 6.7 70.9")]  // Yoda, all the oximetry recorded on the day
+        public void OximetryComesFromTheSessionsWithAnOximeter(string file, int day, bool processBySessions, string expected)
+        {
+            TherapyDataReportLogic logic = Logic(file);
+            VentReportLogic vent = file == "merlin" ? new MerlinReportLogic(logic) : (VentReportLogic)new VentYodaSynchronyPlusReportLogic(logic);
+            var date = new DateTime(2026, 11, day);
+            var spo2 = new SpO2ReportLogic(vent, vent.VentDetails[date], date, processBySessions);
+            var pulse = new PulseReportLogic(vent, vent.VentDetails[date], date, processBySessions);
+
+            Assert.True(vent.DisplayOximetryDetails(date, vent.VentDetails[date]));
+            Assert.Equal(expected, string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}",
+                spo2.AverageSaturation, spo2.DesaturationEventsCount, spo2.PercentTimeBelowLS, pulse.AveragePulse));
+
+            // the day before: a session without an oximeter, so no oximetry pages
+            DateTime before = date.AddDays(-1);
+            Assert.False(vent.DisplayOximetryDetails(before, vent.VentDetails[before]));
+            Assert.False(new SpO2ReportLogic(vent, vent.VentDetails[before], before, processBySessions).HasValidSaturationData);
+            Assert.False(new PulseReportLogic(vent, vent.VentDetails[before], before, processBySessions).HasValidPulseData);
+        }
+    }
+}
