@@ -333,7 +333,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                         }
                         else
                         {
-                            HistogramCounterAtPressureData histoCounterData = new HistogramCounterAtPressureData(((HistogramCounterAtPressureDataV5)histogramDataAtPressure).Pressure);
+                            HistogramCounterAtPressureData histoCounterData = new HistogramCounterAtPressureDataV5 { Pressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).Pressure };
                            
                             ((HistogramCounterAtPressureDataV5)histoCounterData).CpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).CpapCounterAtPressure;
                             ((HistogramCounterAtPressureDataV5)histoCounterData).EpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).EpapCounterAtPressure;

@@ -29,7 +29,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails {
         private void LeakReport_ReportStart(object sender, EventArgs e) {
             chart = (C1.Win.C1Chart.C1Chart)this.ctGraph.Control;
 
-            if (this.reportLogic.LeaksDisplayedInReport == LeakDisplayed.UnintendedLeak) {
+            if (this.reportLogic.LeaksDisplayedInReport == LeakDisplayed.UnintentionalLeak) {
                 this.labelTitle.Text = Resources.LeakType_UnintendedLeak;
                 this.labelLeakType.Text = Resources.UnintendedLeakLabel;
 

@@ -453,7 +453,7 @@ namespace CalveLin.ActiveReports.Therapy
 
             if (sessionsByDay.TryGetValue(sessionDay, out sessionsInDay))
             {
-                sessionsInDay.Add(groupSessionInfo);
+                sessionsInDay.Insert(0, groupSessionInfo);
             }
             else
             {

@@ -3,7 +3,6 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
 using System;
 using System.Collections.Generic;
 using C1.Win.C1Chart;
-using CalveLin.ActiveReports.Therapy.Sessions;
 using CalveLin.TherapyDataContainers;
 using CalveLin.TherapyDataContainers.Base;
 using CalveLin.TherapyDataContainers.PSTD;

@@ -187,7 +187,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                 }
             }
 
-            if (this.LeaksDisplayedInReport == LeakDisplayed.Incidental_Total_Leaks)
+            if (this.LeaksDisplayedInReport == LeakDisplayed.Total)
             {
                 // Leak graph
                 IDictionary<DateTime, List<RelativeTimeData>> relativeTimeLeakData = this.RDL.Session.GetLeak();
