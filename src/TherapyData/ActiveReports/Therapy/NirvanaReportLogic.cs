@@ -453,7 +453,7 @@ namespace CalveLin.ActiveReports.Therapy
 
             if (sessionsByDay.TryGetValue(sessionDay, out sessionsInDay))
             {
-                sessionsInDay.Insert(0, groupSessionInfo);
+                sessionsInDay.Add(groupSessionInfo);
             }
             else
             {
