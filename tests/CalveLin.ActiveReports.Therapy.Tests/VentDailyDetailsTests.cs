@@ -103,39 +103,49 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal("00:30:00", shown["lblPeriodsGreaterThan88Val"]);
         }
 
-        [Fact]
-        public void AlarmsOfTheDayStandAtTheirTimeInTheirRow()
+        /// <summary>The page's chart (the first one printed under that name) and what it printed, by name.</summary>
+        private static C1Chart Chart(SectionReport report, string name, int index = 0)
         {
-            MerlinReportLogic merlin = Merlin("merlin");
-            var logic = new VentilatorAlarmsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay, ShowAlarms.ShowMerlinAlarms);
-
-            // hours from the session start at the alarm's end : the alarm's row on the chart
-            Assert.Equal(TimeSpan.FromHours(8), logic.TotalDuration);
-            Assert.Equal(new[] { "1:1" }, logic.ChartData[AlarmType.Apnea].SelectMany(Points));
-            Assert.Equal(new[] { "2.25:5" }, logic.ChartData[AlarmType.HighRespiratoryRate].SelectMany(Points));
-            Assert.Equal(new[] { "4.5:2" }, logic.ChartData[AlarmType.PatientDisconnect].SelectMany(Points));
-            Assert.Equal(new[] { "6:3" }, logic.ChartData[AlarmType.LowMinuteVent].SelectMany(Points));
-            Assert.Empty(logic.ChartData[AlarmType.LowTidalVolume].SelectMany(Points));
+            return (C1Chart)report.Document.Pages.SelectMany(p => p.Items).Where(i => i.Name == name).ElementAt(index).Control;
         }
 
         [Fact]
-        public void BreathsAndTidalVolumeFollowTheSessionOfTheDay()
+        public void AlarmsPageShowsTheAlarmsOfTheDayAtTheirTimeInTheirRow()
         {
             MerlinReportLogic merlin = Merlin("merlin");
-            var breaths = new BreathsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay);
-            var triggered = new TriggeredBreathReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay);
-            Assert.Equal(new[] { "0:14", "2:14", "2:15", "4:15", "4:16", "6:16", "6:15", "8:15" },
-                         breaths.ChartData[BreathsType.BreathPerMinute].SelectMany(Points));
-            Assert.Equal(15f, breaths.AvgBreathsPerMinute);
-            Assert.Equal(new[] { "0:85", "2:85" }, triggered.ChartData[TriggeredBreath.TBreath].SelectMany(Points).Take(2));
-            Assert.Equal(88f, triggered.AvgTriggeredBreath);
+            var report = new VentilatorAlarmsReport(new VentilatorAlarmsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay, ShowAlarms.ShowMerlinAlarms));
+            Dictionary<string, string> shown = Run(report);
 
-            var yoda = new VentYodaSynchronyPlusReportLogic(Logic("trilogy"));
-            var tidalVolume = new TidalVolumeReportLogic(yoda, yoda.VentDetails[YodaDay], YodaDay);
-            Assert.Equal(new[] { "0:530", "2.5:530", "2.5:540", "5:540", "5:550", "7.5:550" },
-                         tidalVolume.ChartData[TidalVolume.TVolume].SelectMany(Points));
-            Assert.Equal(540f, tidalVolume.AvgTidalVolume);
-            Assert.Equal(TimeSpan.FromHours(7.5), tidalVolume.TotalDuration);
+            Assert.Equal("Ventilator Alarms", shown["lblVentilatorAlarms"]);
+            C1Chart chart = Chart(report, "ctGraph");
+            // the alarm's row : hours from the session start at the alarm's end
+            Assert.Equal(new[] { "PD 4.5:2", "AP 1:1", "LMV 6:3", "HBR 2.25:5" },
+                         chart.ChartGroups[0].ChartData.SeriesList.SelectMany(s => Points(s).Select(p => s.Label + " " + p)));
+            Assert.Equal(5, chart.ChartArea.AxisY.Max);                       // the five kinds of Merlin alarm
+            Assert.Equal("Device", shown["label1"]);
+            Assert.Equal(8, chart.ChartArea.AxisX.Max);
+        }
+
+        [Fact]
+        public void BreathsAndTidalVolumePagesFollowTheSessionOfTheDay()
+        {
+            MerlinReportLogic merlin = Merlin("merlin");
+            var breaths = new BreathsReport(new BreathsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay));
+            Assert.Equal("15", Run(breaths)["txtAvgBreaths"]);
+            Assert.Equal(new[] { "0:14", "2:14", "2:15", "4:15", "4:16", "6:16", "6:15", "8:15" },
+                         Points(Chart(breaths, "ctGraph").ChartGroups[0].ChartData.SeriesList.Single()));
+
+            // OmniLab ASV (11-11): the tidal volume and the minute ventilation in one report
+            MerlinReportLogic omnilab = Merlin("omnilab");
+            var day = new DateTime(2026, 11, 11);
+            var both = new TidalVolumeAndMinuteVentilationReport(new TidalVolumeReportLogic(omnilab, omnilab.VentDetails[day], day),
+                                                                 new MinuteVentilationReportLogic(omnilab, omnilab.VentDetails[day], day));
+            Dictionary<string, string> shown = Run(both);
+            Assert.Single(both.Document.Pages);
+            Assert.Equal("500", shown["txtAvgTidalVolume"]);
+            Assert.Equal("7", shown["txtAvgMinuteVent"]);
+            Assert.Equal(new[] { "0:490", "2:490", "2:500" }, Points(Chart(both, "ctGraph", 0).ChartGroups[0].ChartData.SeriesList.Single()).Take(3));
+            Assert.Equal(new[] { "0:6.8", "2:6.8", "2:7" }, Points(Chart(both, "ctGraph", 1).ChartGroups[0].ChartData.SeriesList.Single()).Take(3));
         }
 
         [Theory]
