@@ -39,13 +39,16 @@ namespace TherapyReportExample
         {
             if (args.Length != 2 || !File.Exists(args[1]))
             {
-                Console.Error.WriteLine("usage: TherapyReportExample.exe csv|waveform <file.json>");
+                Console.Error.WriteLine("usage: TherapyReportExample.exe report|csv|waveform <file.json>");
                 return 2;
             }
 
             JObject input = JObject.Parse(File.ReadAllText(args[1]));
             switch (args[0])
             {
+                case "report":
+                    WriteReport(input.ToObject<TherapyReportSettings>());
+                    return 0;
                 case "csv":
                     WriteCsv(input.ToObject<TherapyReportSettings>(), input["SummarizedTherapyData"]?.ToObject<PatientSummarizedTherapyDataV4>());
                     return 0;
@@ -55,6 +58,18 @@ namespace TherapyReportExample
                 default:
                     Console.Error.WriteLine("unknown mode: " + args[0]);
                     return 2;
+            }
+        }
+
+        /// <summary>
+        /// Writes the pages of the templated therapy report: the elements of the settings' report template.
+        /// </summary>
+        internal static void WriteReport(TherapyReportSettings settings)
+        {
+            using (var report = new TemplatedTherapyDataReport(settings))
+            {
+                report.Run();
+                WritePages(report.Document.Pages);
             }
         }
 
@@ -125,10 +140,18 @@ namespace TherapyReportExample
             int index = 0;
             foreach (ChartDataSeries series in seriesList)
             {
-                var points = Enumerable.Range(0, series.Length).Select(p => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", series.X[p], series.Y[p])).ToList();
+                var points = Enumerable.Range(0, series.Length).Select(p => "(" + Format(series.X[p]) + ", " + Format(series.Y[p]) + ")").ToList();
                 string shown = points.Count > 4 ? string.Join(" ", points.Take(3)) + " ... " + points.Last() : string.Join(" ", points);
                 Console.WriteLine("    {0}[{1}]: {2} points {3}", group, index++, points.Count, shown);
             }
+        }
+
+        /// <summary>
+        /// Formats a chart value: a date as month-day and time, a number with up to two decimals.
+        /// </summary>
+        private static string Format(object value)
+        {
+            return value is DateTime ? ((DateTime)value).ToString("MM-dd HH:mm", CultureInfo.InvariantCulture) : string.Format(CultureInfo.InvariantCulture, "{0:0.##}", value);
         }
     }
 }
