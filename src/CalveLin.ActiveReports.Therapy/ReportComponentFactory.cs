@@ -9,12 +9,10 @@ using CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details;
 using CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails;
 using CalveLin.ActiveReports.Therapy.DailyDetails;
 using CalveLin.ActiveReports.Therapy.HeaderPage;
-using CalveLin.ActiveReports.Therapy.HELP;
 using CalveLin.ActiveReports.Therapy.NirvanaDetails;
 using CalveLin.ActiveReports.Therapy.OximetryDetails;
 using CalveLin.ActiveReports.Therapy.PatientReportComponents;
 using CalveLin.ActiveReports.Therapy.Properties;
-using CalveLin.ActiveReports.Therapy.SettingHistory;
 using CalveLin.ActiveReports.Therapy.Summary;
 using CalveLin.ActiveReports.Therapy.Trend;
 using CalveLin.ActiveReports.Therapy.Usage;
@@ -2212,7 +2210,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (MerlinLogic.HasData && MerlinLogic.DataStartDate <= pageInfo.SessionDate.Date && MerlinLogic.DataEndDate >= pageInfo.SessionDate.Date || IsOmniLabData(pageInfo))
                 {
-                    var logicObject = new VentDailyDetails.VentilatorAlarmsReportLogic(MerlinLogic, pageInfo.SessionInfo, pageInfo.SessionDate, IsOmniLabData(pageInfo) ? ShowAlarms.ShowOmniLabAlarms : IsDreamStationVentData(pageInfo) ? ShowAlarms.ShowDreamStationAlarms   : ShowAlarms.ShowMerlinAlarms);
+                    var logicObject = new VentDailyDetails.VentilatorAlarmsReportLogic(MerlinLogic, pageInfo.SessionInfo, pageInfo.SessionDate, IsOmniLabData(pageInfo) ? ShowAlarms.ShowOmnilabAlarms : IsDreamStationVentData(pageInfo) ? ShowAlarms.ShowDSVentAlarms   : ShowAlarms.ShowMerlinAlarms);
                     components.Add(new VentDailyDetails.VentilatorAlarmsReport(logicObject));
                 }
             }
