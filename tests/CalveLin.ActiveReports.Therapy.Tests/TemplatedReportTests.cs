@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using CalveLin.ActiveReports.DataContainers;
+using CalveLin.TherapyDataContainers.Base;
+using GrapeCity.ActiveReports.Document.Section;
+using Xunit;
+
+namespace CalveLin.ActiveReports.Therapy.Tests
+{
+    /// <summary>
+    /// The templated therapy report as the host runs it (new TemplatedTherapyDataReport(settings).Run()) on the example files:
+    /// the autoSV families, the patient components, the compliance pages and the no-data report (DESIGN.md jobs 3-5, 10-12).
+    /// </summary>
+    public class TemplatedReportTests
+    {
+        public TemplatedReportTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        /// <summary>
+        /// Runs the report with a template of the given summary elements (and daily elements after them) and returns
+        /// the name and text of every printed item, page by page in print order.
+        /// </summary>
+        internal static List<string> Run(TherapyReportSettings settings, ReportElement[] summary, params ReportElement[] daily)
+        {
+            int order = 0;
+            settings.ReportTemplate = new ReportTemplate { TemplateName = "Test report" };
+            foreach (ReportElement element in summary)
+            {
+                settings.ReportTemplate.ReportComponents.Add(new ReportComponent { Component = element, Type = ReportComponentType.Component, Order = ++order });
+            }
+
+            foreach (ReportElement element in daily)
+            {
+                settings.ReportTemplate.ReportComponents.Add(new ReportComponent
+                    { Component = element, Type = ReportComponentType.IterativeComponent, SectionType = ReportSectionType.DetailData, Order = ++order });
+            }
+
+            using (var report = new TemplatedTherapyDataReport(settings))
+            {
+                report.Run();
+                return report.Document.Pages.SelectMany(page => page.Items).Where(item => item.Text != null).Select(item => item.Name + ": " + item.Text).ToList();
+            }
+        }
+
+        [Fact]
+        public void AutoSVReportShowsTheDeviceSettingsAndTrendsOfTheInput()
+        {
+            List<string> items = Run(ExampleData.Settings("asv"), new[] { ReportElement.ModeSummary, ReportElement.PatientBreaths });
+
+            Assert.Contains("fldEpapMin: 4.0", items);
+            Assert.Contains("fldEpapMax: 12.0", items);
+            Assert.Contains("fldBackUpRate: Off", items);
+            Assert.Contains("fldAvgBreathRate: 15.2BPM", items);
+        }
+
+        [Fact]
+        public void AutoSVAdvancedReportShowsTheSummaryStatisticsOfTheInput()
+        {
+            List<string> items = Run(ExampleData.Settings("asv3"), new[] { ReportElement.ModeSummary });
+
+            Assert.Contains("fldAvgEpapPressure: (6.4 cmH₂O)", items);
+            Assert.Contains("fldPctNightInCSR: 5.0%", items);
+            Assert.Contains("fldAvgAHI: 3.2", items);
+        }
+
+        [Fact]
+        public void AutoSV4ReportShowsTheSummaryAndThePrescriptionSentToTheDevice()
+        {
+            List<string> items = Run(ExampleData.Settings("asv4"), new[] { ReportElement.ModeSummary, ReportElement.DeviceRxSettings });
+
+            Assert.Contains("fldAvgEPAP: (6.4 cmH₂O)", items);
+            Assert.Contains("fldAvgAHI: 5.0", items);
+            Assert.Contains("_lblRxDate: 10/03/2026", items);
+            Assert.Contains("fldSetting2: 4.0 cmH2O", items);
+        }
+
+        [Fact]
+        public void PatientComponentsShowThePatientAndTheAveragesOfTheRange()
+        {
+            List<string> items = Run(ExampleData.Settings("asv3"), new[]
+                { ReportElement.PDFHeader, ReportElement.PatientQRCode, ReportElement.PatientAHI, ReportElement.PatientHOU, ReportElement.ComplianceSummary });
+
+            Assert.Contains("fldPatientID: SV3-4001", items);
+            Assert.Contains("fldDateRange: 08/10/2026 - 08/12/2026", items);
+            Assert.Contains("fldPatientID: Patient ID [SV3-4001]", items);
+            Assert.Contains("textAverage: 4.6", items);
+            Assert.Contains("textAverage: 6:00", items);
+            Assert.Contains("fldCumulativeUsage: 18Hours", items);
+            Assert.Contains("fldDaysGEHours: 3", items);
+        }
+
+        [Fact]
+        public void PatientWithoutDataGetsTheNoDataPage()
+        {
+            TherapyReportSettings settings = ExampleData.Settings("asv3");
+            settings.View = new PatientSummarizedTherapyDataView { RequestedStartDate = settings.View.RequestedStartDate, RequestedEndDate = settings.View.RequestedEndDate };
+
+            List<string> items = Run(settings, new[] { ReportElement.ModeSummary, ReportElement.ComplianceSummary, ReportElement.DailyDataNotFound });
+
+            Assert.DoesNotContain(items, item => item.StartsWith("fldAvgAHI"));
+            Assert.Contains(items, item => item.EndsWith(": No data available"));
+        }
+
+        [Fact]
+        public void ElementTheDeviceFamilyDoesNotSupportIsLeftOut()
+        {
+            List<string> withVentStatistics = Run(ExampleData.Settings("asv3"), new[] { ReportElement.VentilationStatistics, ReportElement.ModeSummary });
+            List<string> without = Run(ExampleData.Settings("asv3"), new[] { ReportElement.ModeSummary });
+
+            Assert.Equal(without, withVentStatistics);
+        }
+    }
+}
