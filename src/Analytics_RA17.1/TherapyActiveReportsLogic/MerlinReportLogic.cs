@@ -206,18 +206,22 @@ namespace CalveLin.ActiveReports.Therapy
                float breathRate = GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic <float> (StatisticType.AvgBreathRate, breathRate);
                stats.Add (summary.StatisticType, summary);
+               stats.Add(StatisticType.BreathRate, new SummaryStatistic<float>(StatisticType.BreathRate, breathRate));
 
                float avgTidalVolume = GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic<float>(StatisticType.AvgTidalVolume, avgTidalVolume);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.Ninety90PctExhaledTidalVolume, new SummaryStatistic<float>(StatisticType.Ninety90PctExhaledTidalVolume, avgTidalVolume));
 
                float avgPctPatientTriggeredBreaths = GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic<float>(StatisticType.AvgPctPatientTriggeredBreaths, avgPctPatientTriggeredBreaths);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.PctPatientTriggeredBreaths, new SummaryStatistic<float>(StatisticType.PctPatientTriggeredBreaths, avgPctPatientTriggeredBreaths));
 
                float leak = GetTimeWeightedAverage(RDL.Day.GetAverageLeak(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic <float> (StatisticType.AvgLeak, leak);
                stats.Add (summary.StatisticType, summary);
+               stats.Add(StatisticType.AverageLeak, new SummaryStatistic<float>(StatisticType.AverageLeak, leak));
 
                float unintentedLeak = GetTimeWeightedAverage(RDL.Day.GetTrendAverageUnintendedLeak(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic<float>(StatisticType.AvgUnintendedLeak, unintentedLeak);
@@ -226,10 +230,12 @@ namespace CalveLin.ActiveReports.Therapy
                float avMinVent = GetTimeWeightedAverage(RDL.Day.GetAvgMinuteVent(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic <float> (StatisticType.AvgMinuteVent, avMinVent);
                stats.Add (summary.StatisticType, summary);
+               stats.Add(StatisticType.AverageMinuteVent, new SummaryStatistic<float>(StatisticType.AverageMinuteVent, avMinVent));
 
                float avgCAI = GetTimeWeightedAverage(RDL.Day.GetClearAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic<float>(StatisticType.AvgClearAirwayApneaIndex, avgCAI);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.CentralApneaIndex, new SummaryStatistic<float>(StatisticType.CentralApneaIndex, avgCAI));
 
                float avgOAI = GetTimeWeightedAverage(RDL.Day.GetObstructedAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                summary = new SummaryStatistic<float>(StatisticType.AvgObstructedAirwayApneaIndex, avgOAI);
@@ -238,18 +244,22 @@ namespace CalveLin.ActiveReports.Therapy
                float avgHYP = GetTimeWeightedAverage(RDL.Day.GetHypopneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                summary = new SummaryStatistic<float>(StatisticType.AvgHypopneaIndex, avgHYP);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.HypopneaIndex, new SummaryStatistic<float>(StatisticType.HypopneaIndex, avgHYP));
 
                float ahi = (float)Math.Round(ComputeAverageAHI(avgCAI, avgOAI, avgHYP, -1), 1);
                summary = new SummaryStatistic<float>(StatisticType.AHI, ahi);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.ApneaHypopneaIndex, new SummaryStatistic<float>(StatisticType.ApneaHypopneaIndex, ahi));
 
                float fLIndexTotal = GetTimeWeightedAverage(RDL.Day.GetFlowLimitationIndex(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic <float> (StatisticType.FLIndexTotal, fLIndexTotal);
                stats.Add (summary.StatisticType, summary);
+               stats.Add(StatisticType.FlowLimitationIndex, new SummaryStatistic<float>(StatisticType.FlowLimitationIndex, fLIndexTotal));
 
                float vsIndex = GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), RDL.Day.GetConnectTimeDuration());
                summary = new SummaryStatistic<float>(StatisticType.VSIndex, vsIndex);
                stats.Add(summary.StatisticType, summary);
+               stats.Add(StatisticType.VibratorySnoreIndex, new SummaryStatistic<float>(StatisticType.VibratorySnoreIndex, vsIndex));
 
                TimeSpan totalLargeLeakTime = GetTotalDuration(RDL.Day.GetTimeInLargeLeak());
                TimeSpan totalConnectTime = GetTotalDuration(RDL.Day.GetConnectTimeDuration());

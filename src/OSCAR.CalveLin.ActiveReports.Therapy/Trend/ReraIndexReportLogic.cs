@@ -30,7 +30,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         {
             get
             {
-                return this.GetFloatStatistic(DataContainers.StatisticType.REAverageRERAIndexIhD);
+                return this.GetFloatStatistic(DataContainers.StatisticType.AvgRERAIndex);
             }
         }
 

@@ -62,7 +62,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageLeak
         {
-            get { return GetFloatStatistic(StatisticType.DayAVGLEAK); }
+            get { return GetFloatStatistic(StatisticType.AverageLeak); }
         }
 
         /// <summary>

@@ -466,6 +466,7 @@ namespace CalveLin.ActiveReports.Therapy
                     float exhaledTidalVolume = this.GetTimeWeightedAverage(this.ExhaledTidalVolume, this.ConnectTimeDuration);
                     s = new DataConstants.SummaryStatistic<float>(DataConstants.StatisticType.ExhaledTidalVolume, exhaledTidalVolume);
                     summaryStatistics.Add(s.StatisticType, s);
+                    summaryStatistics.Add(DataConstants.StatisticType.Ninety90PctExhaledTidalVolume, new DataConstants.SummaryStatistic<float>(DataConstants.StatisticType.Ninety90PctExhaledTidalVolume, exhaledTidalVolume));
 
                     float pctPatientTriggeredBreaths = this.GetTimeWeightedAverage(this.PctPatientTriggeredBreaths, this.ConnectTimeDuration);
                     s = new DataConstants.SummaryStatistic<float>(DataConstants.StatisticType.PctPatientTriggeredBreaths, pctPatientTriggeredBreaths);
@@ -478,6 +479,7 @@ namespace CalveLin.ActiveReports.Therapy
                     float avgMinuteVent = this.GetTimeWeightedAverage(this.AvgMinuteVent, this.ConnectTimeDuration);
                     s = new DataConstants.SummaryStatistic<float>(DataConstants.StatisticType.AvgMinuteVent, avgMinuteVent);
                     summaryStatistics.Add(s.StatisticType, s);
+                    summaryStatistics.Add(DataConstants.StatisticType.AverageMinuteVent, new DataConstants.SummaryStatistic<float>(DataConstants.StatisticType.AverageMinuteVent, avgMinuteVent));
                 }
 
                 #endregion Generate Summary Statistics

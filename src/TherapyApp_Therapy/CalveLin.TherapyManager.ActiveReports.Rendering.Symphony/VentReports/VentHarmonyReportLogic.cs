@@ -108,31 +108,37 @@ namespace CalveLin.ActiveReports.Therapy
                     float breathRatePeak = this.GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic setting = new SummaryStatistic<float>(StatisticType.BreathRateTimeWeightedAverageExcludingZeros, breathRatePeak);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.BreathRate, new SummaryStatistic<float>(StatisticType.BreathRate, breathRatePeak));
 
                     // Exhaled Tidal Volume
                     float exhaledTidalVolume = this.GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), RDL.Day.GetConnectTimeDuration());
                     setting = new SummaryStatistic<float>(StatisticType.AvgExhaledTidalVolume, exhaledTidalVolume);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.Ninety90PctExhaledTidalVolume, new SummaryStatistic<float>(StatisticType.Ninety90PctExhaledTidalVolume, exhaledTidalVolume));
 
                     // % Pt. Triggered Breaths
                     float ptTrig = this.GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), RDL.Day.GetConnectTimeDuration());
                     setting = new SummaryStatistic<float>(StatisticType.PctPtTrigBreaths, ptTrig);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.PctPatientTriggeredBreaths, new SummaryStatistic<float>(StatisticType.PctPatientTriggeredBreaths, ptTrig));
 
                     // Peak Flow
                     float peakFlow = this.GetTimeWeightedAverage(RDL.Day.GetPeakFlow(), RDL.Day.GetConnectTimeDuration());
                     setting = new SummaryStatistic<float>(StatisticType.PeakFlow, peakFlow);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.PeakFlowAverage, new SummaryStatistic<float>(StatisticType.PeakFlowAverage, peakFlow));
 
                     // Leak Max
                     float maxLeak = this.GetTimeWeightedAverage(RDL.Day.GetAverageLeak(), RDL.Day.GetConnectTimeDuration());
                     setting = new SummaryStatistic<float>(StatisticType.LeakMax, maxLeak);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.AverageLeak, new SummaryStatistic<float>(StatisticType.AverageLeak, maxLeak));
 
                     // Apneas
                     float apneas = this.GetAverage(RDL.Day.GetApneaCount());
                     setting = new SummaryStatistic<float>(StatisticType.ApneasPerHour, apneas);
                     stats.Add(setting.StatisticType, setting);
+                    stats.Add(StatisticType.ApneaCount, new SummaryStatistic<float>(StatisticType.ApneaCount, apneas));
                 }
 
                 // Create session detail groupings and sub groupings for band drawing

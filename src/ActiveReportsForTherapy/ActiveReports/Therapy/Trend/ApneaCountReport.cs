@@ -65,7 +65,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// <summary>
         /// Gets the AverageApneaCount.
         /// </summary>
-        public float AverageApneaCount => this.GetFloatStatistic(StatisticType.ApneaIndex);
+        public float AverageApneaCount => this.GetFloatStatistic(StatisticType.ApneaCount);
 
         /// <summary>
         /// Gets the AverageAHI.

@@ -88,7 +88,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
             else if (this.Parent is MerlinReportLogic)
             {
                 chartData = this.CreateStepChartDataSeries("ApneaIndex", this.RDL.Day.GetObstructedAirwayApneaIndex());
-                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.AverageObstructedAirwayApneaIndexiPress);
+                this.AverageApneaIndex = this.GetFloatStatistic(StatisticType.AvgObstructedAirwayApneaIndex);
             }
             else
             {

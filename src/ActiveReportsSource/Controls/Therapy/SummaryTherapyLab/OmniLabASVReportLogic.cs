@@ -60,18 +60,22 @@ namespace CalveLin.ActiveReports.Therapy
                 float aveEpap = GetTimeWeightedAverage(RDL.Day.GetAvgEpapPressure(), RDL.Day.GetConnectTimeDuration());
                 ISummaryStatistic summaryStatistic = new SummaryStatistic<float>(StatisticType.EPAPAVG_STATISTIC_TYPE, aveEpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.EpapAvg, new SummaryStatistic<float>(StatisticType.EpapAvg, aveEpap));
 
                 float aveIpap = GetTimeWeightedAverage(RDL.Day.GetAvgPressureSupport(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.IPAPAVG_STATISTIC_TYPE, aveIpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.PsAvg, new SummaryStatistic<float>(StatisticType.PsAvg, aveIpap));
 
                 float ninetyEpap = GetTimeWeightedAverage(RDL.Day.Get90percentPressureSupport(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MAXPS_STATISTIC_TYPE, ninetyEpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.Ps90, new SummaryStatistic<float>(StatisticType.Ps90, ninetyEpap));
 
                 float ninetyIpap = GetTimeWeightedAverage(RDL.Day.Get90percentEpapPressure(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MAXEPAP_STATISTIC_TYPE, ninetyIpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.Epap90, new SummaryStatistic<float>(StatisticType.Epap90, ninetyIpap));
 
                 float pctPB = GetTimeWeightedAverage(RDL.Day.GetPctNightPB(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.PBPERCENT_STATISTIC_TYPE, pctPB);
@@ -80,6 +84,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float pctCSR = GetTimeWeightedAverage(RDL.Day.GetPctNightCSR(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CSRPERCENT_STATISTIC_TYPE, pctCSR);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.CSRPct, new SummaryStatistic<float>(StatisticType.CSRPct, pctCSR));
 
                 float caiAvg = GetTimeWeightedAverage(RDL.Day.GetClearAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CAI_STATISTIC_TYPE, caiAvg);
@@ -96,6 +101,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float ahiAvg = ComputeAverageAHI(caiAvg, -1, hiAvg, oaiAvg);
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.AHI_STATISTIC_TYPE, ahiAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.AhiAvg, new SummaryStatistic<float>(StatisticType.AhiAvg, ahiAvg));
 
                 float vsiAvg = GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.VSI_STATISTIC_TYPE, vsiAvg);
@@ -108,6 +114,7 @@ namespace CalveLin.ActiveReports.Therapy
                 TimeSpan leakDuration = GetAverageDurationPerDay(RDL.Day.GetTimeInLargeLeak(), RDL.Day.GetConnectTimeDuration());       
                 summaryStatistic = new SummaryStatistic<TimeSpan>(StatisticType.LLD_STATISTIC_TYPE, leakDuration);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.LeakDuration, new SummaryStatistic<TimeSpan>(StatisticType.LeakDuration, leakDuration));
 
                 TimeSpan leakDurationTotal = GetTotalDuration(RDL.Day.GetTimeInLargeLeak());
                 TimeSpan connTotal = GetTotalDuration(RDL.Day.GetConnectTimeDuration());
@@ -115,10 +122,12 @@ namespace CalveLin.ActiveReports.Therapy
                 float leakRatio = (float)(leakDurationTotal.TotalMinutes / connTotal.TotalMinutes) * 100f;
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.LLPERCENT_STATISTIC_TYPE, leakRatio);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.LeakPct, new SummaryStatistic<float>(StatisticType.LeakPct, leakRatio));
 
                 float rrAvg = GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.RR_STATISTIC_TYPE, rrAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.BreathRateAvg, new SummaryStatistic<float>(StatisticType.BreathRateAvg, rrAvg));
 
                 float ptAvg = GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.PCPERCENT_STATISTIC_TYPE, ptAvg);
@@ -127,6 +136,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float mvAvg = GetTimeWeightedAverage(RDL.Day.GetAvgMinuteVent(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MV_STATISTIC_TYPE, mvAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
+                summaryStatisticList.Add(StatisticType.MinVentAvg, new SummaryStatistic<float>(StatisticType.MinVentAvg, mvAvg));
 
                 float tvAvg = GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.TV_STATISTIC_TYPE, tvAvg);

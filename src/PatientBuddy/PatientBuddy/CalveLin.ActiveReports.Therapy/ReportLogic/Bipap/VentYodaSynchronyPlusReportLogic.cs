@@ -126,6 +126,7 @@ namespace CalveLin.ActiveReports.Therapy
                     float breathsPerMinute = GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic breathsPerMinuteStat = new SummaryStatistic<float>(StatisticType.BreathsPerMinute, breathsPerMinute);
                     data.Add(breathsPerMinuteStat.StatisticType, breathsPerMinuteStat);
+                    data.Add(StatisticType.BreathRate, new SummaryStatistic<float>(StatisticType.BreathRate, breathsPerMinute));
 
                     float avgVolumePerMinute = GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic avgVolumePerMinuteStat = new SummaryStatistic<float>(
@@ -133,10 +134,12 @@ namespace CalveLin.ActiveReports.Therapy
                         avgVolumePerMinute);
 
                     data.Add(avgVolumePerMinuteStat.StatisticType, avgVolumePerMinuteStat);
+                    data.Add(StatisticType.Ninety90PctExhaledTidalVolume, new SummaryStatistic<float>(StatisticType.Ninety90PctExhaledTidalVolume, avgVolumePerMinute));
 
                     float percentTrigBreaths = GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic percentTrigBreathsStat = new SummaryStatistic<float>(StatisticType.PercentTriggeredBreaths, percentTrigBreaths);
                     data.Add(percentTrigBreathsStat.StatisticType, percentTrigBreathsStat);
+                    data.Add(StatisticType.PctPatientTriggeredBreaths, new SummaryStatistic<float>(StatisticType.PctPatientTriggeredBreaths, percentTrigBreaths));
 
                     float avgPeakFlow = GetTimeWeightedAverage(RDL.Day.GetPeakFlow(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic avgPeakFlowStat = new SummaryStatistic<float>(
@@ -144,6 +147,7 @@ namespace CalveLin.ActiveReports.Therapy
                         avgPeakFlow);
 
                     data.Add(avgPeakFlowStat.StatisticType, avgPeakFlowStat);
+                    data.Add(StatisticType.PeakFlowAverage, new SummaryStatistic<float>(StatisticType.PeakFlowAverage, avgPeakFlow));
 
                     float avgLeakRate = GetTimeWeightedAverage(RDL.Day.GetAverageLeak(), RDL.Day.GetConnectTimeDuration());
                     ISummaryStatistic avgLeakRateStat = new SummaryStatistic<float>(
