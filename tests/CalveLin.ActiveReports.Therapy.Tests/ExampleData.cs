@@ -3,6 +3,10 @@ using System.IO;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.TherapyDataContainers.PSTD.V4;
 using Newtonsoft.Json.Linq;
+using Xunit;
+
+// The reports host WinForms controls (the charts), which are created and run on one thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace CalveLin.ActiveReports.Therapy.Tests
 {

@@ -60,22 +60,22 @@ namespace CalveLin.ActiveReports.Therapy
                 float aveEpap = GetTimeWeightedAverage(RDL.Day.GetAvgEpapPressure(), RDL.Day.GetConnectTimeDuration());
                 ISummaryStatistic summaryStatistic = new SummaryStatistic<float>(StatisticType.EPAPAVG_STATISTIC_TYPE, aveEpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.EpapAvg, new SummaryStatistic<float>(StatisticType.EpapAvg, aveEpap));
+                summaryStatisticList.Add(StatisticType.AvgEPAP, new SummaryStatistic<float>(StatisticType.AvgEPAP, aveEpap));
 
                 float aveIpap = GetTimeWeightedAverage(RDL.Day.GetAvgPressureSupport(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.IPAPAVG_STATISTIC_TYPE, aveIpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.PsAvg, new SummaryStatistic<float>(StatisticType.PsAvg, aveIpap));
+                summaryStatisticList.Add(StatisticType.AvgPressureSupport, new SummaryStatistic<float>(StatisticType.AvgPressureSupport, aveIpap));
 
                 float ninetyEpap = GetTimeWeightedAverage(RDL.Day.Get90percentPressureSupport(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MAXPS_STATISTIC_TYPE, ninetyEpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.Ps90, new SummaryStatistic<float>(StatisticType.Ps90, ninetyEpap));
+                summaryStatisticList.Add(StatisticType.Ninety90PctPressureSupport, new SummaryStatistic<float>(StatisticType.Ninety90PctPressureSupport, ninetyEpap));
 
                 float ninetyIpap = GetTimeWeightedAverage(RDL.Day.Get90percentEpapPressure(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MAXEPAP_STATISTIC_TYPE, ninetyIpap);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.Epap90, new SummaryStatistic<float>(StatisticType.Epap90, ninetyIpap));
+                summaryStatisticList.Add(StatisticType.Ninety90PctEPAP, new SummaryStatistic<float>(StatisticType.Ninety90PctEPAP, ninetyIpap));
 
                 float pctPB = GetTimeWeightedAverage(RDL.Day.GetPctNightPB(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.PBPERCENT_STATISTIC_TYPE, pctPB);
@@ -84,7 +84,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float pctCSR = GetTimeWeightedAverage(RDL.Day.GetPctNightCSR(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CSRPERCENT_STATISTIC_TYPE, pctCSR);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.CSRPct, new SummaryStatistic<float>(StatisticType.CSRPct, pctCSR));
+                summaryStatisticList.Add(StatisticType.AvgNightPB, new SummaryStatistic<float>(StatisticType.AvgNightPB, pctCSR));
 
                 float caiAvg = GetTimeWeightedAverage(RDL.Day.GetClearAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CAI_STATISTIC_TYPE, caiAvg);
@@ -101,7 +101,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float ahiAvg = ComputeAverageAHI(caiAvg, -1, hiAvg, oaiAvg);
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.AHI_STATISTIC_TYPE, ahiAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.AhiAvg, new SummaryStatistic<float>(StatisticType.AhiAvg, ahiAvg));
+                summaryStatisticList.Add(StatisticType.ApneaHypopneaIndex, new SummaryStatistic<float>(StatisticType.ApneaHypopneaIndex, ahiAvg));
 
                 float vsiAvg = GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.VSI_STATISTIC_TYPE, vsiAvg);
@@ -114,7 +114,7 @@ namespace CalveLin.ActiveReports.Therapy
                 TimeSpan leakDuration = GetAverageDurationPerDay(RDL.Day.GetTimeInLargeLeak(), RDL.Day.GetConnectTimeDuration());       
                 summaryStatistic = new SummaryStatistic<TimeSpan>(StatisticType.LLD_STATISTIC_TYPE, leakDuration);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.LeakDuration, new SummaryStatistic<TimeSpan>(StatisticType.LeakDuration, leakDuration));
+                summaryStatisticList.Add(StatisticType.AvgLargeLeakTime, new SummaryStatistic<TimeSpan>(StatisticType.AvgLargeLeakTime, leakDuration));
 
                 TimeSpan leakDurationTotal = GetTotalDuration(RDL.Day.GetTimeInLargeLeak());
                 TimeSpan connTotal = GetTotalDuration(RDL.Day.GetConnectTimeDuration());
@@ -122,12 +122,12 @@ namespace CalveLin.ActiveReports.Therapy
                 float leakRatio = (float)(leakDurationTotal.TotalMinutes / connTotal.TotalMinutes) * 100f;
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.LLPERCENT_STATISTIC_TYPE, leakRatio);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.LeakPct, new SummaryStatistic<float>(StatisticType.LeakPct, leakRatio));
+                summaryStatisticList.Add(StatisticType.LargeLeakPct, new SummaryStatistic<float>(StatisticType.LargeLeakPct, leakRatio));
 
                 float rrAvg = GetTimeWeightedAverageExcludingZeros(RDL.Day.GetBreathRate(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.RR_STATISTIC_TYPE, rrAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.BreathRateAvg, new SummaryStatistic<float>(StatisticType.BreathRateAvg, rrAvg));
+                summaryStatisticList.Add(StatisticType.BreathRate, new SummaryStatistic<float>(StatisticType.BreathRate, rrAvg));
 
                 float ptAvg = GetTimeWeightedAverage(RDL.Day.GetPctPatientTriggeredBreaths(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.PCPERCENT_STATISTIC_TYPE, ptAvg);
@@ -136,7 +136,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float mvAvg = GetTimeWeightedAverage(RDL.Day.GetAvgMinuteVent(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.MV_STATISTIC_TYPE, mvAvg);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.MinVentAvg, new SummaryStatistic<float>(StatisticType.MinVentAvg, mvAvg));
+                summaryStatisticList.Add(StatisticType.AverageMinuteVent, new SummaryStatistic<float>(StatisticType.AverageMinuteVent, mvAvg));
 
                 float tvAvg = GetTimeWeightedAverage(RDL.Day.GetAvgExhaledTidalVolume(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.TV_STATISTIC_TYPE, tvAvg);
