@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using C1.Win.C1Chart;
 using CalveLin.ActiveReports.DataContainers;
 using CalveLin.TherapyDataContainers.Base;
 using GrapeCity.ActiveReports.Document.Section;
@@ -43,8 +44,18 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             using (var report = new TemplatedTherapyDataReport(settings))
             {
                 report.Run();
-                return report.Document.Pages.SelectMany(page => page.Items).Where(item => item.Text != null).Select(item => item.Name + ": " + item.Text).ToList();
+                return report.Document.Pages.SelectMany(page => page.Items).Where(item => item.Text != null || item.Control is C1Chart)
+                    .Select(item => item.Name + ": " + (item.Text ?? FirstSeries((C1Chart)item.Control))).ToList();
             }
+        }
+
+        /// <summary>
+        /// The Y values of a chart's first series, space separated.
+        /// </summary>
+        private static string FirstSeries(C1Chart chart)
+        {
+            ChartDataSeries series = chart.ChartGroups.Group0.ChartData.SeriesList.Cast<ChartDataSeries>().FirstOrDefault();
+            return series == null ? string.Empty : string.Join(" ", Enumerable.Range(0, series.Length).Select(i => string.Format(CultureInfo.InvariantCulture, "{0}", series.Y[i])));
         }
 
         [Fact]
@@ -113,6 +124,29 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             List<string> without = Run(ExampleData.Settings("asv3"), new[] { ReportElement.ModeSummary });
 
             Assert.Equal(without, withVentStatistics);
+        }
+
+        [Fact]
+        public void OximetryDetailsShowTheSaturationAndDesaturationsOfTheDay()
+        {
+            List<string> items = Run(ExampleData.Settings("merlin"), new ReportElement[0], ReportElement.DailyOximetry);
+
+            Assert.Contains("lblSpO2High: 97.0%", items);
+            Assert.Contains("lblSpO2Mean: 93.4%", items);
+            Assert.Contains("lblSpO2Low: 88.0%", items);
+            Assert.Contains("lblDesatVal: 3", items);
+        }
+
+        [Fact]
+        public void UsagePagesShowTheHoursAndPatternsOfUse()
+        {
+            List<string> vent = Run(ExampleData.Settings("trilogy"), new[] { ReportElement.VentComplianceSummary, ReportElement.PatternsOfUse });
+            Assert.Contains("fldPctWithUsage: 100.0%", vent);
+            Assert.Contains("fldAvgUsageAllDays: 6Hours51Minutes25Seconds", vent);
+            Assert.Contains("fldMonth1: November, 2026", vent);
+
+            List<string> hours = Run(ExampleData.Settings("asv3"), new[] { ReportElement.HoursOfUse });
+            Assert.Contains("ctGraph: 6 7 5", hours);
         }
     }
 }
