@@ -1204,9 +1204,9 @@ namespace CalveLin.ActiveReports.Therapy
                             (NirvanaLogic.NirvanaAutoTrialDetails != null && NirvanaLogic.NirvanaAutoTrialDetails.Count > 0)))
                     {
                         var detailDays = new List<DateTime>();
-                        NirvanaLogic.NinetyPctCPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.MaskPressureCPAPNinetyPercent), MidpointRounding.AwayFromZero);
-                        NirvanaLogic.NinetyPctIPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.MaskMaxPressure90Pct), MidpointRounding.AwayFromZero);
-                        NirvanaLogic.NinetyPctEPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.MaskMinPressure90Pct), MidpointRounding.AwayFromZero);
+                        NirvanaLogic.NinetyPctCPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.NINETYPERCENTILE_CPAP_PRESSURE), MidpointRounding.AwayFromZero);
+                        NirvanaLogic.NinetyPctIPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.NINETYPERCENTILE_IPAP_PRESSURE_RANGE), MidpointRounding.AwayFromZero);
+                        NirvanaLogic.NinetyPctEPAP = (float)Math.Round(NirvanaLogic.GetFloatStatistic(StatisticType.NINETYPERCENTILE_EPAP_PRESSURE_RANGE), MidpointRounding.AwayFromZero);
 
                         if (NirvanaLogic.AutoBiLevelSessions.Count > 0)
                         {

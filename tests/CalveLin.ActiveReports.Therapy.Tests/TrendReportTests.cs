@@ -13,7 +13,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
 {
     /// <summary>
     /// The trend charts' data on example/data/asv4.json (BiPAP autoSV4, five days, day 3 unused) and xpap.json
-    /// (six days, day 4 unused), built as ReportComponentFactory builds it: the device family's logic, then the trend logic.
+    /// (six days, day 4 unused; 11-01 and 11-06 are xPAP Super auto-CPAP nights, so the XPAPSuperReportLogic trends span
+    /// the AutoSeries days 11-02 to 11-05), built as ReportComponentFactory builds it: the device family's logic, then the trend logic.
     /// </summary>
     public class TrendReportTests
     {
@@ -54,11 +55,11 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             var logic = new Trend.LeakReportLogic(new XPAPSuperReportLogic(new TherapyDataReportLogic(ExampleData.Settings("xpap"))));
 
-            Assert.Equal(new[] { 24, 24, 26.5, 26.5, 31, 31, -1, -1, 22, 22, 25.5, 25.5 }, Points(logic.ChartData[Resources.LeakType_AvgLeak]));
-            Assert.Equal(25.1, logic.AverageLeak, 2);
-            Assert.Equal(52.6, logic.AverageMaxLeak, 2);
-            Assert.Equal(36.0, logic.AverageNinetyPercentLeak, 2);
-            Assert.Equal(TimeSpan.FromSeconds(276), logic.AverageTimeInLargeLeakPerDay);
+            Assert.Equal(new[] { 26.5, 26.5, 31, 31, -1, -1, 22, 22 }, Points(logic.ChartData[Resources.LeakType_AvgLeak]));
+            Assert.Equal(25.4, logic.AverageLeak, 2);
+            Assert.Equal(53.5, logic.AverageMaxLeak, 2);
+            Assert.Equal(36.1, logic.AverageNinetyPercentLeak, 2);
+            Assert.Equal(TimeSpan.FromSeconds(400), logic.AverageTimeInLargeLeakPerDay);
         }
 
         [Fact]
@@ -66,8 +67,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             var xpap = new XPAPSuperReportLogic(new TherapyDataReportLogic(ExampleData.Settings("xpap")));
             Assert.Equal(0.6, new NRAHIndexReportLogic(xpap).AverageNRAHIndex, 2);
-            Assert.Equal(1.7, new ApneaIndexReportLogic(xpap).AverageApneaIndex, 2);
-            Assert.Equal(3.6, new HypopneaIndexReportLogic(xpap).AverageAHI, 2);
+            Assert.Equal(1.6, new ApneaIndexReportLogic(xpap).AverageApneaIndex, 2);
+            Assert.Equal(3.4, new HypopneaIndexReportLogic(xpap).AverageAHI, 2);
 
             var asv4 = new BiPapAutoSV4ReportLogic(new TherapyDataReportLogic(ExampleData.Settings("asv4")));
             Assert.Equal(518.5, new ExhaledTidalVolumeReportLogic(asv4).AverageTidalVolume, 2);

@@ -135,14 +135,17 @@ namespace CalveLin.ActiveReports.Therapy
             float averagePressure = this.GetTimeWeightedAverage(this.RDL.Day.GetAverageCpapPressure(), this.RDL.Day.GetConnectTimeDuration());
             statistic = new SummaryStatistic<float>(StatisticType.AverageCpapPressure, averagePressure);
             statistics.Add(statistic.StatisticType, statistic);
+            statistics.Add(StatisticType.CPAPMeanPressureAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAPMeanPressureAvgAllNights, averagePressure));
 
             float peakAveragePressure = this.GetMaximumValue(this.RDL.Day.GetAverageCpapPressure());
             statistic = new SummaryStatistic<float>(StatisticType.PeakAverageCpapPressure, peakAveragePressure);
             statistics.Add(statistic.StatisticType, statistic);
+            statistics.Add(StatisticType.CPAPAvgPeakAvgPressure, new SummaryStatistic<float>(StatisticType.CPAPAvgPeakAvgPressure, peakAveragePressure));
 
             float average90PercentPressure = this.GetTimeWeightedAverage(this.RDL.Day.Get90percentCpapPressure(), this.RDL.Day.GetConnectTimeDuration());
             statistic = new SummaryStatistic<float>(StatisticType.Average90PercentCpapPressure, average90PercentPressure);
             statistics.Add(statistic.StatisticType, statistic);
+            statistics.Add(StatisticType.CPAP90PercentileAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAP90PercentileAvgAllNights, average90PercentPressure));
 
             // durations
             TimeSpan timeInClearAirwayApnea = this.GetAverageDurationPerDay(this.RDL.Day.GetTimeInClearAirwayApnea(), this.RDL.Day.GetConnectTimeDuration());
@@ -153,6 +156,7 @@ namespace CalveLin.ActiveReports.Therapy
             TimeSpan timeInLargeLeak = this.GetAverageDurationPerDay(this.RDL.Day.GetTimeInLargeLeak(), this.RDL.Day.GetConnectTimeDuration());
             statistic = new SummaryStatistic<TimeSpan>(StatisticType.AverageTimeInLargeLeakPerDay, timeInLargeLeak);
             statistics.Add(statistic.StatisticType, statistic);
+            statistics.Add(StatisticType.CPAPTotalLargeLeaksTimeAvg, new SummaryStatistic<TimeSpan>(StatisticType.CPAPTotalLargeLeaksTimeAvg, timeInLargeLeak));
 
             // indices
             float apneaIndex = this.GetTimeWeightedAverage(this.RDL.Day.GetApneaIndex(), this.RDL.Day.GetConnectTimeDuration());
@@ -174,6 +178,7 @@ namespace CalveLin.ActiveReports.Therapy
             float averageAHI = this.ComputeAverageAHI(clearAirwayApneaIndex, obstructedAirwayApneaIndex, hypopneaIndex, -1f);
             statistic = new SummaryStatistic<float>(StatisticType.AverageAHI, averageAHI);
             statistics.Add(statistic.StatisticType, statistic);
+            statistics.Add(StatisticType.Duration24HourIndexAvg, new SummaryStatistic<float>(StatisticType.Duration24HourIndexAvg, averageAHI));
         }
     }
 }

@@ -252,6 +252,7 @@ namespace CalveLin.ActiveReports.Therapy
                     sum = GetTimeWeightedAverage(RDL.Day.GetPctNightPB(), RDL.Day.GetConnectTimeDuration());
                     stat = new SummaryStatistic<float>(StatisticType.PERIODIC_BREATHING_PERCENTAGE, sum);
                     stats.Add(stat.StatisticType, stat);
+                    stats.Add(StatisticType.AvgNightPB, new SummaryStatistic<float>(StatisticType.AvgNightPB, sum));
 
                     sum = GetTimeWeightedAverage(RDL.Day.GetRERAIndex(), RDL.Day.GetConnectTimeDuration());
                     stat = new SummaryStatistic<float>(StatisticType.RERA_INDEX, sum);
@@ -260,10 +261,12 @@ namespace CalveLin.ActiveReports.Therapy
                     sum = GetTimeWeightedAverage(RDL.Day.GetFlowLimitationIndex(), RDL.Day.GetConnectTimeDuration());
                     stat = new SummaryStatistic<float>(StatisticType.FLOW_LIMITATION_INDEX, sum);
                     stats.Add(stat.StatisticType, stat);
+                    stats.Add(StatisticType.FlowLimitationIndex, new SummaryStatistic<float>(StatisticType.FlowLimitationIndex, sum));
 
                     sum = GetTimeWeightedAverage(RDL.Day.GetVibratorySnoreIndex(), RDL.Day.GetConnectTimeDuration());
                     stat = new SummaryStatistic<float>(StatisticType.VIBRATORY_SNORE_INDEX, sum);
                     stats.Add(stat.StatisticType, stat);
+                    stats.Add(StatisticType.VibratorySnoreIndex, new SummaryStatistic<float>(StatisticType.VibratorySnoreIndex, sum));
 
                     IDictionary<DateTime, float> largeLeakStats = RDL.Day.GetTimeInLargeLeak();
                     if (ConatainsValidStatus(largeLeakStats))
@@ -290,10 +293,12 @@ namespace CalveLin.ActiveReports.Therapy
                     float clearAirwayApneaIndex = GetTimeWeightedAverage(RDL.Day.GetClearAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                     stat = new SummaryStatistic<float>(StatisticType.CLEAR_AIRWAY_APNEA_INDEX, clearAirwayApneaIndex);
                     stats.Add(stat.StatisticType, stat);
+                    stats.Add(StatisticType.CentralApneaIndex, new SummaryStatistic<float>(StatisticType.CentralApneaIndex, clearAirwayApneaIndex));
 
                     float obstructedAirwayApneaIndex = GetTimeWeightedAverage(RDL.Day.GetObstructedAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                     stat = new SummaryStatistic<float>(StatisticType.OBSTRUCTED_AIRWAY_APNEA_INDEX, obstructedAirwayApneaIndex);
                     stats.Add(stat.StatisticType, stat);
+                    stats.Add(StatisticType.DataOverPeriodSummary, new SummaryStatistic<float>(StatisticType.DataOverPeriodSummary, obstructedAirwayApneaIndex));
 
                     sum = GetTimeWeightedAverage(RDL.Day.Get90percentCpapPressure(), RDL.Day.GetConnectTimeDuration());
                     stat = new SummaryStatistic<float>(StatisticType.NINETYPERCENTILE_CPAP_PRESSURE, sum);

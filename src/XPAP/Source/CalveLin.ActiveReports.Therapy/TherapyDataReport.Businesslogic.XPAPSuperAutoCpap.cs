@@ -111,15 +111,18 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                                                          this.RDL.Day.GetConnectTimeDuration());
                 ISummaryStatistic stat = (ISummaryStatistic)new SummaryStatistic<float>(StatisticType.AverageControlPressure, avgPressure);
                 values.Add(stat.StatisticType, stat);
+                values.Add(StatisticType.CPAPMeanPressureAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAPMeanPressureAvgAllNights, avgPressure));
 
                 var maxPressure = GetMaximumValue(this.RDL.Day.GetMaxAvgCpapPressure());
                 stat = (ISummaryStatistic)new SummaryStatistic<float>(StatisticType.MaximumControlPressure, maxPressure);
                 values.Add(stat.StatisticType, stat);
+                values.Add(StatisticType.CPAPAvgPeakAvgPressure, new SummaryStatistic<float>(StatisticType.CPAPAvgPeakAvgPressure, maxPressure));
 
                 var percentile90Pressure = GetTimeWeightedAverage(this.RDL.Day.Get90percentCpapPressure(),
                                                                   this.RDL.Day.GetConnectTimeDuration());
                 stat = (ISummaryStatistic)new SummaryStatistic<float>(StatisticType.Percentile90ControlPressure, percentile90Pressure);
                 values.Add(stat.StatisticType, stat);
+                values.Add(StatisticType.CPAP90PercentileAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAP90PercentileAvgAllNights, percentile90Pressure));
 
                 if (HasTorchAutoData == false)
                 {
@@ -132,6 +135,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                                                                    this.RDL.Day.GetConnectTimeDuration());
                     stat = (ISummaryStatistic)new SummaryStatistic<System.TimeSpan>(StatisticType.AverageTimeInLargeLeakPerDay, timeInLargeLeak);
                     values.Add(stat.StatisticType, stat);
+                    values.Add(StatisticType.CPAPTotalLargeLeaksTimeAvg, new SummaryStatistic<System.TimeSpan>(StatisticType.CPAPTotalLargeLeaksTimeAvg, timeInLargeLeak));
                 }
 
                 var avgApneaIndex = GetTimeWeightedAverage(this.RDL.Day.GetApneaIndex(),
@@ -156,6 +160,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
                     avgApneaHypopneaIndex = ComputeAverageAHI(-1f, -1f, avgHypopneaIndex, avgApneaIndex);
                     stat = (ISummaryStatistic)new SummaryStatistic<float>(StatisticType.ApneaHypopneaIndex, avgApneaHypopneaIndex);
                     values.Add(stat.StatisticType, stat);
+                    values.Add(StatisticType.Duration24HourIndexAvg, new SummaryStatistic<float>(StatisticType.Duration24HourIndexAvg, avgApneaHypopneaIndex));
                 }
                 else
                 {

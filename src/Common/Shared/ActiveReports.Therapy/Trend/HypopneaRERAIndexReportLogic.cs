@@ -42,7 +42,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageHypopneaIndex
         {
-            get { return this.GetFloatStatistic(StatisticType.AverageHypopneaIndex); }
+            get { return this.GetFloatStatistic(StatisticType.HYPOPNEA_INDEX); }
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageRERAIndex
         {
-            get { return this.GetFloatStatistic(StatisticType.AverageRERAIndex); }
+            get { return this.GetFloatStatistic(StatisticType.RERA_INDEX); }
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public float AverageApneaHypopneaIndex
         {
-            get { return this.GetFloatStatistic(StatisticType.AHI); }
+            get { return this.GetFloatStatistic(StatisticType.AHI_INDEX); }
         }
 
         #endregion  // Report Section Properties

@@ -70,7 +70,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         /// </summary>
         public TimeSpan AverageTimeInLargeLeakPerDay
         {
-            get { return GetTimeSpanStatistic(StatisticType.AverageLargeLeakDuration); }
+            get { return GetTimeSpanStatistic(StatisticType.AVERAGE_TIME_IN_LARGE_LEAK); }
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
                 CreateLargeLeakPercentDataSeries("LargeLeak", RDL.Day.GetLargeLeakPercentage(), RDL.Day.GetConnectTimeDuration());
             chartData.Add(data.Label, data);
 
-            if ((Parent is NirvanaReportLogic) && (Parent.HasStatistic(StatisticType.AverageTimeInLargeLeakPerDay)))
+            if ((Parent is NirvanaReportLogic) && (Parent.HasStatistic(StatisticType.AVERAGE_TIME_IN_LARGE_LEAK)))
             {
                 showAverageTimeInLargeLeakPerDay = true;
             }

@@ -70,7 +70,6 @@ namespace CalveLin.ActiveReports.Therapy.Summary
             float cpapAvgPeakAvgPressure = reportLogic.GetFloatStatistic(StatisticType.CPAPAvgPeakAvgPressure);
             float cpapAvg90PctPressure = reportLogic.GetFloatStatistic(StatisticType.CPAP90PercentileAvgAllNights);
 
-            reportLogic.GetTimeSpanStatistic(StatisticType.CPAPMaxLargeLeaksTimeAvg);
             TimeSpan CPAPTotalLargeLeaksTimeAvg = reportLogic.GetTimeSpanStatistic(StatisticType.CPAPTotalLargeLeaksTimeAvg);
 
             float duration24HourIndexAvg = reportLogic.GetFloatStatistic(StatisticType.Duration24HourIndexAvg);

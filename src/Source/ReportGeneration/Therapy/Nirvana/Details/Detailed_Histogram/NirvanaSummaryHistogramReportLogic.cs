@@ -266,7 +266,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                                     }
                                     else
                                     {
-                                        newItem = new HistogramCounterAtPressureData((hpData as HistogramCounterAtPressureDataV5).Pressure);
+                                        newItem = new HistogramCounterAtPressureDataV5 { Pressure = (hpData as HistogramCounterAtPressureDataV5).Pressure };
                                         (newItem as HistogramCounterAtPressureDataV5).CpapCounterAtPressure = (hpData as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;
                                         (newItem as HistogramCounterAtPressureDataV5).EpapCounterAtPressure = (hpData as HistogramCounterAtPressureDataV5).EpapCounterAtPressure;
                                         (newItem as HistogramCounterAtPressureDataV5).IpapCounterAtPressure = (newItem as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;

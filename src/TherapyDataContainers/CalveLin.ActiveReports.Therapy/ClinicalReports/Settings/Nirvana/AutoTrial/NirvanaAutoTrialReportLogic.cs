@@ -103,14 +103,17 @@ namespace CalveLin.ActiveReports.Therapy
                 float average = GetTimeWeightedAverage(RDL.Day.GetAverageCpapPressure(), RDL.Day.GetConnectTimeDuration());
                 ISummaryStatistic stat = new SummaryStatistic<float>(StatisticType.WeightedAverageCpapPressureExhaledClosedAutoCPAP, average);
                 statistics.Add(stat.StatisticType, stat);
+                statistics.Add(StatisticType.CPAPMeanPressureAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAPMeanPressureAvgAllNights, average));
 
                 average = GetMaximumValue(RDL.Day.GetAverageCpapPressure());
                 stat = new SummaryStatistic<float>(StatisticType.Nonsquare95thPercentileCpap, average);
                 statistics.Add(stat.StatisticType, stat);
+                statistics.Add(StatisticType.CPAPAvgPeakAvgPressure, new SummaryStatistic<float>(StatisticType.CPAPAvgPeakAvgPressure, average));
 
                 average = GetTimeWeightedAverage(RDL.Day.Get90percentCpapPressure(), RDL.Day.GetConnectTimeDuration());
                 stat = new SummaryStatistic<float>(StatisticType.Weighted90thPercenCpap, average);
                 statistics.Add(stat.StatisticType, stat);
+                statistics.Add(StatisticType.CPAP90PercentileAvgAllNights, new SummaryStatistic<float>(StatisticType.CPAP90PercentileAvgAllNights, average));
 
                 // Note: The clear and obstructive values have already been calculated into per day counts of instances.
                 // Therefore, add together the average per day for each and compute the correct time weighted average.
@@ -122,6 +125,7 @@ namespace CalveLin.ActiveReports.Therapy
                 TimeSpan lkTime = GetAverageDurationPerDay(RDL.Day.GetTimeInLargeLeak(), RDL.Day.GetConnectTimeDuration());
                 stat = new SummaryStatistic<TimeSpan>(StatisticType.TimeInLargeLeak, lkTime);
                 statistics.Add(stat.StatisticType, stat);
+                statistics.Add(StatisticType.CPAPTotalLargeLeaksTimeAvg, new SummaryStatistic<TimeSpan>(StatisticType.CPAPTotalLargeLeaksTimeAvg, lkTime));
 
                 // Note that QOS AHI has been computed by the parser already (counts per day)
                 float cai = GetTimeWeightedAverage(RDL.Day.GetApneaIndex(), RDL.Day.GetConnectTimeDuration());
@@ -143,6 +147,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float average_ahi = ComputeAverageAHI(caIndex, oaIndex, hypopneaIndex, -1);
                 stat = new SummaryStatistic<float>(StatisticType.ApneaHypopneaIndex, average_ahi);
                 statistics.Add(stat.StatisticType, stat);
+                statistics.Add(StatisticType.Duration24HourIndexAvg, new SummaryStatistic<float>(StatisticType.Duration24HourIndexAvg, average_ahi));
             }
         }
 
