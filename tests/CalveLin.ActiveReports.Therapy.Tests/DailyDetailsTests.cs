@@ -56,6 +56,17 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
+        public void DailyPagesAreThoseOfTheRequestedDays()
+        {
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            settings.View.RequestedStartDate.Day = settings.View.RequestedEndDate.Day = new DateTime(2026, 11, 5);
+
+            var factory = new ReportComponentFactory(new TherapyDataReportLogic(settings));
+
+            Assert.Equal(new[] { new DateTime(2026, 11, 5) }, factory.GetSortedDailyPageInfo().Select(p => p.SessionDate.Date));
+        }
+
+        [Fact]
         public void XpapFlagsPageShowsTheEventsOfTheSession()
         {
             List<PrintedItem> items = DailyPage("xpap", ReportElement.DailySleepAndTherapyFlags, new DateTime(2026, 11, 2, 10, 0, 0));

@@ -106,15 +106,21 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
-        public void PatientWithoutDataGetsTheNoDataPage()
+        public void PatientWithoutDataInTheRequestedRangeGetsTheNoDataPage()
         {
-            TherapyReportSettings settings = ExampleData.Settings("asv3");
-            settings.View = new PatientSummarizedTherapyDataView { RequestedStartDate = settings.View.RequestedStartDate, RequestedEndDate = settings.View.RequestedEndDate };
+            TherapyReportSettings withoutDays = ExampleData.Settings("asv3");
+            withoutDays.View = new PatientSummarizedTherapyDataView { RequestedStartDate = withoutDays.View.RequestedStartDate, RequestedEndDate = withoutDays.View.RequestedEndDate };
+            TherapyReportSettings laterRange = ExampleData.Settings("asv3");
+            laterRange.View.RequestedStartDate.Day = new DateTime(2026, 12, 1);
+            laterRange.View.RequestedEndDate.Day = new DateTime(2026, 12, 5);
 
-            List<string> items = Run(settings, new[] { ReportElement.ModeSummary, ReportElement.ComplianceSummary, ReportElement.DailyDataNotFound });
+            foreach (TherapyReportSettings settings in new[] { withoutDays, laterRange })
+            {
+                List<string> items = Run(settings, new[] { ReportElement.ModeSummary, ReportElement.PatientAHI, ReportElement.DailyDataNotFound });
 
-            Assert.DoesNotContain(items, item => item.StartsWith("fldAvgAHI"));
-            Assert.Contains(items, item => item.EndsWith(": No data available"));
+                Assert.DoesNotContain(items, item => item.StartsWith("fldAvgAHI"));
+                Assert.Contains(items, item => item.EndsWith(": No data available"));
+            }
         }
 
         [Fact]

@@ -14,10 +14,12 @@ namespace CalveLin.TherapyDataContainers.Base
     public class PatientSummarizedTherapyDataView
     {
         private PstdvDayAccessor day;
+        private PstdvSessionAccessor session;
 
         public PatientSummarizedTherapyDataView()
         {
             Day = new PstdvDayAccessor();
+            Session = new PstdvSessionAccessor();
         }
 
         public PstdvDayAccessor Day
@@ -30,7 +32,15 @@ namespace CalveLin.TherapyDataContainers.Base
             }
         }
 
-        public PstdvSessionAccessor Session { get; set; } = new PstdvSessionAccessor();
+        public PstdvSessionAccessor Session
+        {
+            get { return session; }
+            set
+            {
+                session = value;
+                session.View = this;
+            }
+        }
 
         public PstdvRequestedDate RequestedStartDate { get; set; } = new PstdvRequestedDate();
 
@@ -54,7 +64,16 @@ namespace CalveLin.TherapyDataContainers.Base
         public bool HasAutoBiLevelData { get; set; }
 
         /// <summary>
-        /// The runs of therapy days whose last session had the same mode, variant and data source, keyed by their first day;
+        /// Whether a therapy day lies within the requested dates; a requested date that is not set does not bound it.
+        /// </summary>
+        internal bool IsRequestedDay(DateTime date)
+        {
+            return (RequestedStartDate.Day == default(DateTime) || date.Date >= RequestedStartDate.Day.Date)
+                && (RequestedEndDate.Day == default(DateTime) || date.Date <= RequestedEndDate.Day.Date);
+        }
+
+        /// <summary>
+        /// The runs of requested therapy days whose last session had the same mode, variant and data source, keyed by their first day;
         /// EndDate is the run's last day. Built from the Day series LastOfDayTherapyModes, -ModeVariants and -DeviceDataSources.
         /// </summary>
         public SortedList<DateTime, DataModeSourceSpan> ModeDataSourceSpansLastOfDay
@@ -63,7 +82,7 @@ namespace CalveLin.TherapyDataContainers.Base
             {
                 var spans = new SortedList<DateTime, DataModeSourceSpan>();
                 DataModeSourceSpanV5 span = null;
-                foreach (DateTime date in Day.LastOfDayTherapyModes.Keys.OrderBy(d => d))
+                foreach (DateTime date in Day.LastOfDayTherapyModes.Keys.Where(IsRequestedDay).OrderBy(d => d))
                 {
                     TherapyModes mode = Day.LastOfDayTherapyModes[date];
                     TherapyModeVariantFlags variant;

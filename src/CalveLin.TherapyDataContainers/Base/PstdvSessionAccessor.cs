@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CalveLin.TherapyDataContainers.PSTD;
 using CalveLin.TherapyDataContainers.PSTD.V3;
 using CalveLin.TherapyDataContainers.PSTD.V5;
@@ -14,8 +15,15 @@ namespace CalveLin.TherapyDataContainers.Base
     /// </summary>
     public class PstdvSessionAccessor
     {
+        internal PatientSummarizedTherapyDataView View { get; set; }
+
         public IDictionary<DateTime, SessionInfoV6> SessionInfoByDate { get; set; } = new SortedDictionary<DateTime, SessionInfoV6>();
-        public IDictionary<DateTime, SessionInfo> GetSessionInfoByDate() => SeriesMap.Convert(SessionInfoByDate, session => (SessionInfo)session);
+
+        /// <summary>
+        /// The sessions that start on the view's requested days.
+        /// </summary>
+        public IDictionary<DateTime, SessionInfo> GetSessionInfoByDate() =>
+            SeriesMap.Convert(SessionInfoByDate.Where(pair => View == null || View.IsRequestedDay(pair.Key)).ToDictionary(pair => pair.Key, pair => pair.Value), session => (SessionInfo)session);
 
         public IDictionary<DateTime, List<RelativeTimeDataV3>> ApneaAlarms { get; set; } = new SortedDictionary<DateTime, List<RelativeTimeDataV3>>();
         public IDictionary<DateTime, List<RelativeTimeData>> GetApneaAlarms() => Series(ApneaAlarms);
