@@ -38,11 +38,14 @@ namespace CalveLin.TherapyDataContainers
         // Ventilator bi-level (backup rate, timed, pressure or volume control)
         Bpap_A, Bpap_PC, Bpap_PC_Backup, Bpap_PC_Backup_PC, Bpap_PC_Backup_ST, Bpap_PC_CS, Bpap_PC_ST, Bpap_PC_ST_BACKUP, Bpap_PS,
         Bpap_PSpV, Bpap_ST, Bpap_ST_BACKUP, Bpap_ST_PS, Bpap_ST_VS, Bpap_V, Bpap_V_Backup_PC, Bpap_V_Backup_V, Bpap_VpS,
-        Bpap_VpS_IPAP_EPAP, Bpap_VS, PC, PAC, BILEVEL_PAC, ST_AT_PC, ST_PC_PS, Auto_PC_PS, CPAP_Timed_PC, PCAPAc, PCOpenLoop,
-        S_T, S_T_S, S_T_BACKUP, ST, ST_A, T, T_with_Backup, T_with_Backup_A, Timed, TimedBilevel, TimedBreathSpontBilevel,
+        Bpap_VpS_IPAP_EPAP, Bpap_VS, PAC, BILEVEL_PAC, PCAPAc, PCOpenLoop,
+        S_T, S_T_S, S_T_BACKUP, ST_A, T_with_Backup, T_with_Backup_A, Timed, TimedBilevel, TimedBreathSpontBilevel,
         S_with_Backup, S_with_Backup_A, BiLevelST, BILEVELST, BILEVEL_ST, BILEVEL_T, BILEVEL_STTS, BILEVEL_ASTS, BILEVEL_CHILDTS,
         VPAPST, VPAPSST, VPAPTI, CustomF960BilevelST, CustomF960BilevelT, CustomF760SpontTimedBiPAP, CustomF760NIV,
-        CustomF760BackupRate, MODE_NIV, VENT_AC, PAV, Other_BackupPressure, STASAvNPPV, STiAVNPPV, STASIMO,
+        CustomF760BackupRate, MODE_NIV, VENT_AC, PAV, Other_BackupPressure, STASIMO,
+
+        // Ventilator modes of their own (pressure control, spontaneous/timed, timed), not fixed-pressure bi-level
+        PC, ST_AT_PC, ST_PC_PS, Auto_PC_PS, CPAP_Timed_PC, ST, T, STASAvNPPV, STiAVNPPV,
 
         // Auto bi-level (auto EPAP, auto pressure support)
         Auto_BiLevel, AutoBiLevel, AutoBipap, AutoBipapBSL, BiPAPAutoBiLevel, BiPAPAutoBiLevelHybrid, Auto_EPAP, Auto_EPAP_CFLEX,

@@ -18,6 +18,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         [InlineData(TherapyModes.Auto_CPAP,       false, true,     false, false,       false,     false, false, false,    true)]
         [InlineData(TherapyModes.BiLevel,         false, false,    true,  false,       false,     false, false, true,     true)]
         [InlineData(TherapyModes.Bpap_PC_ST,      false, false,    true,  true,        false,     false, false, true,     false)]
+        [InlineData(TherapyModes.PC,              false, false,    false, true,        false,     false, false, true,     false)]
         [InlineData(TherapyModes.Auto_BiLevel,    false, false,    false, false,       true,      false, false, true,     true)]
         [InlineData(TherapyModes.ASVAuto,         false, false,    false, false,       false,     true,  false, true,     false)]
         [InlineData(TherapyModes.AVAPS_AE,        false, false,    false, false,       false,     false, true,  true,     false)]

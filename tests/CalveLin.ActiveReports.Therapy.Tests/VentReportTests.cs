@@ -88,6 +88,16 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
+        public void PressureTrendShowsTheIpapAndEpapOfTheBiLevelVentDays()
+        {
+            List<PrintedItem> items = Run("trilogy", new[] { ReportElement.PressureGraph });
+
+            // the Yoda's S_T night with pressures (11-06: 18/6), then the Harmony's PC nights (11-03, 11-04: 20/6 and 22/6 for 8 and 5 h)
+            Assert.Equal(new[] { "18", "20.8" }, Texts(items, "textAvergePressure1"));
+            Assert.Equal(new[] { "6", "6" }, Texts(items, "textAveragePressure2"));
+        }
+
+        [Fact]
         public void MerlinReportShowsTheAvapsSettingsTheVentStatisticsAndTheTrendsOfTheVent()
         {
             List<PrintedItem> items = Run("merlin",

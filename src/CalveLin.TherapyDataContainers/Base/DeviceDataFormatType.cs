@@ -41,6 +41,17 @@ namespace CalveLin.TherapyDataContainers.Base
                 case DeviceDataSource.iPRC_Ext_BMIDwSD:
                 case DeviceDataSource.iPRC_RMD:
                 case DeviceDataSource.iPRC_RedSD:
+                // the ventilators, which record the average pressures
+                case DeviceDataSource.V5:
+                case DeviceDataSource.SYMPH:
+                case DeviceDataSource.CAIRO:
+                case DeviceDataSource.SynchronyPlusTidalVolume:
+                case DeviceDataSource.Transport3CPAP3VS:
+                case DeviceDataSource.YodaSynchronyPlus:
+                case DeviceDataSource.ClinicalYodaSynchronyPlus:
+                case DeviceDataSource.StrPlus:
+                case DeviceDataSource.Stellar:
+                case DeviceDataSource.PR_600T:
                     return SourceCategories.CAID;
                 case DeviceDataSource.iPRC_SD:
                     return SourceCategories.PRC;

@@ -45,11 +45,11 @@ namespace CalveLin.TherapyDataContainers.DataParsing.Common
         }
 
         /// <summary>
-        /// Fixed-pressure bi-level, spontaneous or ventilator.
+        /// Fixed-pressure bi-level, spontaneous or ventilator (not the ventilator modes of their own, PC, ST, T and the like).
         /// </summary>
         public static bool IsBiPAPMode(this TherapyModes mode)
         {
-            return Between(mode, TherapyModes.BiLevel, TherapyModes.PSVFixPressure) || mode.IsVentBiLevelMode();
+            return Between(mode, TherapyModes.BiLevel, TherapyModes.STASIMO);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace CalveLin.TherapyDataContainers.DataParsing.Common
         /// </summary>
         public static bool IsVentBiLevelMode(this TherapyModes mode)
         {
-            return Between(mode, TherapyModes.Bpap_A, TherapyModes.STASIMO);
+            return Between(mode, TherapyModes.Bpap_A, TherapyModes.STiAVNPPV);
         }
 
         public static bool IsAutoBiPAPMode(this TherapyModes mode)
@@ -83,7 +83,7 @@ namespace CalveLin.TherapyDataContainers.DataParsing.Common
         /// </summary>
         public static bool IsBiLevelMode(this TherapyModes mode)
         {
-            return mode.IsBiPAPMode() || mode.IsAutoBiPAPMode() || mode.IsASVMode() || mode.IsAVAPSMode();
+            return mode.IsBiPAPMode() || mode.IsVentBiLevelMode() || mode.IsAutoBiPAPMode() || mode.IsASVMode() || mode.IsAVAPSMode();
         }
 
         /// <summary>
