@@ -18,7 +18,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             TherapyDataCSVExportColumnName.PatientUUID, TherapyDataCSVExportColumnName.DaysWithDeviceUsage,
             TherapyDataCSVExportColumnName.CumulativeUsageHours, TherapyDataCSVExportColumnName.AverageUsageDaysUsed,
-            TherapyDataCSVExportColumnName.PercentDaysGEMinUsage, TherapyDataCSVExportColumnName.AverageAHI
+            TherapyDataCSVExportColumnName.PercentDaysGEMinUsage, TherapyDataCSVExportColumnName.AutoCpapMeanPressure,
+            TherapyDataCSVExportColumnName.AverageAHI
         };
 
         public ComplianceStatisticsTests()
@@ -32,14 +33,16 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             using (var logic = new TherapyDataReportLogic(ExampleData.Settings("xpap")))
             using (var export = new CSVExport())
             {
-                Assert.Equal("patient_id,days_with_device_usage,cumulative_usage,average_usage_days_used,Percent_days_GE_X_Hours_usage,average_ahi\r\n",
+                Assert.Equal("patient_id,days_with_device_usage,cumulative_usage,average_usage_days_used,Percent_days_GE_X_Hours_usage,autoCPAP_mean_pressure,average_ahi\r\n",
                              export.GetHeadersString(Columns, 4));
-                Assert.Equal("XP-1001,5Days,1Day7Hours,6Hours12Minutes,66.7%,N/A\r\n", export.GetRowString(Columns, export.GetAggregateData(logic)));
+                // the device columns come from the statistics of the device family's logic: the AHI of the xPAP super
+                // auto-CPAP nights; its mean pressure is not exported for a V1 xPAP super, only each day's
+                Assert.Equal("XP-1001,5Days,1Day7Hours,6Hours12Minutes,66.7%,N/A,3.8\r\n", export.GetRowString(Columns, export.GetAggregateData(logic)));
 
                 List<string> days = export.GetDailyData(logic, ExampleData.SummarizedData("xpap")).Select(d => export.GetRowString(Columns, d)).ToList();
                 Assert.Equal(6, days.Count);
-                Assert.Equal("XP-1001,1,6Hours30Minutes,6Hours30Minutes,100.0%,4.2\r\n", days[0]);
-                Assert.Equal("XP-1001,0,0Seconds,0Seconds,0.0%,N/A\r\n", days[3]);
+                Assert.Equal("XP-1001,1,6Hours30Minutes,6Hours30Minutes,100.0%,(8.4 cmH₂O),4.2\r\n", days[0]);
+                Assert.Equal("XP-1001,0,0Seconds,0Seconds,0.0%,N/A,N/A\r\n", days[3]);
             }
         }
 
@@ -52,6 +55,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal("1Day7Hours", stats[StatisticType.TotalUsageDuration].StatisticValue);
             Assert.Equal("5Hours10Minutes", stats[StatisticType.AverageUsageDuration].StatisticValue);
             Assert.Equal("83.3%", stats[StatisticType.UsagePercentage].StatisticValue);
+            // the days under the minimum hours (4): 11-03 (3 h 30 min) and 11-04 without use
+            Assert.Equal("33.3%", stats[StatisticType.UsagePercentageNormalized].StatisticValue);
         }
 
         [Fact]

@@ -127,9 +127,10 @@ namespace CalveLin.ActiveReports.Therapy.Tests
                 new[] { ReportElement.ModeSummary, ReportElement.ClearAndObstructedAirwayAndApneaIndex, ReportElement.FlowLimitationAndVibratorySnore },
                 ReportElement.DailyVentilatorAlarms);
 
-            // the OmniLab ASV night (11-13): EPAP, pressure support, their 90%, the AHI (CAI 0.6 + OAI 0.9 + HI 1.8), breath rate
-            Assert.Equal(new[] { "(5.5 cmH₂O)", "(6.0 cmH₂O)", "(6.5 cmH₂O)", "(7.5 cmH₂O)", "3.3", "14.5BPM" },
-                         new[] { "fldAvgEPAP", "fldAvgPS", "fld90PercentEpapPressure", "fld90PercentPS", "fldAvgAHI", "fldAvgBreathRate" }
+            // the OmniLab ASV night (11-13): EPAP, pressure support, their 90%, the AHI (CAI 0.6 + OAI 0.9 + HI 1.8), breath rate,
+            // periodic breathing
+            Assert.Equal(new[] { "(5.5 cmH₂O)", "(6.0 cmH₂O)", "(6.5 cmH₂O)", "(7.5 cmH₂O)", "3.3", "14.5BPM", "2.5%" },
+                         new[] { "fldAvgEPAP", "fldAvgPS", "fld90PercentEpapPressure", "fld90PercentPS", "fldAvgAHI", "fldAvgBreathRate", "fldPctNightInCSR" }
                              .Select(n => Texts(items, n).Single()));
             // the nights on the Merlin platform (11-10, 7 h; 11-11, 8 h): obstructive apnea index 1.0 and 0.8, flow limitation 0.3 and 0.2
             Assert.Equal("0.9", Texts(items, "textAverageApneaIndex").Single());

@@ -63,11 +63,11 @@ namespace CalveLin.ActiveReports.Therapy
                         complianceStats.Add(tempUsageDaysPercent.StatisticType, tempUsageDaysPercent);
                     }
 
-                    if (statisticGroup.TryGetValue(StatisticType.UsageLessThanDay, out retrievedStatistic))
+                    if (statisticGroup.TryGetValue(StatisticType.UsagePercentageNormalized, out retrievedStatistic))
                     {
                         SummaryStatistic<string> tempLessThanFourHours = new SummaryStatistic<string>(retrievedStatistic.StatisticType);
-                        TimeSpan fourHours = (TimeSpan)retrievedStatistic.StatisticValue;
-                        tempLessThanFourHours.Value = this._therapyDataReportLogic.FormatDuration(fourHours, string.Empty);
+                        double fourHours = (double)retrievedStatistic.StatisticValue;
+                        tempLessThanFourHours.Value = this._therapyDataReportLogic.FormatPercent(fourHours, 1);
                         complianceStats.Add(tempLessThanFourHours.StatisticType, tempLessThanFourHours);
                     }
                 }

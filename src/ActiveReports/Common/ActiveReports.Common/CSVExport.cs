@@ -160,6 +160,8 @@ namespace CalveLin.ActiveReports.Therapy
             this.TimeInLargeLeak = this.ZeroTime;
             this.AvgLeak = -1f;
             this.LocalCulture = Thread.CurrentThread.CurrentCulture;
+            // the column headers are looked up by the column's name, which may differ in case from the resource's (AutoCpapMeanPressure)
+            Properties.Resources.ResourceManager.IgnoreCase = true;
             this.LocalNA = Properties.Resources.ResourceManager.GetString("NA", this.LocalCulture);
             this.NoDataMessage = Properties.Resources.ResourceManager.GetString("TherapyDataCSVExport_NoDataMesssage", this.LocalCulture);
             this.MultipleDevicesMessage = Properties.Resources.ResourceManager.GetString("TherapyDataCSVExport_MultipleDeviceMessage", this.LocalCulture);
@@ -473,9 +475,10 @@ namespace CalveLin.ActiveReports.Therapy
             string pressure = this.LocalNA;
             try
             {
-                if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.MeanPressure))
+                ISummaryStatistic statistic = this.GetDeviceStatistic(MeanPressureTypes);
+                if (statistic != null)
                 {
-                    pressure = this.DeviceStatistics[StatisticType.MeanPressure].StatisticValue.ToString();
+                    pressure = statistic.StatisticValue.ToString();
 
                     float pressureValue;
                     bool isFloat = float.TryParse(pressure, out pressureValue);
@@ -503,13 +506,10 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (this.DeviceStatistics != null)
                 {
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.PeakPressure))
+                    ISummaryStatistic statistic = this.GetDeviceStatistic(PeakPressureTypes);
+                    if (statistic != null)
                     {
-                        pressure = this.DeviceStatistics[StatisticType.PeakPressure].StatisticValue.ToString();
-                    }
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.AvgPeakPressureforUsageDays))
-                    {
-                        pressure = this.DeviceStatistics[StatisticType.AvgPeakPressureforUsageDays].StatisticValue.ToString();
+                        pressure = statistic.StatisticValue.ToString();
                     }
 
                     float pressureValue;
@@ -538,13 +538,10 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (this.DeviceStatistics != null)
                 {
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.Avg90PercentMinPressure))
+                    ISummaryStatistic statistic = this.GetDeviceStatistic(NinetyPercentPressureTypes);
+                    if (statistic != null)
                     {
-                        pressure = this.DeviceStatistics[StatisticType.Avg90PercentMinPressure].StatisticValue.ToString();
-                    }
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.AvgMin90PercentPressure))
-                    {
-                        pressure = this.DeviceStatistics[StatisticType.AvgMin90PercentPressure].StatisticValue.ToString();
+                        pressure = statistic.StatisticValue.ToString();
                     }
                     if (!string.Equals(pressure, this.LocalNA, StringComparison.Ordinal))
                     {
@@ -575,9 +572,9 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (this.TimeInLargeLeak.TotalSeconds > 0)
                     leak = this.TherapyDataLogic.FormatDuration(this.TimeInLargeLeak);
-                else if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.AvgTimeInLeakPerDay))
+                else if (this.GetDeviceStatistic(LargeLeakTimeTypes) != null)
                 {
-                    leak = this.DeviceStatistics[StatisticType.AvgTimeInLeakPerDay].StatisticValue.ToString();
+                    leak = this.GetDeviceStatistic(LargeLeakTimeTypes).StatisticValue.ToString();
 
                     TimeSpan timeSpan;
                     var isTimeSpan = TimeSpan.TryParse(leak, out timeSpan);
@@ -603,10 +600,10 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (this.Avg90percentLeak != -1)
                     leak = this.TherapyDataLogic.FormatAverage(this.Avg90percentLeak, 1);
-                else if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.Average90PercentLeak))
+                else if (this.GetDeviceStatistic(NinetyPercentLeakTypes) != null)
                 {
                     float dblLeak;
-                    string strLeak = this.DeviceStatistics[StatisticType.Average90PercentLeak].StatisticValue.ToString();
+                    string strLeak = this.GetDeviceStatistic(NinetyPercentLeakTypes).StatisticValue.ToString();
                     var isFloat = float.TryParse(strLeak, out dblLeak);
                     if (isFloat)
                         leak = this.TherapyDataLogic.FormatAverage(dblLeak, 1);
@@ -631,10 +628,10 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if (this.AvgLeak != -1)
                     leak = this.TherapyDataLogic.FormatAverage(this.AvgLeak, 1);
-                else if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.AverageMaximumLeak))
+                else if (this.GetDeviceStatistic(AverageLeakTypes) != null)
                 {
                     float dblLeak;
-                    string strLeak = this.DeviceStatistics[StatisticType.AverageMaximumLeak].StatisticValue.ToString();
+                    string strLeak = this.GetDeviceStatistic(AverageLeakTypes).StatisticValue.ToString();
                     var isFloat = float.TryParse(strLeak, out dblLeak);
                     if (isFloat)
                         leak = this.TherapyDataLogic.FormatAverage(dblLeak, 1);
@@ -656,9 +653,9 @@ namespace CalveLin.ActiveReports.Therapy
             string avgApnea = this.LocalNA;
             try
             {
-                if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.AvgTimeinApneaPerDay))
+                if (this.GetDeviceStatistic(ApneaTimeTypes) != null)
                 {
-                    avgApnea = this.DeviceStatistics[StatisticType.AvgTimeinApneaPerDay].StatisticValue.ToString();
+                    avgApnea = this.GetDeviceStatistic(ApneaTimeTypes).StatisticValue.ToString();
                     TimeSpan timeSpan;
                     var isTimeSpan = TimeSpan.TryParse(avgApnea, out timeSpan);
                     if (isTimeSpan)
@@ -681,8 +678,8 @@ namespace CalveLin.ActiveReports.Therapy
             string ahi = this.LocalNA;
             try
             {
-                if (this.DeviceStatistics != null && this.DeviceStatistics.ContainsKey(StatisticType.AverageAHI))
-                    ahi = this.DeviceStatistics[StatisticType.AverageAHI].StatisticValue.ToString();
+                if (this.GetDeviceStatistic(AhiTypes) != null)
+                    ahi = this.GetDeviceStatistic(AhiTypes).StatisticValue.ToString();
             }
             catch (Exception)
             {
@@ -690,6 +687,35 @@ namespace CalveLin.ActiveReports.Therapy
             }
             return ahi;
         }
+
+        /// <summary>
+        /// Gets the first of the statistics that the device statistics hold: each device family's logic stores a
+        /// statistic under its own name (the *Types lists below).
+        /// </summary>
+        /// <param name="types">The names of the statistic.</param>
+        /// <returns>The statistic, or null when the device family computes none.</returns>
+        private ISummaryStatistic GetDeviceStatistic(StatisticType[] types)
+        {
+            if (this.DeviceStatistics != null)
+            {
+                foreach (StatisticType type in types)
+                {
+                    if (this.DeviceStatistics.ContainsKey(type))
+                        return this.DeviceStatistics[type];
+                }
+            }
+            return null;
+        }
+
+        private static readonly StatisticType[] MeanPressureTypes = { StatisticType.MeanPressure, StatisticType.CPAPMeanPressureAvgAllNights, StatisticType.CpapMean };
+        private static readonly StatisticType[] PeakPressureTypes = { StatisticType.AvgPeakPressureforUsageDays, StatisticType.PeakPressure, StatisticType.CPAPAvgPeakAvgPressure, StatisticType.CpapAvePeak };
+        private static readonly StatisticType[] NinetyPercentPressureTypes = { StatisticType.AvgMin90PercentPressure, StatisticType.Avg90PercentMinPressure, StatisticType.CPAP90PercentileAvgAllNights, StatisticType.CpapNintyPercent };
+        private static readonly StatisticType[] LargeLeakTimeTypes = { StatisticType.AvgTimeInLeakPerDay, StatisticType.AverageTimeInLargeLeakPerDay, StatisticType.AvgTimeInLargeLeak, StatisticType.AvgLargeLeakTime, StatisticType.TimeInLargeLeakPerDay, StatisticType.TimeInLargeLeak, StatisticType.LargeLeak, StatisticType.AVERAGE_TIME_IN_LARGE_LEAK };
+        private static readonly StatisticType[] NinetyPercentLeakTypes = { StatisticType.Average90PercentLeak, StatisticType.Leak95Percentile };
+        private static readonly StatisticType[] AverageLeakTypes = { StatisticType.AverageMaximumLeak, StatisticType.LeakAvg, StatisticType.AverageLeak };
+        private static readonly StatisticType[] ApneaTimeTypes = { StatisticType.AvgTimeinApneaPerDay, StatisticType.AverageTimeInApneaPerDay, StatisticType.TimeInApnea, StatisticType.Apnea };
+        private static readonly StatisticType[] AhiTypes = { StatisticType.AverageAHI, StatisticType.ApneaHypopneaIndex, StatisticType.AHI, StatisticType.Ahi, StatisticType.TotalAHI, StatisticType.AHI_INDEX, StatisticType.AHI_STATISTIC_TYPE };
+
         #endregion
 
         #region 1:M methods
@@ -726,7 +752,7 @@ namespace CalveLin.ActiveReports.Therapy
                 BiPapAutoSV4ReportLogic sv4 = new BiPapAutoSV4ReportLogic(tdrl);
                 if (sv4.HasData)
                 {
-                    this.DeviceStatistics = sv4.GetStatisticGroup(StatisticGroup.Autosv1274);
+                    this.DeviceStatistics = sv4.GetStatisticGroup(StatisticGroup.BIPAPAutoSV4Therapy);
                     this.CurrentReportLogic = DeviceReportLogic.Autosv4;
                 }
                 sv4.Dispose();
@@ -753,7 +779,7 @@ namespace CalveLin.ActiveReports.Therapy
                 Summary.XPAPSimpleAutoCPAPReportLogic xpapSAutoCpap = new Summary.XPAPSimpleAutoCPAPReportLogic(tdrl);
                 if (xpapSAutoCpap.HasData)
                 {
-                    this.DeviceStatistics = xpapSAutoCpap.GetStatisticGroup(StatisticGroup.XPAPSummarySACStats);
+                    this.DeviceStatistics = xpapSAutoCpap.GetStatisticGroup(StatisticGroup.AutoCpapTitration);
                     this.CurrentReportLogic = DeviceReportLogic.XPAPSummarySAC;
                 }
                 xpapSAutoCpap.Dispose();
@@ -762,7 +788,7 @@ namespace CalveLin.ActiveReports.Therapy
                 XPAPSuperReportLogic xpapSuper = new XPAPSuperReportLogic(tdrl);
                 if (xpapSuper.HasData)
                 {
-                    this.DeviceStatistics = xpapSuper.GetStatisticGroup(StatisticGroup.XPAPSUPER);
+                    this.DeviceStatistics = xpapSuper.GetStatisticGroup(StatisticGroup.AllData);
                     this.GetLeakValues();
                     this.CurrentReportLogic = DeviceReportLogic.XPAPSuper;
                     this.GetXpapStatistics(tdrl);
@@ -773,7 +799,7 @@ namespace CalveLin.ActiveReports.Therapy
                 NirvanaReportLogic nirvana = new NirvanaReportLogic(tdrl);
                 if (nirvana.HasData)
                 {
-                    this.DeviceStatistics = nirvana.GetStatisticGroup(StatisticGroup.NIRVANA);
+                    this.DeviceStatistics = nirvana.GetStatisticGroup(StatisticGroup.Nirvana);
                     this.GetLeakValues();
                     this.CurrentReportLogic = DeviceReportLogic.Nirvana;
                     this.GetNirvanaStatistics(tdrl);
@@ -842,7 +868,7 @@ namespace CalveLin.ActiveReports.Therapy
                         else
                         {
                             csvExport.AutoCPAPMeanPressure = this.GetDailyAutoCpapMeanPressure(day);
-                            csvExport.AutoCPAPAveragePeakPressure = csvExport.AutoCPAPMeanPressure;
+                            csvExport.AutoCPAPAveragePeakPressure = this.GetDailyAutoCpapPeakPressure(day);
                             csvExport.Average90PercentLeak = this.GetDailyAvg90PercentLeak(day);
                             csvExport.AverageAHI = GetDailyAvgAHI(day);
                             csvExport.AverageLeak = this.GetDailyAverageLeak(day);
@@ -1450,13 +1476,13 @@ namespace CalveLin.ActiveReports.Therapy
             MerlinReportLogic merlin = new MerlinReportLogic(tdrl);
             if (merlin.HasData)
             {
-                this.DeviceStatistics = merlin.GetStatisticGroup(StatisticGroup.MERLIN);
+                this.DeviceStatistics = merlin.GetStatisticGroup(StatisticGroup.MerlinOverAllStatistics);
                 this.CurrentReportLogic = DeviceReportLogic.MERLIN;
 
                 OmniLabASVReportLogic OmnilaASV = new OmniLabASVReportLogic(tdrl);
                 if (OmnilaASV.HasData)
                 {
-                    var DeviceStatisticsOmnilabMode = OmnilaASV.GetStatisticGroup(StatisticGroup.OmnilabASVModeProperties);
+                    var DeviceStatisticsOmnilabMode = OmnilaASV.GetStatisticGroup(StatisticGroup.OMNILAB_ASV);
                     this.AddOmnilabModeStatsToDeviceStatistics(DeviceStatisticsOmnilabMode);
                     this.CurrentReportLogic = DeviceReportLogic.OmnilabASV;
                 }
@@ -1466,7 +1492,7 @@ namespace CalveLin.ActiveReports.Therapy
                 OmniLabAutoBiLevelReportlogic OmnilaAutoBiLevelAsv = new OmniLabAutoBiLevelReportlogic(tdrl);
                 if (OmnilaAutoBiLevelAsv.HasData)
                 {
-                    var DeviceStatisticsOmnilabMode = OmnilaAutoBiLevelAsv.GetStatisticGroup(StatisticGroup.OmnilabAutoBiModeProperties);
+                    var DeviceStatisticsOmnilabMode = OmnilaAutoBiLevelAsv.GetStatisticGroup(StatisticGroup.OMNILAB_AUTOBILEVEL);
                     this.AddOmnilabModeStatsToDeviceStatistics(DeviceStatisticsOmnilabMode);
                     this.CurrentReportLogic = DeviceReportLogic.OmnilabAutoBiLevel;
                 }
@@ -1476,7 +1502,7 @@ namespace CalveLin.ActiveReports.Therapy
                 OmniLabAutoCPAPReportLogic OmnilabAutoCpaP = new OmniLabAutoCPAPReportLogic(tdrl);
                 if (OmnilabAutoCpaP.HasData)
                 {
-                    var DeviceStatisticsOmnilabMode = OmnilabAutoCpaP.GetStatisticGroup(StatisticGroup.OmnilabAutoCpapModeProperties);
+                    var DeviceStatisticsOmnilabMode = OmnilabAutoCpaP.GetStatisticGroup(StatisticGroup.OmnilabAutoCpap);
                     this.AddOmnilabModeStatsToDeviceStatistics(DeviceStatisticsOmnilabMode);
                     this.CurrentReportLogic = DeviceReportLogic.OmnilabAutoCpap;
                 }
@@ -1486,7 +1512,7 @@ namespace CalveLin.ActiveReports.Therapy
                 OmnilabBiLevelReportLogic OmnilabBiLevel = new OmnilabBiLevelReportLogic(tdrl);
                 if (OmnilabBiLevel.HasData)
                 {
-                    var DeviceStatisticsOmnilabMode = OmnilabBiLevel.GetStatisticGroup(StatisticGroup.OmnilabBiLevelModeProperties);
+                    var DeviceStatisticsOmnilabMode = OmnilabBiLevel.GetStatisticGroup(StatisticGroup.OmnilabBiLevel);
                     this.AddOmnilabModeStatsToDeviceStatistics(DeviceStatisticsOmnilabMode);
                     this.CurrentReportLogic = DeviceReportLogic.OmnilabBiLevel;
                 }
@@ -1496,7 +1522,7 @@ namespace CalveLin.ActiveReports.Therapy
                 OmniLabCPAPReportLogic OmnilabCpaP = new OmniLabCPAPReportLogic(tdrl);
                 if (OmnilabCpaP.HasData)
                 {
-                    var DeviceStatisticsOmnilabMode = OmnilabCpaP.GetStatisticGroup(StatisticGroup.OmnilabCpapModeProperties);
+                    var DeviceStatisticsOmnilabMode = OmnilabCpaP.GetStatisticGroup(StatisticGroup.OmnilabCpap);
                     this.AddOmnilabModeStatsToDeviceStatistics(DeviceStatisticsOmnilabMode);
                     this.CurrentReportLogic = DeviceReportLogic.OmnilabCpap;
                 }
@@ -1509,7 +1535,7 @@ namespace CalveLin.ActiveReports.Therapy
             VentHarmonyReportLogic harmony = new VentHarmonyReportLogic(tdrl);
             if (harmony.HasData)
             {
-                this.DeviceStatistics = harmony.GetStatisticGroup(StatisticGroup.HarmonyLPlusHStatsCR100360);
+                this.DeviceStatistics = harmony.GetStatisticGroup(StatisticGroup.VentilatorHarmon);
                 this.CurrentReportLogic = DeviceReportLogic.Harmony;
             }
             harmony.Dispose();
@@ -1518,7 +1544,7 @@ namespace CalveLin.ActiveReports.Therapy
             VentSynchronyReportLogic synchrony = new VentSynchronyReportLogic(tdrl);
             if (synchrony.HasData)
             {
-                this.DeviceStatistics = synchrony.GetStatisticGroup(StatisticGroup.Synchrony);
+                this.DeviceStatistics = synchrony.GetStatisticGroup(StatisticGroup.VentSynchrony);
                 this.CurrentReportLogic = DeviceReportLogic.Synchrony;
             }
             synchrony.Dispose();
@@ -1527,7 +1553,7 @@ namespace CalveLin.ActiveReports.Therapy
             VentYodaSynchronyPlusReportLogic yoda = new VentYodaSynchronyPlusReportLogic(tdrl);
             if (yoda.HasData)
             {
-                this.DeviceStatistics = yoda.GetStatisticGroup(StatisticGroup.YodaSyncPlusSummarystats);
+                this.DeviceStatistics = yoda.GetStatisticGroup(StatisticGroup.YodaSynchronyPlus);
                 this.CurrentReportLogic = DeviceReportLogic.YodaSyncPlus;
             }
             yoda.Dispose();
@@ -1555,7 +1581,7 @@ namespace CalveLin.ActiveReports.Therapy
             Summary.XPAPSuperAutoBiLevelReportLogic xpapSAutoBi = new Summary.XPAPSuperAutoBiLevelReportLogic(tdrl);
             if (xpapSAutoBi.HasData)
             {
-                this.DeviceStatistics = xpapSAutoBi.GetStatisticGroup(StatisticGroup.XPAPAUTOBILEVEL);
+                this.DeviceStatistics = xpapSAutoBi.GetStatisticGroup(StatisticGroup.XpapSuperAutoBilevel);
                 this.CurrentReportLogic = DeviceReportLogic.XPAPAutoBilevel;
             }
             xpapSAutoBi.Dispose();
@@ -1564,7 +1590,7 @@ namespace CalveLin.ActiveReports.Therapy
             Summary.XPAPSuperAutoCPAPReportLogic xpapSAutoCpap = new Summary.XPAPSuperAutoCPAPReportLogic(tdrl);
             if (xpapSAutoCpap.HasData)
             {
-                this.DeviceStatistics = xpapSAutoCpap.GetStatisticGroup(StatisticGroup.XPAPAUTOCPAP);
+                this.DeviceStatistics = xpapSAutoCpap.GetStatisticGroup(StatisticGroup.XPAPSuperAutoCpap);
                 this.CurrentReportLogic = DeviceReportLogic.XPAPAutoCpap;
             }
             xpapSAutoCpap.Dispose();
@@ -1573,7 +1599,7 @@ namespace CalveLin.ActiveReports.Therapy
             Summary.XPAPSuperBiLevelReportLogic xpapSupBi = new Summary.XPAPSuperBiLevelReportLogic(tdrl);
             if (xpapSupBi.HasData)
             {
-                this.DeviceStatistics = xpapSupBi.GetStatisticGroup(StatisticGroup.XPAPSUPERBILEVEL);
+                this.DeviceStatistics = xpapSupBi.GetStatisticGroup(StatisticGroup.XPAPSuperBiLevel);
                 this.CurrentReportLogic = DeviceReportLogic.XPAPSuperBilevel;
             }
             xpapSupBi.Dispose();
@@ -1582,7 +1608,7 @@ namespace CalveLin.ActiveReports.Therapy
             Summary.XPAPSuperCPAPReportLogic xpapSupCpap = new Summary.XPAPSuperCPAPReportLogic(tdrl);
             if (xpapSupCpap.HasData)
             {
-                this.DeviceStatistics = xpapSupCpap.GetStatisticGroup(StatisticGroup.XPAPSUPERCPAP);
+                this.DeviceStatistics = xpapSupCpap.GetStatisticGroup(StatisticGroup.XPAPSuperCpap);
                 this.CurrentReportLogic = DeviceReportLogic.XPAPSuperCpap;
             }
             xpapSupCpap.Dispose();
@@ -1646,29 +1672,29 @@ namespace CalveLin.ActiveReports.Therapy
                 if (this.DeviceStatistics != null)
                 {
                     this.AvgLeak = -1;
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.AverageMaximumLeak))
+                    if (this.GetDeviceStatistic(AverageLeakTypes) != null)
                     {
                         float dblLeak;
-                        string strLeak = this.DeviceStatistics[StatisticType.AverageMaximumLeak].StatisticValue.ToString();
+                        string strLeak = this.GetDeviceStatistic(AverageLeakTypes).StatisticValue.ToString();
                         bool isFloat = float.TryParse(strLeak, out dblLeak);
                         if (isFloat)
                             this.AvgLeak = dblLeak;
                     }
 
                     this.Avg90percentLeak = -1;
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.Average90PercentLeak))
+                    if (this.GetDeviceStatistic(NinetyPercentLeakTypes) != null)
                     {
                         float dblLeak;
-                        string strLeak = this.DeviceStatistics[StatisticType.Average90PercentLeak].StatisticValue.ToString();
+                        string strLeak = this.GetDeviceStatistic(NinetyPercentLeakTypes).StatisticValue.ToString();
                         bool isFloat = float.TryParse(strLeak, out dblLeak);
                         if (isFloat)
                             this.Avg90percentLeak = dblLeak;
                     }
 
                     this.TimeInLargeLeak = this.ZeroTime;
-                    if (this.DeviceStatistics.ContainsKey(StatisticType.AvgTimeInLeakPerDay))
+                    if (this.GetDeviceStatistic(LargeLeakTimeTypes) != null)
                     {
-                        string strLeakTime = this.DeviceStatistics[StatisticType.AvgTimeInLeakPerDay].StatisticValue.ToString();
+                        string strLeakTime = this.GetDeviceStatistic(LargeLeakTimeTypes).StatisticValue.ToString();
                         TimeSpan dblVal;
                         bool isTimespan = TimeSpan.TryParse(strLeakTime, out dblVal);
                         if (isTimespan)
@@ -1871,7 +1897,7 @@ namespace CalveLin.ActiveReports.Therapy
                     data.AutoCPAPAveragePeakPressure = this.LocalNA;
                     data.AutoCPAPMeanPressure = this.LocalNA;
                 }
-                else if (!this.DeviceStatistics.ContainsKey(StatisticType.MeanPressure))
+                else if (this.GetDeviceStatistic(MeanPressureTypes) == null)
                 {
                     data.AutoCPAPMeanPressure = this.LocalNA;
                 }
@@ -2182,7 +2208,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaAutoBiLevelReportLogic nirvanaABi = new NirvanaAutoBiLevelReportLogic(tdrl);
             if (nirvanaABi.HasData)
             {
-                this.DeviceStatistics = nirvanaABi.GetStatisticGroup(StatisticGroup.NIRVANAAutoBilevel);
+                this.DeviceStatistics = nirvanaABi.GetStatisticGroup(StatisticGroup.AutoBiLevelSetting);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaAutoBilevel;
             }
             nirvanaABi = null;
@@ -2190,7 +2216,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaAutoCPAPReportLogic nirvanaACPap = new NirvanaAutoCPAPReportLogic(tdrl);
             if (nirvanaACPap.HasData)
             {
-                this.DeviceStatistics = nirvanaACPap.GetStatisticGroup(StatisticGroup.NIRVANAAutoCPAP);
+                this.DeviceStatistics = nirvanaACPap.GetStatisticGroup(StatisticGroup.AutoCPAPSetting);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaAutnoCpap;
             }
             nirvanaACPap = null;
@@ -2198,7 +2224,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaAutoTrialReportLogic nirvanaATrial = new NirvanaAutoTrialReportLogic(tdrl);
             if (nirvanaATrial.HasData)
             {
-                this.DeviceStatistics = nirvanaATrial.GetStatisticGroup(StatisticGroup.NIRVANAAutoTrial);
+                this.DeviceStatistics = nirvanaATrial.GetStatisticGroup(StatisticGroup.AutoTrialSetting);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaAutoTrial;
             }
             nirvanaATrial = null;
@@ -2206,7 +2232,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaBiLevelReportLogic nirvanaBi = new NirvanaBiLevelReportLogic(tdrl);
             if (nirvanaBi.HasData)
             {
-                this.DeviceStatistics = nirvanaBi.GetStatisticGroup(StatisticGroup.NIRVANABilevel);
+                this.DeviceStatistics = nirvanaBi.GetStatisticGroup(StatisticGroup.TherapyDevice);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaBilevel;
             }
             nirvanaBi = null;
@@ -2214,7 +2240,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaCPAPCheckReportLogic nirvanaCPApCheck = new NirvanaCPAPCheckReportLogic(tdrl);
             if (nirvanaCPApCheck.HasData)
             {
-                this.DeviceStatistics = nirvanaCPApCheck.GetStatisticGroup(StatisticGroup.NIRVANACPAPCheck);
+                this.DeviceStatistics = nirvanaCPApCheck.GetStatisticGroup(StatisticGroup.NirvanaCPAPCheckDevice);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaCpapCheck;
             }
             nirvanaCPApCheck = null;
@@ -2222,7 +2248,7 @@ namespace CalveLin.ActiveReports.Therapy
             NirvanaCPAPReportLogic nirvanaCPap = new NirvanaCPAPReportLogic(tdrl);
             if (nirvanaCPap.HasData)
             {
-                this.DeviceStatistics = nirvanaCPap.GetStatisticGroup(StatisticGroup.NIRVANACPAP);
+                this.DeviceStatistics = nirvanaCPap.GetStatisticGroup(StatisticGroup.CPAPDevice);
                 this.CurrentReportLogic = DeviceReportLogic.NirvanaCpap;
             }
             nirvanaCPap = null;

@@ -84,7 +84,7 @@ namespace CalveLin.ActiveReports.Therapy
                 float pctCSR = GetTimeWeightedAverage(RDL.Day.GetPctNightCSR(), RDL.Day.GetConnectTimeDuration());
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CSRPERCENT_STATISTIC_TYPE, pctCSR);
                 summaryStatisticList.Add(summaryStatistic.StatisticType, summaryStatistic);
-                summaryStatisticList.Add(StatisticType.AvgNightPB, new SummaryStatistic<float>(StatisticType.AvgNightPB, pctCSR));
+                summaryStatisticList.Add(StatisticType.AvgNightPB, new SummaryStatistic<float>(StatisticType.AvgNightPB, pctPB));
 
                 float caiAvg = GetTimeWeightedAverage(RDL.Day.GetClearAirwayApneaIndex(), RDL.Day.GetConnectTimeDuration(), true);
                 summaryStatistic = new SummaryStatistic<float>(StatisticType.CAI_STATISTIC_TYPE, caiAvg);
