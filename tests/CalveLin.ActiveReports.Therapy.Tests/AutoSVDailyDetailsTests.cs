@@ -82,12 +82,12 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             List<PrintedItem> items = DailyPages(ExampleData.Settings("asv4"), ReportElement.PatientBreaths, ReportElement.TidalVolumeAndMinuteVentilation);
 
-            // the first day holds 22:00 to midnight of the first night: its averages, its first two hours drawn
+            // the first night, 22:00 to 05:00 on one page: its averages and its seven hours drawn
             Assert.Equal("14.5", Item(items, "BreathsReport", "txtAvgBreaths").Text);
             Assert.Equal("91", Item(items, "TriggeredBreathReport", "txtAvgPatientTriggeredBreath").Text);
-            Assert.Equal("0,94 2,94 2,88 2,88", Points(Item(items, "TriggeredBreathReport", "ctGraph"), "TriggerdBreath"));
+            Assert.Equal("0,94 2,94 2,88 4,88 4,92 7,92", Points(Item(items, "TriggeredBreathReport", "ctGraph"), "TriggerdBreath"));
             Assert.Equal("515", Item(items, "TidalVolumeReport", "txtAvgTidalVolume").Text);
-            Assert.Equal("0,500 2,500 2,540 2,540", Points(Item(items, "TidalVolumeReport", "ctGraph"), "TidalVolume"));
+            Assert.Equal("0,500 2,500 2,540 4,540 4,510 7,510", Points(Item(items, "TidalVolumeReport", "ctGraph"), "TidalVolume"));
             Assert.Equal("7.3", Item(items, "MinuteVentReport", "txtAvgMinuteVent").Text);
         }
 
@@ -98,7 +98,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         public void TriggeredBreathsAreTheSessionsTimeWeightedPercentage(string data, string points, double average)
         {
             TherapyReportSettings settings = ExampleData.Settings("asv");
-            var start = new DateTime(2026, 9, 1, 22, 0, 0);
+            var start = new DateTime(2026, 9, 1, 10, 0, 0);   // the first night, 22:00 on the noon-based therapy-day axis
             settings.View.Session.PctTrigBreaths.Remove(start);
             if (data.Length > 0)
             {
