@@ -10,7 +10,8 @@ using CalveLin.ActiveReports.DataContainers;
 namespace CalveLin.ActiveReports.WinControls
 {
     /// <summary>
-    /// The pattern-of-use grid: one row per day across 24 hours from <see cref="StartHour"/>, a bar for each session,
+    /// The pattern-of-use grid: one row per therapy day across its 24 hours (sessions on the therapy-day axis, whose 00:00
+    /// is <see cref="StartHour"/> on the clock), a bar for each session,
     /// hour labels every <see cref="HourSkipper"/> hours. Bars are green on days with at least <see cref="MinTherapyHours"/>
     /// hours of use and red otherwise; days not kept, excluded days and days before therapy started are shaded.
     /// </summary>
@@ -57,7 +58,7 @@ namespace CalveLin.ActiveReports.WinControls
         /// <summary>An hour label and grid line every this many hours.</summary>
         public int HourSkipper { get; set; }
 
-        /// <summary>The hour at which each row starts.</summary>
+        /// <summary>The clock hour at which each row (the therapy day) starts.</summary>
         public int StartHour { get; set; }
 
         /// <summary>Hours of use that make a day compliant; 0 counts every day with use as compliant.</summary>
@@ -197,7 +198,7 @@ namespace CalveLin.ActiveReports.WinControls
             }
             g.DrawString(label, labelFont, Brushes.Black, new RectangleF(2, row.Top, row.Left - 4, row.Height), labelFormat);
 
-            DateTime rowStart = day.Date.AddHours(StartHour);
+            DateTime rowStart = day.Date;
             SessionType counted = ReportComplianceByBlowerTime ? SessionType.Blower : SessionType.ConnectionTime;
             SessionType other = ReportComplianceByBlowerTime ? SessionType.ConnectionTime : SessionType.Blower;
 

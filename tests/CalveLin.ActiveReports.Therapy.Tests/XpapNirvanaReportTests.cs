@@ -84,20 +84,22 @@ namespace CalveLin.ActiveReports.Therapy.Tests
                                                 ReportElement.PercentOfNightInLargeLeakAndPeriodicBreathing);
             List<PrintedItem> items = pages.SelectMany(p => p).ToList();
 
-            // REMstar Auto summary of the auto-CPAP nights 11-08 (6 h) and 11-09 (7 h), then the CPAP summary of 11-01..05
-            Assert.Equal(new[] { "(9.8 cmH₂O)" }, Texts(items, "fldAutoCPAPMeanPressure"));    // 9.4 and 10.1
+            // REMstar Auto summary of the auto-CPAP nights 11-06 (6.5 h), 11-08 (6 h) and 11-09 (7 h), the auto bi-level summary
+            // of 11-07, then the CPAP summary of 11-01..05
+            Assert.Equal(new[] { "(9.4 cmH₂O)" }, Texts(items, "fldAutoCPAPMeanPressure"));    // 8.7, 9.4 and 10.1
             Assert.Equal(new[] { "(10.1 cmH₂O)" }, Texts(items, "fldAvgCPAPPeakAvgPressure"));
-            Assert.Equal(new[] { "(11.4 cmH₂O)" }, Texts(items, "fldAvg90PctPressure"));       // 11.0 and 11.8
-            Assert.Equal(new[] { "3Minutes30Seconds", "6Minutes12Seconds" }, Texts(items, "fldAvgTimeLargeLeak"));
-            Assert.Equal(new[] { "2.5", "4.8" }, Texts(items, "fldAvgAHI"));                   // CAI 0.4 + OAI 1.1 + HI 1.0
+            Assert.Equal(new[] { "(10.9 cmH₂O)" }, Texts(items, "fldAvg90PctPressure"));       // 9.8, 11.0 and 11.8
+            Assert.Equal(new[] { "(13.0 cmH₂O)" }, Texts(items, "fldMaxIPAP"));
+            Assert.Equal(new[] { "3Minutes20Seconds", "0Seconds", "6Minutes12Seconds" }, Texts(items, "fldAvgTimeLargeLeak"));
+            Assert.Equal(new[] { "2.2", "0.8", "4.8" }, Texts(items, "fldAvgAHI"));
 
-            // the trends of the detail nights 11-06 (6.5 h) and 11-07 (7 h), use-weighted
-            Assert.Equal(new[] { "0.1" }, Texts(items, "textAverageClearAirwayApneaIndex"));   // 0.2 and 0.1
-            Assert.Equal(new[] { "0.4" }, Texts(items, "textAverageObstructedAirwayApneaIndex")); // 0.5 and 0.3
-            Assert.Equal(new[] { "0.6" }, Texts(items, "textAverageHypopneaIndex"));           // 0.8 and 0.4
-            Assert.Equal(new[] { "0.1" }, Texts(items, "textAverageRERAIndex"));               // 0.2 and 0.1
-            Assert.Equal(new[] { "2.3%" }, Texts(items, "fldAvgPctOfNightInPB"));              // 1.5 and 3.0
-            Assert.Equal(new[] { "1Minutes30Seconds" }, Texts(items, "textAverageLargeLeak")); // (180 + 0 s) / 2 days
+            // the trends of the Nirvana nights 11-06 (6.5 h), 11-07 (7 h), 11-08 (6 h) and 11-09 (7 h), use-weighted
+            Assert.Equal(new[] { "0.3" }, Texts(items, "textAverageClearAirwayApneaIndex"));   // 0.2, 0.1, 0.5 and 0.3
+            Assert.Equal(new[] { "0.8" }, Texts(items, "textAverageObstructedAirwayApneaIndex")); // 0.5, 0.3, 1.5 and 0.8
+            Assert.Equal(new[] { "0.8" }, Texts(items, "textAverageHypopneaIndex"));           // 0.8, 0.4, 1.2 and 0.9
+            Assert.Equal(new[] { "0.2" }, Texts(items, "textAverageRERAIndex"));               // 0.2, 0.1, 0.3 and 0.1
+            Assert.Equal(new[] { "1.9%" }, Texts(items, "fldAvgPctOfNightInPB"));              // 1.5, 3.0, 2.0 and 1.0
+            Assert.Equal(new[] { "2Minutes30Seconds" }, Texts(items, "textAverageLargeLeak")); // (180 + 0 + 360 + 60 s) / 4 days
 
             // one flags page per detail night; 11-06's indices weigh its two sessions (3.5 h and 3 h)
             List<List<PrintedItem>> daily = pages.Where(p => Texts(p, "labelTitle").Contains("Sleep Therapy Flags")).ToList();

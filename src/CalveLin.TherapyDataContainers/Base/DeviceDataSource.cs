@@ -14,7 +14,7 @@ namespace CalveLin.TherapyDataContainers.Base
         iPRC_BMIDwSD, iPRC_Ext_BMID, iPRC_Ext_BMIDwSD, iPRC_Ext_RMD, iPRC_RedSD, iPRC_RMD, iPRC_SD, LargeSessionTop,
         LargeSummary, LargeSummaryTop, LogData, M20_40, M_Series, Manual, MaskInBuiltFlowpath, MaskSessionStatistics,
         MerlinVIETAuto, MobileOSCARDeviceSession, MobileOSCARSummaryData, MrVitalAutoCPAP, NighthawkCpap, NighthawkCpap9,
-        Nirvana, NIRVANA, NIRVANA_V2, NirvanaAutoCPAP, NirvanaAutoTrial, NirvanaBilevel, NirvanaCPAP, NirvanaCPAPCheck,
+        Nirvana, NIRVANA = Nirvana, NIRVANA_V2, NirvanaAutoCPAP, NirvanaAutoTrial, NirvanaBilevel, NirvanaCPAP, NirvanaCPAPCheck,
         NirvanaExtendPAP, NirvanaSmartFlex, NoneInline, Notification, NULL_STIMULUS_PRO_5, OmniLab, OmnilabAutoBiLevel,
         OmnilabAutoCPAP, OmnilabBiLevel, OmnilabCPAP, OmniLabDataSource, OmnilabXPAPMask, PR_600T, PrfDeviceV5NativeCpap,
         PrfPreV6Cpap, PrfPreV6Cpap_M_Series, PrfPreV6Cpap_M_Series_Tx, PrfS9LitaSeries, ProSense, Q, Qseries, QxAirseries,
