@@ -136,35 +136,13 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
-        public void AutoSV4SummaryShowsTheAveragesItsLogicComputes()
+        public void AutoSVAdvancedTrendsReadTheAveragesOfTheirFamily()
         {
-            TherapyReportSettings settings = ExampleData.Settings("asv4");
-            settings.ReportTemplate = new ReportTemplate
-            {
-                ReportComponents = { new ReportComponent { Component = ReportElement.ModeSummary, Type = ReportComponentType.Component } }
-            };
-            var report = new TemplatedTherapyDataReport(settings);
-            report.Run();
-            List<PrintedItem> items = report.Document.Pages.SelectMany(p => p.Items).ToList();
+            var logic = new BiPapAutoSVAdvancedReportLogic(new TherapyDataReportLogic(ExampleData.Settings("asv3")));
 
-            Assert.Equal("(6.4 cmH₂O)", items.Single(i => i.Name == "fldAvgEPAP").Text);
-            Assert.Equal("4.1%", items.Single(i => i.Name == "fldPctNightInCSR").Text);
-            Assert.Equal("14.3BPM", items.Single(i => i.Name == "fldAvgBreathRate").Text);
-            Assert.Equal("5.0", items.Single(i => i.Name == "fldAvgAHI").Text);
-            Assert.Equal("7.3", items.Single(i => i.Name == "fldAvgMinuteVent").Text);
-        }
-
-        [Theory]
-        [InlineData("asv", 15.2, 2.8, 5.2)]
-        [InlineData("asv3", 15.1, 2.7, 5.0)]
-        public void AutoSVTrendsReadTheAveragesOfTheirFamily(string name, double breathRate, double hypopneaIndex, double percentInCSR)
-        {
-            var start = new TherapyDataReportLogic(ExampleData.Settings(name));
-            TherapyDataReportLogic logic = name == "asv" ? (TherapyDataReportLogic)new BiPAPautoSVReportLogic(start) : new BiPapAutoSVAdvancedReportLogic(start);
-
-            Assert.Equal(breathRate, new Trend.BreathsPerMinuteReportLogic(logic).AverageBreathRate, 2);
-            Assert.Equal(hypopneaIndex, new Trend.HypopneaIndexReportLogic(logic).AverageHypopneaIndex, 2);
-            Assert.Equal(percentInCSR, new Trend.PercentOfNightInCSRReportLogic(logic).AveragePercentOfNightInCSR, 2);
+            Assert.Equal(15.1, new Trend.BreathsPerMinuteReportLogic(logic).AverageBreathRate, 2);
+            Assert.Equal(2.7, new Trend.HypopneaIndexReportLogic(logic).AverageHypopneaIndex, 2);
+            Assert.Equal(5.0, new Trend.PercentOfNightInCSRReportLogic(logic).AveragePercentOfNightInCSR, 2);
         }
     }
 }

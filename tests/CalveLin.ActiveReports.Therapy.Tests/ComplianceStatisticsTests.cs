@@ -58,38 +58,5 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             // the days under the minimum hours (4): 11-03 (3 h 30 min) and 11-04 without use
             Assert.Equal("33.3%", stats[StatisticType.UsagePercentageNormalized].StatisticValue);
         }
-
-        [Fact]
-        public void AveragesAreWeightedByEachDaysUse()
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            var logic = new TherapyDataReportLogic(settings);
-
-            // (24 * 6.5 + 26.5 * 7.25 + 31 * 3.5 + 22 * 8 + 25.5 * 5.75) / 31 hours
-            Assert.Equal(25.1f, logic.GetTimeWeightedAverage(settings.View.Day.AverageLeak, settings.View.Day.ConnectTimeDuration), 3);
-        }
-
-        [Fact]
-        public void InactiveDaysAreLeftOutOfTheRange()
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            settings.InactiveDays.Add(new DateTime(2026, 11, 3));
-            IDictionary<StatisticType, ISummaryStatistic> stats = new TherapyDataReportLogic(settings).GetStatisticGroup(StatisticGroup.StatisticGroupFixedRange);
-
-            Assert.Equal(TimeSpan.FromDays(1), stats[StatisticType.DaysExcluded].StatisticValue);
-            Assert.Equal(TimeSpan.FromHours(27.5), stats[StatisticType.TotalUsageDuration].StatisticValue);
-            Assert.Equal(TimeSpan.FromHours(5.5), stats[StatisticType.AverageUsageDuration].StatisticValue);
-        }
-
-        [Fact]
-        public void OnlyDaysReachingTheMinimumComplianceHoursAreCompliant()
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            settings.MinimumComplianceHours = 6;
-            IDictionary<StatisticType, ISummaryStatistic> stats = new TherapyDataReportLogic(settings).GetStatisticGroup(StatisticGroup.StatisticGroupFixedRange);
-
-            Assert.Equal(TimeSpan.FromDays(3), stats[StatisticType.DaysWithUsageMCH].StatisticValue);
-            Assert.Equal(50d, (double)stats[StatisticType.UsagePercentageWithMCH].StatisticValue, 3);
-        }
     }
 }

@@ -71,9 +71,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             List<PrintedItem> items = DailyPage("xpap", ReportElement.DailySleepAndTherapyFlags, new DateTime(2026, 11, 2, 10, 0, 0));
 
-            // each flag on its row: 1:10, 2:40 and 3:20 into the session the apneas (row 3), then hypopneas, flow limitation
-            // and non-responsive events
-            Assert.Equal(new[] { "1.17/3", "2.67/3", "3.33/3" }, Points(items, "", 3));
+            // each flag on its row (the apneas on row 3, checked by the XPAP report's test): hypopneas, flow limitation and
+            // non-responsive events
             Assert.Equal(new[] { "0.5/2", "1.75/2", "2.08/2", "3/2" }, Points(items, "", 2));
             Assert.Equal(new[] { "3.5/4", "3.75/4" }, Points(items, "", 4));
             Assert.Equal(new[] { "2.42/5" }, Points(items, "", 5));
@@ -109,7 +108,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Theory]
-        [InlineData("xpap", "2026-11-02T10:00:00", "CPAP7=60.0 CPAP8=120.0 CPAP9=60.0")]                  // auto-CPAP session
         [InlineData("xpap", "2026-11-05T10:00:00", "IPAP10=240.0 IPAP11=240.0 EPAP6=240.0 EPAP7=240.0")]  // bi-level session
         [InlineData("nirvana", "2026-11-06T00:00:00", "CPAP8=140.0 CPAP9=210.0 CPAP10=40.0")]             // auto-CPAP day
         [InlineData("nirvana", "2026-11-07T00:00:00", "IPAP12=210.0 IPAP13=210.0 EPAP8=420.0")]           // auto bi-level day

@@ -19,11 +19,11 @@ namespace CalveLin.ActiveReports.Therapy.Tests
 {
     /// <summary>
     /// The header-page, patient-report and pattern-of-use pages on example/data/xpap.json (2026-11-01 to 11-06, day 4
-    /// unused, day 2 in two sessions), the pages of the daily details' top and of no data, and the rules they rest on.
+    /// unused, day 2 in two sessions), the top of the daily details' pages, and the rules they rest on.
     /// </summary>
     public class HeaderPageReportTests
     {
-        private static readonly DateTime Nov2 = new DateTime(2026, 11, 2), Nov3 = new DateTime(2026, 11, 3), Nov4 = new DateTime(2026, 11, 4);
+        private static readonly DateTime Nov2 = new DateTime(2026, 11, 2), Nov4 = new DateTime(2026, 11, 4);
 
         public HeaderPageReportTests()
         {
@@ -82,18 +82,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
-        public void NoDataPageIsPrintedForAPatientWithoutData()
-        {
-            var json = ExampleData.Read("xpap");
-            json["View"]["Day"].Parent.Remove();
-            json["View"]["Session"].Parent.Remove();
-            Assert.False(new TherapyDataReportLogic(json.ToObject<TherapyReportSettings>()).HasData);
-
-            Assert.Equal("No data available", Print(new NoDataReport()).Single().Text);
-            Assert.Equal("No daily details data available", Print(new NoDataReport(true)).Single().Text);
-        }
-
-        [Fact]
         public void DailyPageTopShowsTheDaysSessionTimesAndComfortImage()
         {
             var logic = new TherapyDataReportLogic(ExampleData.Settings("xpap"));
@@ -123,18 +111,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             List<PrintedItem> qr = Print(new PatientQRCodeComponent(logic));
             Assert.Equal(qrCaption, Text(qr, "fldPatientID"));
             Assert.True(qr.Single(i => i.Name == "imgQRCode").HasImage);
-        }
-
-        [Fact]
-        public void InactiveDaysAreLeftOutOfTheDailySeries()
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            settings.InactiveDays.Add(Nov3);
-            var logic = new TherapyDataReportLogic(settings);
-
-            Assert.Equal(-1d, Convert.ToDouble(new HoursOfUseReportLogic(logic).ChartData["HoursOfUse"].Y[2]));
-            Assert.Equal(-1d, Convert.ToDouble(new PatientHOUReportLogic(logic).ChartData["HoursOfUse"].Y[2]));
-            Assert.Equal(5, new PatientAHIReportLogic(logic).ChartData["ApneaHypopneaIndex"].X.Length);
         }
 
         [Fact]

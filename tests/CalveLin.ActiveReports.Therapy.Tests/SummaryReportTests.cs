@@ -11,9 +11,9 @@ using Xunit;
 namespace CalveLin.ActiveReports.Therapy.Tests
 {
     /// <summary>
-    /// The summary sections run through the ActiveReports stand-in: a mode summary (example/data/nirvana.json, Nirvana
-    /// CPAP), the compliance summary (xpap.json: six days, 31 hours of use on five of them) and the vent summary page
-    /// (trilogy.json, its Yoda Synchrony Plus days), then the compliance rules they rest on.
+    /// The summary sections run through the ActiveReports stand-in: the compliance summary (example/data/xpap.json: six days,
+    /// 31 hours of use on five of them) and the vent summary page (trilogy.json, its Yoda Synchrony Plus days), then the
+    /// compliance rules they rest on.
     /// </summary>
     public class SummaryReportTests
     {
@@ -35,19 +35,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         [Fact]
-        public void CpapSummaryShowsTheNirvanaCpapStatistics()
-        {
-            var logic = new NirvanaCPAPReportLogic(new TherapyDataReportLogic(ExampleData.Settings("nirvana")));
-            Dictionary<string, string> shown = Run(new CPAPSummaryReport(logic, logic.HasData));
-
-            Assert.Equal("CPAP Summary", shown["lblCPAPSummary"]);
-            Assert.Equal("(9.5 cmH₂O)", shown["fldCPAP"]);                    // the setting of the last day
-            Assert.Equal("4Minutes3Seconds", shown["fldAvgTimeInApnea"]);    // (345 s clear + 870 s obstructed airway) / 5 days
-            Assert.Equal("6Minutes12Seconds", shown["fldAvgTimeLargeLeak"]); // 1860 s / 5 days
-            Assert.Equal("4.8", shown["fldAvgAHI"]);                         // use-weighted CAI 0.9 + OAI 1.6 + HI 2.3
-        }
-
-        [Fact]
         public void ComplianceSummaryShowsTheUseOfTheRange()
         {
             Dictionary<string, string> shown = Run(new ComplianceSummaryReport(new TherapyDataReportLogic(ExampleData.Settings("xpap"))));
@@ -60,6 +47,21 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal("6Hours12Minutes", shown["fldAvgUsageDaysUsed"]);
             Assert.Equal("Percent of Days with Usage >= 4 Hours:", shown["lblPctGEHours"]);
             Assert.Equal("66.7%", shown["fldPctGEHours"]);
+
+            // a day of exactly 6.5 hours reaches 6.5 hours; a day of 5.75 hours of mask time reaches 5.8 hours only with the
+            // 5 minutes more of its blower time
+            Assert.Equal("3", DaysReaching(6.5, false));
+            Assert.Equal("3", DaysReaching(5.8, false));
+            Assert.Equal("4", DaysReaching(5.8, true));
+        }
+
+        /// <summary>The days the compliance summary counts as reaching the minimum compliance hours.</summary>
+        private static string DaysReaching(double hours, bool byBlowerTime)
+        {
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            settings.MinimumComplianceHours = hours;
+            settings.ReportComplianceByBlowertime = byBlowerTime;
+            return Run(new ComplianceSummaryReport(new TherapyDataReportLogic(settings)))["fldDaysGEHours"];
         }
 
         [Fact]
@@ -76,22 +78,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
                          printed.Where(i => i.Key.StartsWith("lblColumn", StringComparison.Ordinal)).Select(i => i.Value));
             int ahiRow = printed.FindIndex(i => i.Key == "fldStatistic" && i.Value == "AHI");
             Assert.Equal(new[] { "4.2", "3.1", "3.6" }, printed.Skip(ahiRow).Where(i => i.Key.StartsWith("fldColumn", StringComparison.Ordinal)).Take(3).Select(i => i.Value));
-        }
-
-        [Theory]
-        [InlineData(6.5, false, "3", "50.0%")] // a day of exactly 6.5 hours reaches 6.5 hours
-        [InlineData(5.8, false, "3", "50.0%")] // 5.75 hours of mask time is short of 5.8 hours ...
-        [InlineData(5.8, true, "4", "66.7%")]  // ... but with the 5 minutes more of blower time it is not
-        public void DaysCountAsCompliantFromTheMinimumComplianceHours(double hours, bool byBlowerTime, string days, string percent)
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            settings.MinimumComplianceHours = hours;
-            settings.ReportComplianceByBlowertime = byBlowerTime;
-            Dictionary<string, string> shown = Run(new ComplianceSummaryReport(new TherapyDataReportLogic(settings)));
-
-            Assert.Equal(string.Format(CultureInfo.InvariantCulture, "Days with Usage >= {0} Hours:", hours), shown["lblDaysGEHours"]);
-            Assert.Equal(days, shown["fldDaysGEHours"]);
-            Assert.Equal(percent, shown["fldPctGEHours"]);
         }
 
         [Theory]

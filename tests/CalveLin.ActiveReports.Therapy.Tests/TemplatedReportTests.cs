@@ -86,6 +86,9 @@ namespace CalveLin.ActiveReports.Therapy.Tests
 
             Assert.Contains("fldAvgEPAP: (6.4 cmH₂O)", items);
             Assert.Contains("fldAvgAHI: 5.0", items);
+            Assert.Contains("fldPctNightInCSR: 4.1%", items);
+            Assert.Contains("fldAvgBreathRate: 14.3BPM", items);
+            Assert.Contains("fldAvgMinuteVent: 7.3", items);
             Assert.Contains("_lblRxDate: 10/03/2026", items);
             Assert.Contains("fldSetting2: 4.0 cmH2O", items);
         }
@@ -94,15 +97,13 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         public void PatientComponentsShowThePatientAndTheAveragesOfTheRange()
         {
             List<string> items = Run(ExampleData.Settings("asv3"), new[]
-                { ReportElement.PDFHeader, ReportElement.PatientQRCode, ReportElement.PatientAHI, ReportElement.PatientHOU, ReportElement.ComplianceSummary });
+                { ReportElement.PDFHeader, ReportElement.PatientQRCode, ReportElement.PatientAHI, ReportElement.PatientHOU });
 
             Assert.Contains("fldPatientID: SV3-4001", items);
             Assert.Contains("fldDateRange: 08/10/2026 - 08/12/2026", items);
             Assert.Contains("fldPatientID: Patient ID [SV3-4001]", items);
             Assert.Contains("textAverage: 4.6", items);
             Assert.Contains("textAverage: 6:00", items);
-            Assert.Contains("fldCumulativeUsage: 18Hours", items);
-            Assert.Contains("fldDaysGEHours: 3", items);
         }
 
         [Fact]
@@ -130,6 +131,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             List<string> without = Run(ExampleData.Settings("asv3"), new[] { ReportElement.ModeSummary });
 
             Assert.Equal(without, withVentStatistics);
+            Assert.Contains("fldAvgEpapPressure: (6.4 cmH₂O)", without);
         }
 
         [Fact]

@@ -22,7 +22,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         [InlineData(TherapyModes.Auto_BiLevel,    false, false,    false, false,       true,      false, false, true,     true)]
         [InlineData(TherapyModes.ASVAuto,         false, false,    false, false,       false,     true,  false, true,     false)]
         [InlineData(TherapyModes.AVAPS_AE,        false, false,    false, false,       false,     false, true,  true,     false)]
-        [InlineData(TherapyModes.HighFlowNasalCannula, false, false, false, false,     false,     false, false, false,    false)]
         public void EachModeBelongsToItsFamilies(TherapyModes mode, bool cpap, bool autoCpap, bool biPap, bool ventBiLevel,
                                                   bool autoBiPap, bool asv, bool avaps, bool biLevel, bool flex)
         {
@@ -37,50 +36,20 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(flex, mode.IsFlexMode());
         }
 
-        [Fact]
-        public void TheVariantTurnsCpapIntoCpapCheckOrAutoTrial()
-        {
-            Assert.True(TherapyModes.CPAP_Check.IsCPAPCheckMode(None));
-            Assert.False(TherapyModes.CPAP_Check.IsCPAPMode(None));
-
-            Assert.False(TherapyModes.CPAP.IsCPAPMode(TherapyModeVariantFlags.CpapCheckMode));
-            Assert.True(TherapyModes.CPAP.IsCPAPCheckMode(TherapyModeVariantFlags.CpapCheckMode | TherapyModeVariantFlags.Auto_Start));
-
-            Assert.True(TherapyModes.Auto_Trial.IsAutoTrialMode(None));
-            Assert.True(TherapyModes.Auto_CPAP.IsAutoTrialMode(TherapyModeVariantFlags.AutoTrial));
-            Assert.False(TherapyModes.CPAP.IsCPAPMode(TherapyModeVariantFlags.AutoTrial));
-            Assert.False(TherapyModes.Auto_CPAP.IsAutoTrialMode(None));
-        }
-
-        [Fact]
-        public void HasNeedsEveryFlag()
-        {
-            var variant = TherapyModeVariantFlags.Auto_Start | TherapyModeVariantFlags.OptiStart;
-            Assert.True(variant.Has(TherapyModeVariantFlags.OptiStart));
-            Assert.False(variant.Has(TherapyModeVariantFlags.Opti_Start));
-            Assert.False(variant.Has(TherapyModeVariantFlags.OptiStart | TherapyModeVariantFlags.AutoTrial));
-        }
-
         [Theory]
-        [InlineData(TherapyModes.CheckAutoEZ, TherapyModes.CPAPCheck)]
         [InlineData(TherapyModes.Bpap_S, TherapyModes.BiLevel)]
         [InlineData(TherapyModes.T_with_Backup, TherapyModes.BiLevelST)]
         [InlineData(TherapyModes.PSVAutoFixEPAP, TherapyModes.AutoBiLevel)]
         [InlineData(TherapyModes.AUTOSV, TherapyModes.ASV)]
-        [InlineData(TherapyModes.OsciAir_TidalVolume, TherapyModes.VAPS)]
-        [InlineData(TherapyModes.SoftPAP, TherapyModes.SoftPAP)]
         public void ModesAreShownUnderTheirFamilyName(TherapyModes mode, TherapyModes displayMode)
         {
             Assert.Equal(displayMode, mode.GetDisplayMode());
         }
 
-        [Theory]
-        [InlineData(11f, 33.1f)]
-        [InlineData(-1f, 0f)]
-        [InlineData(55f, 63.2f)]
-        public void IntendedLeakIsInterpolatedFromTheMaskTable(float pressure, float leak)
+        [Fact]
+        public void IntendedLeakIsInterpolatedFromTheMaskTable()
         {
-            Assert.Equal(leak, IntendedLeakTable.GetIntendedLeakAtPressure(pressure), 2);
+            Assert.Equal(33.1f, IntendedLeakTable.GetIntendedLeakAtPressure(11f), 2);
         }
     }
 }

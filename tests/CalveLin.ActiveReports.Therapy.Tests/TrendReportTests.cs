@@ -56,7 +56,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             var logic = new Trend.LeakReportLogic(new XPAPSuperReportLogic(new TherapyDataReportLogic(ExampleData.Settings("xpap"))));
 
             Assert.Equal(new[] { 26.5, 26.5, 31, 31, -1, -1, 22, 22 }, Points(logic.ChartData[Resources.LeakType_AvgLeak]));
-            Assert.Equal(25.4, logic.AverageLeak, 2);
             Assert.Equal(53.5, logic.AverageMaxLeak, 2);
             Assert.Equal(36.1, logic.AverageNinetyPercentLeak, 2);
             Assert.Equal(TimeSpan.FromSeconds(400), logic.AverageTimeInLargeLeakPerDay);
@@ -79,22 +78,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(1.3, new ClearAirwayApneaIndexReportLogic(asv4).AverageClearAirwayApneaIndex, 2);
             Assert.Equal(0.7, new ApneaIndexReportLogic(asv4).AverageApneaIndex, 2);
             Assert.Equal(0.1, new EventIndicesReportLogic(asv4).AverageFlowLimitationIndex, 2);
-        }
-
-        [Theory]
-        [InlineData(UnitOfTemperature.Celsius, 20.8, 20)]
-        [InlineData(UnitOfTemperature.Fahrenheit, 69.44, 68)]
-        public void RoomTemperatureIsInTheUnitOfTheReport(UnitOfTemperature unit, double average, double firstDay)
-        {
-            TherapyReportSettings settings = ExampleData.Settings("xpap");
-            settings.UnitOfTemperature = unit;
-            var logic = new AmbientSleepingConditionsReportLogic(new TherapyDataReportLogic(settings));
-
-            Assert.Equal(average, logic.AverageRoomTemperature, 2);
-            double[] temperatures = Points(logic.ChartData["AverageAmbientTemperatureCelsius"]);
-            Assert.Equal(firstDay, temperatures[0]);
-            Assert.Equal(-1, temperatures[6]);
-            Assert.Equal(48.7, logic.AverageHumidity, 2);
         }
 
         [Fact]

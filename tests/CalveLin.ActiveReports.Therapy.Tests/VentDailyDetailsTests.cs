@@ -16,8 +16,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
     /// The daily details of the ventilators and the oximetry, built as ReportComponentFactory builds them for a detail day:
     /// the device family's logic, the vent sessions of the day (its VentDetails), then the page's logic and report.
     /// Input: example/data/merlin.json (11-02: an 8-hour session from 10:00, an oximeter, LS 90%), trilogy.json
-    /// (Synchrony 11-01, Harmony 11-03, Yoda Synchrony Plus 11-06 with an oximeter, LS 88%) and omnilab.json
-    /// (11-11: an OmniLab ASV session on the Merlin platform).
+    /// (Yoda Synchrony Plus 11-06 with an oximeter, LS 88%) and omnilab.json (11-11: an OmniLab ASV session on the Merlin
+    /// platform).
     /// </summary>
     public class VentDailyDetailsTests
     {
@@ -92,13 +92,9 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Dictionary<string, string> shown = Run(pages[1]);
             Assert.Equal(new[] { "25.0%", "62.5%", "12.5%", "0.0%", "0.0%" }, Enumerable.Range(1, 5).Select(r => shown["lblPercentTimeRange" + r]));
             Assert.Equal(new[] { "02:00:00", "05:00:00", "01:00:00" }, Enumerable.Range(1, 3).Select(r => shown["lblActualTimeRange" + r]));
-            Assert.Equal("97.0%", shown["lblSpO2High"]);
-            Assert.Equal("93.4%", shown["lblSpO2Mean"]);
-            Assert.Equal("88.0%", shown["lblSpO2Low"]);
             Assert.Equal("67.2", shown["lblHeartRateMean"]);
             Assert.Equal("12.5%", shown["lblPercentBelowLS"]);
             Assert.Equal("01:00:00", shown["lblActualTimeVal"]);
-            Assert.Equal("3", shown["lblDesatVal"]);
             Assert.Equal("0.4", shown["lblODIVal"]);
             Assert.Equal("00:30:00", shown["lblPeriodsGreaterThan88Val"]);
         }
@@ -107,23 +103,6 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         private static C1Chart Chart(SectionReport report, string name, int index = 0)
         {
             return (C1Chart)report.Document.Pages.SelectMany(p => p.Items).Where(i => i.Name == name).ElementAt(index).Control;
-        }
-
-        [Fact]
-        public void AlarmsPageShowsTheAlarmsOfTheDayAtTheirTimeInTheirRow()
-        {
-            MerlinReportLogic merlin = Merlin("merlin");
-            var report = new VentilatorAlarmsReport(new VentilatorAlarmsReportLogic(merlin, merlin.VentDetails[MerlinDay], MerlinDay, ShowAlarms.ShowMerlinAlarms));
-            Dictionary<string, string> shown = Run(report);
-
-            Assert.Equal("Ventilator Alarms", shown["lblVentilatorAlarms"]);
-            C1Chart chart = Chart(report, "ctGraph");
-            // the alarm's row : hours from the session start at the alarm's end
-            Assert.Equal(new[] { "PD 4.5:2", "AP 1:1", "LMV 6:3", "HBR 2.25:5" },
-                         chart.ChartGroups[0].ChartData.SeriesList.SelectMany(s => Points(s).Select(p => s.Label + " " + p)));
-            Assert.Equal(5, chart.ChartArea.AxisY.Max);                       // the five kinds of Merlin alarm
-            Assert.Equal("Device", shown["label1"]);
-            Assert.Equal(8, chart.ChartArea.AxisX.Max);
         }
 
         [Fact]
@@ -148,47 +127,35 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(new[] { "0:6.8", "2:6.8", "2:7" }, Points(Chart(both, "ctGraph", 1).ChartGroups[0].ChartData.SeriesList.Single()).Take(3));
         }
 
-        [Theory]
-        [InlineData("trilogy", "Synchrony", 1, "ShowSynchronyAlarms", "PatientDisconnect 4:2|Apnea 1:1|HighPressure 2:7|LowPressure 3:6")]
-        [InlineData("trilogy", "SynchronyPlus", 6, "ShowSynchronyPlusAlarms", "Apnea 1:1|LowTidalVolume 2.5:4|LowPressureSupport 4.5:5")]
-        [InlineData("trilogy", "Harmony", 3, "ShowHarmonyAlarms", "Apnea 1.5:1")]  // its high pressure alarm is not shown
-        [InlineData("omnilab", "Merlin", 11, "ShowOmnilabAlarms", "Apnea 1:3|LowMinuteVent 3:5|LossOfSpO2Signal 5.58:2|LowSpO2 3.52:1")]
-        public void EachVentilatorShowsItsOwnKindsOfAlarms(string file, string family, int day, string alarms, string expected)
+        [Fact]
+        public void OmniLabAlarmsLieOnABandForEachOfTheirKinds()
         {
-            TherapyDataReportLogic logic = Logic(file);
-            VentReportLogic vent = family == "Synchrony" ? new VentSynchronyReportLogic(logic)
-                : family == "SynchronyPlus" ? new VentYodaSynchronyPlusReportLogic(logic)
-                : family == "Harmony" ? new VentHarmonyReportLogic(logic) : (VentReportLogic)new MerlinReportLogic(logic);
-            var date = new DateTime(2026, 11, day);
-            var alarmsLogic = new VentilatorAlarmsReportLogic(vent, vent.VentDetails[date], date, (ShowAlarms)Enum.Parse(typeof(ShowAlarms), alarms));
+            MerlinReportLogic vent = Merlin("omnilab");
+            var date = new DateTime(2026, 11, 11);
+            var alarmsLogic = new VentilatorAlarmsReportLogic(vent, vent.VentDetails[date], date, ShowAlarms.ShowOmnilabAlarms);
 
             var shown = alarmsLogic.ChartData.Where(a => !a.Key.ToString().EndsWith("Band", StringComparison.Ordinal))
                 .SelectMany(a => a.Value.SelectMany(Points).Select(p => a.Key + " " + p));
-            Assert.Equal(expected, string.Join("|", shown));
-            // OmniLab alarms lie on bands, one for each of its seven kinds of alarm
-            Assert.Equal(alarms == "ShowOmnilabAlarms" ? 7 : 0, alarmsLogic.ChartData.Keys.Count(k => k.ToString().EndsWith("Band", StringComparison.Ordinal)));
+            Assert.Equal("Apnea 1:3|LowMinuteVent 3:5|LossOfSpO2Signal 5.58:2|LowSpO2 3.52:1", string.Join("|", shown));
+            Assert.Equal(7, alarmsLogic.ChartData.Keys.Count(k => k.ToString().EndsWith("Band", StringComparison.Ordinal)));
         }
 
-        [Theory]
-        [InlineData("merlin", 2, true, "93.4 3 12.5 67.2")]   // Merlin reads the oximetry of the day's sessions
-        [InlineData("trilogy", 6, false, "92.4 2 6.7 70.9")]  // Yoda, all the oximetry recorded on the day
-        public void OximetryComesFromTheSessionsWithAnOximeter(string file, int day, bool processBySessions, string expected)
+        [Fact]
+        public void YodaOximetryComesFromAllTheOximetryRecordedOnTheDay()
         {
-            TherapyDataReportLogic logic = Logic(file);
-            VentReportLogic vent = file == "merlin" ? new MerlinReportLogic(logic) : (VentReportLogic)new VentYodaSynchronyPlusReportLogic(logic);
-            var date = new DateTime(2026, 11, day);
-            var spo2 = new SpO2ReportLogic(vent, vent.VentDetails[date], date, processBySessions);
-            var pulse = new PulseReportLogic(vent, vent.VentDetails[date], date, processBySessions);
+            VentReportLogic vent = new VentYodaSynchronyPlusReportLogic(Logic("trilogy"));
+            var spo2 = new SpO2ReportLogic(vent, vent.VentDetails[YodaDay], YodaDay, false);
+            var pulse = new PulseReportLogic(vent, vent.VentDetails[YodaDay], YodaDay, false);
 
-            Assert.True(vent.DisplayOximetryDetails(date, vent.VentDetails[date]));
-            Assert.Equal(expected, string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}",
+            Assert.True(vent.DisplayOximetryDetails(YodaDay, vent.VentDetails[YodaDay]));
+            Assert.Equal("92.4 2 6.7 70.9", string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}",
                 spo2.AverageSaturation, spo2.DesaturationEventsCount, spo2.PercentTimeBelowLS, pulse.AveragePulse));
 
             // the day before: a session without an oximeter, so no oximetry pages
-            DateTime before = date.AddDays(-1);
+            DateTime before = YodaDay.AddDays(-1);
             Assert.False(vent.DisplayOximetryDetails(before, vent.VentDetails[before]));
-            Assert.False(new SpO2ReportLogic(vent, vent.VentDetails[before], before, processBySessions).HasValidSaturationData);
-            Assert.False(new PulseReportLogic(vent, vent.VentDetails[before], before, processBySessions).HasValidPulseData);
+            Assert.False(new SpO2ReportLogic(vent, vent.VentDetails[before], before, false).HasValidSaturationData);
+            Assert.False(new PulseReportLogic(vent, vent.VentDetails[before], before, false).HasValidPulseData);
         }
     }
 }

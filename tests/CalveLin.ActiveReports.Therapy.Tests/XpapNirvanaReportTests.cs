@@ -92,6 +92,9 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(new[] { "(13.0 cmH₂O)" }, Texts(items, "fldMaxIPAP"));
             Assert.Equal(new[] { "3Minutes20Seconds", "0Seconds", "6Minutes12Seconds" }, Texts(items, "fldAvgTimeLargeLeak"));
             Assert.Equal(new[] { "2.2", "0.8", "4.8" }, Texts(items, "fldAvgAHI"));
+            // the CPAP setting of the last CPAP day; (345 s clear + 870 s obstructed airway) / 5 days in apnea
+            Assert.Equal(new[] { "(9.5 cmH₂O)" }, Texts(items, "fldCPAP"));
+            Assert.Equal(new[] { "1Minutes30Seconds", "4Minutes3Seconds" }, Texts(items, "fldAvgTimeInApnea"));
 
             // the trends of the Nirvana nights 11-06 (6.5 h), 11-07 (7 h), 11-08 (6 h) and 11-09 (7 h), use-weighted
             Assert.Equal(new[] { "0.3" }, Texts(items, "textAverageClearAirwayApneaIndex"));   // 0.2, 0.1, 0.5 and 0.3
