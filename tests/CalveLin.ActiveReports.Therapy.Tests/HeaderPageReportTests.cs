@@ -85,12 +85,12 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         public void DailyPageTopShowsTheDaysSessionTimesAndComfortImage()
         {
             var logic = new TherapyDataReportLogic(ExampleData.Settings("xpap"));
-            SessionInfoV6 session = logic.RDL.Session.SessionInfoByDate.Values.First();
+            SessionInfoV6 session = logic.RDL.Session.SessionInfoByDate.Values.Where(s => s.StartTime.Date == new DateTime(2026, 11, 2)).Last();
             Func<List<PrintedItem>> print = () => Print(new DateAndComfortImageReport(new DateAndComfortImageReportLogic(
-                logic, "Daily Details", session.StartTime.Date, new List<GroupSessionInfo> { new GroupSessionInfo { sessionInfo = session } })));
+                logic, "Daily Details", session.StartTime, new List<GroupSessionInfo> { new GroupSessionInfo { sessionInfo = session } })));
 
             List<PrintedItem> items = print();
-            Assert.Equal("11/01/2026 22:30 - 11/02/2026 05:00", Text(items, "fldDateRange"));
+            Assert.Equal("11/03/2026 02:30 - 11/03/2026 05:45", Text(items, "fldDateRange"));
             Assert.DoesNotContain(items, i => i.Name == "imgComfort");
 
             session.TherapyMode = TherapyModes.CPAPCFLEX;

@@ -50,7 +50,7 @@ namespace CalveLin.ActiveReports.Therapy
             DateTime end = DateTime.MinValue;
             DateTime start = DateTime.MaxValue;
 
-            if (((SessionInfoV6)sessionInfos[0].sessionInfo).StartTime.Date < dayInfoDate)
+            if (((SessionInfoV6)sessionInfos[0].sessionInfo).StartTime.Date < dayInfoDate.Date)
             {
                 start = dayInfoDate.Date;                              
             }
