@@ -262,6 +262,7 @@ namespace CalveLin.ActiveReports.Therapy
                                 for (var i = 0; i < iterativeComponents.Count; ++i)
                                 {
                                     var current = iterativeComponents[i];
+                                    _currentComponent = current;
                                     if (current.Component == ReportElement.DailyDataSessionSummary)
                                     {
                                         var cardList = componentFactory.GetDailyReportComponent(current, sortedPageInfo[j]);
