@@ -230,6 +230,11 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
             {
                 foreach (System.DateTime key1 in this.detailedDays.Keys)
                 {
+                    if (!connectData.ContainsKey(key1))
+                    {
+                        continue;
+                    }
+
                     foreach (HistogramCounterAtPressureData histogramData in connectData[key1].Values)
                     {
                         switch (histogramType)
@@ -329,7 +334,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                         {
                             ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).CpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).CpapCounterAtPressure + ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).CpapCounterAtPressure;      
                             ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).EpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).EpapCounterAtPressure + ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).EpapCounterAtPressure;
-                            ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).IpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).CpapCounterAtPressure;                           
+                            ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).IpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)aggregatedData[pressureValue]).IpapCounterAtPressure + ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).IpapCounterAtPressure;
                         }
                         else
                         {
@@ -337,7 +342,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                            
                             ((HistogramCounterAtPressureDataV5)histoCounterData).CpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).CpapCounterAtPressure;
                             ((HistogramCounterAtPressureDataV5)histoCounterData).EpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).EpapCounterAtPressure;
-                            ((HistogramCounterAtPressureDataV5)histoCounterData).IpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histoCounterData).CpapCounterAtPressure;
+                            ((HistogramCounterAtPressureDataV5)histoCounterData).IpapCounterAtPressure = ((HistogramCounterAtPressureDataV5)histogramDataAtPressure).IpapCounterAtPressure;
                                                                                 
                             aggregatedData.Add(new KeyValuePair<int, HistogramCounterAtPressureData>(pressureValue, histoCounterData));
                         }
