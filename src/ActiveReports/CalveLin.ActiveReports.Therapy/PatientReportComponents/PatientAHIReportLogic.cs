@@ -160,6 +160,10 @@ namespace CalveLin.ActiveReports.Therapy.PatientReportComponents
                 series.X.Add(date.ToOADate());
                 series.Y.Add(ahiValue);
             }
+            else
+            {
+                ahiValue = -1;
+            }
 
             return ahiValue;
         } // AddApneaHypopneaIndex()
