@@ -1750,7 +1750,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (IsUdf2Vent0())
                 {
-                    float UDf2Version = Single.Parse(TherapyDataLogic.DeviceFirmwareVersion);
+                    float UDf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
                     if (UDf2Version < 2.03f)
                     {
                         data.AverageAHI = this.LocalNA;
@@ -1932,7 +1932,7 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (IsUdf2Vent0())
                 {
-                    float UDf2Version = Single.Parse(TherapyDataLogic.DeviceFirmwareVersion);
+                    float UDf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
                     if (UDf2Version < 2.03f)
                     {
                         data.AverageAHI = this.LocalNA;
@@ -2124,6 +2124,13 @@ namespace CalveLin.ActiveReports.Therapy
                 }
             }
             return check;
+        }
+
+        private static float ParseFirmwareVersion(string version)
+        {
+            string[] parts = version.Split('.');
+            string majorMinor = parts.Length > 1 ? parts[0] + "." + parts[1] : parts[0];
+            return Single.Parse(majorMinor, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
