@@ -121,6 +121,7 @@ namespace CalveLin.ActiveReports.Therapy.WaveformReport
         {
             IDictionary<DateTime, SessionInfo> sessions = _view.Session.GetSessionInfoByDate();
             lastSessionInfo = SessionInfo.Empty();
+            lastHeatedTubeSessionInfo = null;
             DateTime lastSessionInfoDate = DateTime.MinValue;
             foreach (SessionInfo info in sessions.Values)
             {
