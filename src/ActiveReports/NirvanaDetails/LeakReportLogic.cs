@@ -214,7 +214,11 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                             case LeakType.UnintendedLeak:
                                 List<RelativeTimeData> leakPressurePoints;
 
-                                this.RDL.Session.GetLeak().TryGetValue(((PSTD.V6.SessionInfoV6)this.sessions[i].sessionInfo).StartTime, out leakPressurePoints);
+                                if (!this.RDL.Session.GetLeak().TryGetValue(((PSTD.V6.SessionInfoV6)this.sessions[i].sessionInfo).StartTime, out leakPressurePoints))
+                                {
+                                    leakPressurePoints = new List<RelativeTimeData>();
+                                }
+
                                 series = this.LoadUnintendedLeakDataPoints(leakPressurePoints, relativeTimeData, this.sessions[i], ref splitSessionPass);
                                 break;
                         }
