@@ -297,7 +297,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     duration = relativeTimeData[ctrl].Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan startTime = _actualStart - _actualStart;
                                                     seri.X.Add(startTime.TotalMinutes / 60.0);
@@ -356,7 +356,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     duration = relativeTimeData[ctrl].Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan startTime = _actualStart - _actualStart;
                                                     seri.X.Add(startTime.TotalMinutes / 60.0);
@@ -503,7 +503,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     duration = relativeTimeData[ctrl].Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan startTime = _actualStart - _actualStart;
                                                     seri.X.Add(startTime.TotalMinutes / 60.0);
@@ -561,7 +561,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     duration = relativeTimeData[ctrl].Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(relativeTimeData[ctrl].RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan startTime = _actualStart - _actualStart;
                                                     seri.X.Add(startTime.TotalMinutes / 60.0);
