@@ -280,7 +280,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                 }
                 if (maxEventValue > 150)
                 {
-                    maxEventValue = maxEventValue + 50 - maxEventValue % 150;
+                    maxEventValue = maxEventValue + 50 - maxEventValue % 50;
                 }
                 else
                 {
