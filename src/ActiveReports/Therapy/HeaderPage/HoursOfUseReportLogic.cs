@@ -158,6 +158,7 @@ namespace CalveLin.ActiveReports.Therapy.HeaderPage
 				{
 					hoursOfUseData.X.Add(lastInsertedDate);
 					hoursOfUseData.Y.Add(-1f);
+					hoursOfUseData.Y2.Add(-1f);
 
 					blowerHrsData.X.Add(lastInsertedDate);
 					blowerHrsData.Y.Add(-1f);
@@ -219,6 +220,7 @@ namespace CalveLin.ActiveReports.Therapy.HeaderPage
 					{
 						hoursOfUseData.X.Add(therapyModeStartDate);
 						hoursOfUseData.Y.Add(-1f);
+						hoursOfUseData.Y2.Add(-1f);
 						
 						blowerHrsData.X.Add(therapyModeStartDate);
 						blowerHrsData.Y.Add(-1f);
