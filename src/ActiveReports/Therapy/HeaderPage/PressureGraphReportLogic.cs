@@ -416,6 +416,7 @@ namespace CalveLin.ActiveReports.Therapy.HeaderPage
                                 switch (((PSTD.V5.DataModeSourceSpanV5)modeSourceSpan).DeviceDataSource)
                                 {
                                     case Base.DeviceDataSource.Trilogy_LTV:
+                                    case Base.DeviceDataSource.Trilogy_EVO_Clinical:
                                     case Base.DeviceDataSource.Trilogy_EVO_Clinical_SN:
                                     case Base.DeviceDataSource.Trilogy_LTVE_Clinical:
                                     case Base.DeviceDataSource.Trilogy_LTVE_Clinical_SN:
