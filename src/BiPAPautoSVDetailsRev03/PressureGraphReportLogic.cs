@@ -203,7 +203,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails
             chartData.Add(pressureType, chartDataSeries);    
 
             //Adding MinIPAP to minIPAPValues after LoadPressureDataPoints
-            if ((pressureType == PressureType.MinIPAP) &&
+            if ((pressureType == PressureType.MinIPAP) && (relativeTimeData.Count > 0) &&
                 (!minIPAPValues.ContainsKey(((SessionInfoV6)sessionInfo).StartTime)))
             {
                 minIPAPValues.Add(((SessionInfoV6)sessionInfo).StartTime, ((RelativeTimeDataV3)relativeTimeData[0]).Value);
