@@ -413,15 +413,15 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                     switch (histogramType)
                     {
                         case "CPAP":
-                            metricCount = ((HistogramCounterAtPressureDataV5)data).CpapCounterAtPressure;
+                            metricCount += ((HistogramCounterAtPressureDataV5)data).CpapCounterAtPressure;
                             break;
 
                         case "IPAP":
-                            metricCount = ((HistogramCounterAtPressureDataV5)data).IpapCounterAtPressure;
+                            metricCount += ((HistogramCounterAtPressureDataV5)data).IpapCounterAtPressure;
                             break;
 
                         case "EPAP":
-                            metricCount = ((HistogramCounterAtPressureDataV5)data).EpapCounterAtPressure;
+                            metricCount += ((HistogramCounterAtPressureDataV5)data).EpapCounterAtPressure;
                             break;
                     }
 
