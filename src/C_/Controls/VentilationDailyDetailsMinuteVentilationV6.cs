@@ -229,7 +229,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     relativeDurationTimeForValue = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan breakoutIntStart = actualStart - actualStart;
                                                     dataSeries.X.Add(breakoutIntStart.TotalMinutes / 60);
@@ -293,7 +293,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     relativeDurationTimeForValue = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime + ((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan breakoutIntStart = actualStart - actualStart;
                                                     dataSeries.X.Add(breakoutIntStart.TotalMinutes / 60);
