@@ -284,7 +284,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSVDetails
                 }
                 if (maxEventValue > 150f)
                 {
-                    maxEventValue = maxEventValue + 50f - (maxEventValue % 150f);
+                    maxEventValue = maxEventValue + 50f - (maxEventValue % 50f);
                 }
                 else
                 {
