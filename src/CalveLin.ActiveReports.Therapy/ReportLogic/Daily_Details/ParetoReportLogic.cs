@@ -38,6 +38,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
         {
             this.reportType = reportType;
             this.detailedDays = days;
+            this.reportLogic = logic;
 
             foreach (DateTime day in this.detailedDays.Keys)
             {
