@@ -189,7 +189,6 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                         series = new C1.Win.C1Chart.ChartDataSeries();
                         series.X.DataType = typeof(float);
                         series.Y.DataType = typeof(float);                    
-                        chartDataSeries.Add(series);
                         if (!this.chartData.ContainsKey(leak))
                         {
                             chartDataSeries.Add(series);                            
