@@ -320,6 +320,12 @@ namespace CalveLin.ActiveReports.Therapy.WaveformReport
                             this.selectedSession[i].DataSource == DeviceDataSource.V25SystemOneSeries ||
                             this.selectedSession[i].DataSource == DeviceDataSource.V30EncorePro2 ||
                             this.selectedSession[i].DataSource == DeviceDataSource.V60EncoreProSeries;
+
+                        if (!loadIpap)
+                        {
+                            relativeTimeDataDict = this.reportlogic.RDL.Session.GetCpapPressurePoint();
+                            pressureType = WaveformType.CPAP;
+                        }
                         break;
                 }
 
