@@ -67,7 +67,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             List<PrintedItem> items = Run("trilogy",
                 new[] { ReportElement.VentilationStatistics, ReportElement.ClearAndObstructedAirwayAndApneaIndex, ReportElement.PeakFlow },
-                ReportElement.DailyVentilatorAlarms, ReportElement.DailyApneaEventFlags);
+                ReportElement.DailyVentilatorAlarms, ReportElement.DailyApneaEventFlags, ReportElement.LeakGraph);
 
             // one statistics page for each vent, its days in columns: Yoda, Harmony, then Synchrony
             Assert.Equal(new[] { "11/05/2026", "11/06/2026", "11/07/2026", "11/03/2026", "11/04/2026", "11/01/2026", "11/02/2026" },
@@ -85,6 +85,8 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal("AP 1:1 LTV 2.5:4 LPS 4.5:5", alarms[5]);            // Yoda 11-06
             // the apnea event flags of the Yoda day whose session has a hypopnea index: its indices of the day
             Assert.Equal(new[] { "0.5", "1", "1.6", "3.1" }, new[] { "textPA", "textOA", "textH", "textAHI" }.Select(n => Texts(items, n).Single()));
+            // the daily leak of the vents whose input shows the total leak is named so
+            Assert.Equal(Enumerable.Repeat("Average Total Leak", 5), Texts(items, "lblAverageleak"));
         }
 
         [Fact]

@@ -120,8 +120,8 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
             this.FormatChart();
 
             this.lblAverageleak.Text = this.reportLogic.LeaksDisplayedInReport == LeakDisplayed.UnintentionalLeak
-                                        ? Resources.AverageTotalLeak
-                                        : Resources.AverageUnintentionalLeak;
+                                        ? Resources.AverageUnintentionalLeak
+                                        : Resources.AverageTotalLeak;
         }
 
         /// <summary>
