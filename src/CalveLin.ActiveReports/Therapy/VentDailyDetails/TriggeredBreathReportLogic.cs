@@ -241,7 +241,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     nextPointTime = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan blankSpace = this.actualStart - this.actualStart;
                                                     dataSeries.X.Add(blankSpace.TotalMinutes / AppConstants.MINUTES_PER_HOUR);
@@ -296,7 +296,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     nextPointTime = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan blankSpace = this.actualStart - this.actualStart;
                                                     dataSeries.X.Add(blankSpace.TotalMinutes / AppConstants.MINUTES_PER_HOUR);
