@@ -104,6 +104,11 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Contains("fldPatientID: Patient ID [SV3-4001]", items);
             Assert.Contains("textAverage: 4.6", items);
             Assert.Contains("textAverage: 6:00", items);
+
+            // a requested day without therapy has no AHI to show
+            TherapyReportSettings dayWithoutTherapy = ExampleData.Settings("xpap");
+            dayWithoutTherapy.View.RequestedStartDate.Day = dayWithoutTherapy.View.RequestedEndDate.Day = new DateTime(2026, 11, 4);
+            Assert.Contains("labelNotSupported: Not supported by this device", Run(dayWithoutTherapy, new[] { ReportElement.PatientAHI }));
         }
 
         [Fact]

@@ -1904,7 +1904,7 @@ namespace CalveLin.ActiveReports.Therapy
                 {
                     if( ( InactiveDays == null ) || ( InactiveDays != null && !InactiveDays.Contains( begin ) ) )
                     {
-                        leakStat.TryGetValue( begin, out value );
+                        value = leakStat.TryGetValue( begin, out value ) ? value : -1;
                         if( value >= 0 )
                         {
                             return true;
@@ -3966,7 +3966,7 @@ namespace CalveLin.ActiveReports.Therapy
             {
                 if( InactiveDays == null || ( InactiveDays != null && !InactiveDays.Contains( date ) ) )
                 {
-                    if( durations.TryGetValue( date, out duration ) && duration >= minTimeSpan.TotalSeconds )
+                    if( durations.TryGetValue( date, out duration ) && duration > 0 && duration >= minTimeSpan.TotalSeconds )
                     {
                         daysWithUsage++;
                     }
@@ -4048,10 +4048,10 @@ namespace CalveLin.ActiveReports.Therapy
                     {
                         if( InactiveDays == null || ( InactiveDays != null && !InactiveDays.Contains( begin ) ) )
                         {
-                            hypopneas.TryGetValue( begin, out hyp );
-                            apneaIndex.TryGetValue( begin, out aii );
-                            obstructedAirwayApneas.TryGetValue( begin, out oae );
-                            clearAirwayApneaIndex.TryGetValue( begin, out cae );
+                            hyp = hypopneas.TryGetValue( begin, out hyp ) ? hyp : -1;
+                            aii = apneaIndex.TryGetValue( begin, out aii ) ? aii : -1;
+                            oae = obstructedAirwayApneas.TryGetValue( begin, out oae ) ? oae : -1;
+                            cae = clearAirwayApneaIndex.TryGetValue( begin, out cae ) ? cae : -1;
 
                             if( hyp >= 0 || oae >= 0 || aii >= 0 || cae >= 0 )
                             {
