@@ -245,7 +245,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                         duration = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                         splitSessionPass = false;
                                                     }
-                                                    if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                    else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                     {
                                                         TimeSpan xValueAdjusted = actualStart - actualStart;
                                                         pressureSeries.X.Add(xValueAdjusted.TotalMinutes / 60);
@@ -292,7 +292,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     duration = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan xValueAdjuster1;
                                                     xValueAdjuster1 = (actualStart - actualStart);
