@@ -239,6 +239,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails {
             if (sessions != null && sessions.Count > 0) {
                 for (int i = 0; i < sessions.Count; i++) {
                     if (averageValues.TryGetValue(((SessionInfoV6)sessions[i].sessionInfo).StartTime, out average) && average >= 0) {
+                        sessionDuration = TimeSpan.Zero;
                         if (smDataDictionary.TryGetValue(((SessionInfoV6)sessions[i].sessionInfo).StartTime, out relativeTimeData)) {
                             sessionDuration = this.GetSplitConnectTime(sessions[i], relativeTimeData, ref splitSessionPass);
                             actualDuration += sessionDuration;
