@@ -233,7 +233,7 @@ namespace CalveLin.ActiveReports.Therapy
                 {
                     TherapyModes mode = ((SessionInfoV6)sessionList[index]).TherapyMode;
 
-                    if (this.MaxDisplayDays != 0)
+                    if (this.MaxDisplayDays != 0 && ((SessionInfoV6)sessionList[index]).HasDetailData && ((SessionInfoV6)sessionList[index]).Duration.TotalMinutes > 5.00f)
                     {
                         if (this.DetailDays.Count < this.MaxDisplayDays || this.DetailDays.Contains(day))
                         {
@@ -289,7 +289,7 @@ namespace CalveLin.ActiveReports.Therapy
                                 case TherapyModes.AutoAdjustCPAP:
                                 case TherapyModes.ComplianceCPAP:
                                     {
-                                        this.autoCPAPDetailedDays.Remove(minDate);
+                                        RemoveSessionsOfDay(this.autoCPAPDetailedDays, minDate);
                                         this.autoCPAPDetailedDays.Add(((SessionInfoV6)sessionList[index]).StartTime, ((SessionInfoV6)sessionList[index]).EndTime);
                                         break;
                                     }
@@ -298,7 +298,7 @@ namespace CalveLin.ActiveReports.Therapy
                                     {
                                         if ((mode == TherapyModes.BiPAPAutoBiLevelHybrid) || (mode == TherapyModes.BiPAPAutoBiLevel))
                                         {
-                                            this.autoBiLevelDetailedDays.Remove(minDate);
+                                            RemoveSessionsOfDay(this.autoBiLevelDetailedDays, minDate);
                                             this.autoBiLevelDetailedDays.Add(((SessionInfoV6)sessionList[index]).StartTime, ((SessionInfoV6)sessionList[index]).EndTime);
                                         }
 
@@ -318,6 +318,19 @@ namespace CalveLin.ActiveReports.Therapy
             }
 
             this.detailedSessions.Reverse();
+        }
+
+        /// <summary>
+        /// Removes all entries whose start time falls on the given day.
+        /// </summary>
+        /// <param name="detailedDays">Map of session start times to end times.</param>
+        /// <param name="date">The day to remove.</param>
+        private static void RemoveSessionsOfDay(IDictionary<DateTime, DateTime> detailedDays, DateTime date)
+        {
+            foreach (DateTime start in detailedDays.Keys.Where(k => k.Date == date).ToList())
+            {
+                detailedDays.Remove(start);
+            }
         }
 
         /// <summary>
