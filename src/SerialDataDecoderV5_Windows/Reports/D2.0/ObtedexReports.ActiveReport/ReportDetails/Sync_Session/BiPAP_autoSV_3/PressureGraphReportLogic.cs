@@ -427,7 +427,10 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                 chartData.Add(pressureType, chartDataSeries);
                 return;
             }
-            minipapPressureData.TryGetValue(((SessionInfoV6)sessionInfo).StartTime, out relativeTimeData2);
+            if (!minipapPressureData.TryGetValue(((SessionInfoV6)sessionInfo).StartTime, out relativeTimeData2))
+            {
+                relativeTimeData2 = new List<RelativeTimePeriodicData>();
+            }
             chartDataSeries = LoadIPAPARangeDataPoints(pressureType, relativeTimeData1, relativeTimeData2);
             chartData.Add(pressureType, chartDataSeries);
         }
@@ -629,7 +632,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                         else
                         {
                             int temp = tempListTwo.Count;
-                            for (int i = 0; i < ((RelativeTimePeriodicDataV3)relativeTimeData1[index]).PeriodicData.Count / 2; i++)
+                            for (int i = 0; i < ((RelativeTimePeriodicDataV3)relativeTimeData2[index]).PeriodicData.Count / 2; i++)
                             {
                                 ((RelativeTimePeriodicDataV3)tempListTwo[i + temp]).Period = ((RelativeTimePeriodicDataV3)relativeTimeData2[index]).Period;
                                 ((RelativeTimePeriodicDataV3)tempListTwo[i + temp]).PeriodicData[0] = ((RelativeTimePeriodicDataV3)relativeTimeData2[index]).PeriodicData[i + temp];
@@ -646,9 +649,9 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                     }
                 }
             }
-            if (tempListOne.Count > 0)
+            if (tempListOne != null && tempListTwo != null && tempListOne.Count > 0)
             {
-                for (int index = 0; index < tempListOne.Count; index++)
+                for (int index = 0; index < tempListOne.Count && index < tempListTwo.Count; index++)
                 {
                     if (((RelativeTimePeriodicDataV3)tempListOne[index]).PeriodicData[0] != -1)
                     {
@@ -680,7 +683,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                                 chartDataSeries.Y1.Add(((RelativeTimePeriodicDataV3)tempListTwo[index]).PeriodicData[0]);
                                 for (int j = 0; j < rangerecordCount; j++)
                                 {
-                                    chartDataSeries.X.Add(((RelativeTimePeriodicDataV3)tempListOne[index]).RelativeTime.TotalMinutes / 60 + ((RelativeTimePeriodicDataV3)tempListOne[index]).Period / 1000);
+                                    chartDataSeries.X.Add(((RelativeTimePeriodicDataV3)tempListOne[index]).RelativeTime.TotalMinutes / 60 + Convert.ToDouble(((RelativeTimePeriodicDataV3)tempListOne[index]).Period) / (60 * 60 * 1000) * (j + 1));
                                     chartDataSeries.Y.Add(((RelativeTimePeriodicDataV3)tempListOne[index]).PeriodicData[j]);
                                     chartDataSeries.Y1.Add(((RelativeTimePeriodicDataV3)tempListTwo[index]).PeriodicData[j]);
                                 }
@@ -699,7 +702,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                                 count = 1;
                                 for (int j = 0; j < rangerecordCount; j++)
                                 {
-                                    chartDataSeries.X.Add(((RelativeTimePeriodicDataV3)tempListOne[index]).Period * count);
+                                    chartDataSeries.X.Add(Convert.ToDouble(((RelativeTimePeriodicDataV3)tempListOne[index]).Period) / (60 * 60 * 1000) * count);
                                     chartDataSeries.Y.Add(((RelativeTimePeriodicDataV3)tempListOne[index]).PeriodicData[j]);
                                     chartDataSeries.Y1.Add(((RelativeTimePeriodicDataV3)tempListTwo[index]).PeriodicData[j]);
                                     count++;
