@@ -84,6 +84,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
 
             // the first night, 22:00 to 05:00 on one page: its averages and its seven hours drawn
             Assert.Equal("14.5", Item(items, "BreathsReport", "txtAvgBreaths").Text);
+            Assert.Equal("0,14 2,14 2,15 4,15 4,14.5 7,14.5", Points(Item(items, "BreathsReport", "ctGraph"), "BreathsPerMinute"));
             Assert.Equal("91", Item(items, "TriggeredBreathReport", "txtAvgPatientTriggeredBreath").Text);
             Assert.Equal("0,94 2,94 2,88 4,88 4,92 7,92", Points(Item(items, "TriggeredBreathReport", "ctGraph"), "TriggerdBreath"));
             Assert.Equal("515", Item(items, "TidalVolumeReport", "txtAvgTidalVolume").Text);

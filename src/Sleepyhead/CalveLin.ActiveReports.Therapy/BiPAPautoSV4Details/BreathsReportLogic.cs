@@ -343,7 +343,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                                     }
                                     totalDuration = relativeTimeData[i].RelativeTime; ;
                                 }
-                                if (relativeTimeData[i].RelativeTime.TotalMinutes > 0)
+                                if (relativeTimeData[i].RelativeTime.TotalMinutes >= 0)
                                 {
                                     if ((ventSession.sessionInfo.StartTime + relativeTimeData[i].RelativeTime + relativeTimeData[i].Duration) >= ventSession.actualEndTime)
                                     {
