@@ -131,7 +131,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                 chart.ChartArea.AxisY.UnitMajor = 0.5;
                 chart.ChartArea.AxisY.UnitMinor = 0.25;
 
-                if (chart.ChartArea.AxisY.Max == chart.ChartArea.AxisY.UnitMinor)
+                if (chart.ChartArea.AxisY.Max == chart.ChartArea.AxisY.UnitMinor && reportLogic.MaximumHoursOfUse > 0f)
                 {
                     chart.ChartArea.AxisY.Max = reportLogic.MaximumHoursOfUse + 0.01f;
                     chart.ChartArea.AxisY.UnitMajor = reportLogic.MaximumHoursOfUse;
