@@ -171,7 +171,11 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                 }
                 else
                 {
-                    this.RDL.Session.GetLeak().TryGetValue(((SessionInfoV6)this.sessionInfo).StartTime, out relativeTimeData);
+                    if (!this.RDL.Session.GetLeak().TryGetValue(((SessionInfoV6)this.sessionInfo).StartTime, out relativeTimeData))
+                    {
+                        relativeTimeData = new List<RelativeTimeData>();
+                    }
+
                     ChartDataSeries unintendedLeakSeries = this.LoadUnintentionalLeakDataPoints(
                         LeakType.UnintendedLeak,
                         relativeTimeData,
