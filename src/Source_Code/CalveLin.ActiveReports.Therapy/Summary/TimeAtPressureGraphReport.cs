@@ -117,7 +117,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
             this.chart.ChartGroups.Group1.Stacked = false;
             this.chart.ChartGroups.Group1.Use3D = false;
             this.chart.ChartGroups.Group1.Visible = true;
-            this.chart.ChartArea.AxisX.AnnoFormat = FormatEnum.Currency;
+            this.chart.ChartArea.AxisX.AnnoFormat = FormatEnum.NumericGeneral;
             this.chart.ChartArea.AxisX.AnnoMethod = AnnotationMethodEnum.Values;
             this.chart.ChartArea.AxisX.AnnotationRotation = 0;
             this.chart.ChartArea.AxisX.AutoMajor = false;
@@ -140,7 +140,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
             this.chart.ChartArea.AxisX.UnitMajor = 1;
             this.chart.ChartArea.AxisX.UnitMinor = 0.5;
             this.chart.ChartArea.AxisX.Visible = true;            
-            this.chart.ChartArea.AxisY.AnnoFormat = FormatEnum.Currency;
+            this.chart.ChartArea.AxisY.AnnoFormat = FormatEnum.NumericGeneral;
             this.chart.ChartArea.AxisY.AnnoMethod = AnnotationMethodEnum.Values;
             this.chart.ChartArea.AxisY.AnnotationRotation = 0;
             this.chart.ChartArea.AxisY.AutoMajor = false;
