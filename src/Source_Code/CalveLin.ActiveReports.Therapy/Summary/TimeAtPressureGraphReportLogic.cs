@@ -197,7 +197,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
         {
             float maximumPressureAt90Percent = 0.0f;
 
-            if (this.totalDuration == TimeSpan.Zero)
+            if (this.totalDuration == TimeSpan.Zero && histogram != null)
             {
                 foreach (TimeSpan duration in histogram.Values)
                 {
