@@ -504,7 +504,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                 }
                 if (this.maxEventValue > 150)
                 {
-                    this.maxEventValue += 50 - this.maxEventValue % 150;
+                    this.maxEventValue += 50 - this.maxEventValue % 50;
                 }
                 else
                 {
@@ -792,7 +792,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                 }
                 if (this.maxEventValue > 150)
                 {
-                    this.maxEventValue += 50 - this.maxEventValue % 150;
+                    this.maxEventValue += 50 - this.maxEventValue % 50;
                 }
                 else
                 {
