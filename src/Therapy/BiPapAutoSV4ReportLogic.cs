@@ -210,11 +210,11 @@ namespace CalveLin.ActiveReports.Therapy
                         temp = new SummaryStatistic<float>(StatisticType.SessionHumidifierTemperature, hLevel);
                         statistics.Add(temp.StatisticType, temp);
 
-                        float tubeTemp = GetLastValue(lastSessionInfo, RDL.Session.GetLastHumidityLevelSetting());
+                        float tubeTemp = GetLastValue(lastSessionInfo, RDL.Session.GetLastHeatedTubeSetting());
                         temp = new SummaryStatistic<float>(StatisticType.SessionHeatedTubeTemperature, tubeTemp);
                         statistics.Add(temp.StatisticType, temp);
 
-                        float hHumidity = GetLastValue(lastSessionInfo, RDL.Session.GetLastHeatedTubeSetting());
+                        float hHumidity = GetLastValue(lastSessionInfo, RDL.Session.GetLastHumidityLevelSetting());
                         temp = new SummaryStatistic<float>(StatisticType.SessionHeatedHumidifierSetting, hHumidity);
                         statistics.Add(temp.StatisticType, temp);
                     }
