@@ -132,7 +132,7 @@ namespace CalveLin.ActiveReports.Therapy.OximetryDetails
             RDL.Day.PTD = Parent.PTD;
             if (!RDL.Day.GetDayWaveform(day, out dayChannelSessionInfo))
             {
-                throw new ArgumentException("Parameter 'day' must be exactly at the start of the day", "day");
+                return Enumerable.Empty<ChannelSessionInfo>();
             }
 
             IList<DateTime> keys = dayChannelSessionInfo.Keys;
@@ -708,6 +708,7 @@ namespace CalveLin.ActiveReports.Therapy.OximetryDetails
                 for (int i = 0; i < sessions.Count; i++)
                 {
                     List<RelativeTimeData> connectTimes;
+                    durationTime = new TimeSpan();
                     if (connectDictionary.TryGetValue(sessions[i].sessionInfo.StartTime, out connectTimes))
                     {
                         durationTime = GetSplitConnectTime(sessions[i], connectTimes, ref splitSessionPass, actualStart);
