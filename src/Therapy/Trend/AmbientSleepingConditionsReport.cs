@@ -36,6 +36,7 @@ namespace CalveLin.ActiveReports.Therapy.Trend
         public AmbientSleepingConditionsReport(AmbientSleepingConditionsReportLogic logic, bool showXLabels) : this()
         {
             this.reportLogic = logic;
+            this.ShowXLabels = showXLabels;
         }
 
         AmbientSleepingConditionsReport()
