@@ -235,7 +235,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
 
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan timeSpan1 = (this.actualStart - this.actualStart);
                                                     peakFlowDataPoints.X.Add(timeSpan1.TotalMinutes / 60);
@@ -293,7 +293,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     extraTime = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan timeSpan1 = (this.actualStart - this.actualStart);
                                                     peakFlowDataPoints.X.Add(timeSpan1.TotalMinutes / 60);
