@@ -263,7 +263,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                                     leakSeriesList[i].LineStyle.Color = Color.DarkBlue;
                                     leakSeriesList[i].LineStyle.Thickness = 1;
                                     leakSeriesList[i].SymbolStyle.Shape = SymbolShapeEnum.None;
-                                    leakSeriesList[i].LineStyle.Pattern = LinePatternEnum.NoLine;
+                                    leakSeriesList[i].LineStyle.Pattern = LinePatternEnum.Solid;
                                 }
                                 leakSeriesList[i].Label = Resources.LeakLabel;
                                 leakSeriesList[i].LegendEntry = false;
@@ -282,7 +282,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                                     leakSeriesList[i].LineStyle.Color = Color.DarkBlue;
                                     leakSeriesList[i].LineStyle.Thickness = 1;
                                     leakSeriesList[i].SymbolStyle.Shape = SymbolShapeEnum.None;
-                                    leakSeriesList[i].LineStyle.Pattern = LinePatternEnum.NoLine;
+                                    leakSeriesList[i].LineStyle.Pattern = LinePatternEnum.Solid;
                                 }
                                 leakSeriesList[i].Label = Resources.UnintendedLeakLabel;
                                 leakSeriesList[i].LegendEntry = false;
