@@ -267,7 +267,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                 LoadFlagData(FlagType.FL, flFlags, sessions);
                 avgFL = GetRoundedValue(this.startDate, this.RDL.Day.GetFlowLimitationIndex());
 
-                ahi = avgOA + avgCA + avgHY;
+                ahi = Math.Max(avgOA, 0) + Math.Max(avgCA, 0) + Math.Max(avgHY, 0);
 
 
             }
@@ -466,6 +466,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                 for (int i = 0; i < sessions.Count; i++)
                 {
                     //Load Sessions
+                    totalDurationCosumed = new TimeSpan();
                     if (connectorData.TryGetValue(((SessionInfoV6)sessions[i].sessionInfo).StartTime, out List<PSTD.RelativeTimeData> sessionConnector))
                     {
                         totalDurationCosumed = GetSplitConnectTime(sessions[i], sessionConnector, ref splitSessionPass);
@@ -712,8 +713,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                             && (((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime) >= ventSession.actualStartTime)
                                         {
                                             dataSessionDiff = (((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime) - this.actualStart;
-                                            cds.X.Add(dataSessionDiff.TotalMinutes / 60);
-                                            LoadFlagDataPoints(flagType, relativeTimeData[j].Value, ref cds);
+                                            AddFlagDataPoint(flagType, relativeTimeData[j].Value, dataSessionDiff.TotalMinutes / 60, ref cds);
 
 
                                             durationCrossedAcutalEnd = (((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime + relativeTimeData[j].Duration) - ventSession.actualEndTime;
@@ -727,16 +727,14 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                 if ((((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime) >= ventSession.actualStartTime)
                                                 {
                                                     actual0dataSessionDiff = (((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime) - this.actualStart;
-                                                    cds.X.Add(actual0dataSessionDiff.TotalMinutes / 60);
-                                                    LoadFlagDataPoints(flagType, relativeTimeData[j].Value, ref cds);
+                                                    AddFlagDataPoint(flagType, relativeTimeData[j].Value, actual0dataSessionDiff.TotalMinutes / 60, ref cds);
                                                     duration = relativeTimeData[j].Duration;
                                                     splitSessionPass = false;
                                                 }
                                                 if ((((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     splitactual0dataSessionDiff = this.actualStart - this.actualStart;
-                                                    cds.X.Add(splitactual0dataSessionDiff.TotalMinutes / 60);
-                                                    LoadFlagDataPoints(flagType, relativeTimeData[j].Value, ref cds);
+                                                    AddFlagDataPoint(flagType, relativeTimeData[j].Value, splitactual0dataSessionDiff.TotalMinutes / 60, ref cds);
                                                     remainingDuration = (((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime + relativeTimeData[j].Duration) - ventSession.actualStartTime;
                                                     duration = remainingDuration;
                                                     splitSessionPass = false;
@@ -746,16 +744,14 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                             else
                                             {
                                                  noDataDuration = ((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime - this.actualStart;
-                                                cds.X.Add(noDataDuration.TotalMinutes / 60);
-                                                LoadFlagDataPoints(flagType, relativeTimeData[j].Value, ref cds);
+                                                AddFlagDataPoint(flagType, relativeTimeData[j].Value, noDataDuration.TotalMinutes / 60, ref cds);
                                                 duration = relativeTimeData[j].Duration;
                                             }
                                         }
                                         else
                                         {
                                             noDataDuration = ((PSTD.V6.SessionInfoV6)ventSession.sessionInfo).StartTime + relativeTimeData[j].RelativeTime - this.actualStart;
-                                            cds.X.Add(noDataDuration.TotalMinutes / 60);
-                                            LoadFlagDataPoints(flagType, relativeTimeData[j].Value, ref cds);
+                                            AddFlagDataPoint(flagType, relativeTimeData[j].Value, noDataDuration.TotalMinutes / 60, ref cds);
                                             duration = relativeTimeData[j].Duration;
                                         }
                                     }
@@ -881,6 +877,16 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                     }
                 }
                 
+            }
+        }
+
+        private void AddFlagDataPoint(FlagType flagType, float relativeValue, double x, ref ChartDataSeries ds)
+        {
+            int yCount = ds.Y.Length;
+            LoadFlagDataPoints(flagType, relativeValue, ref ds);
+            if (ds.Y.Length > yCount)
+            {
+                ds.X.Add(x);
             }
         }
 
