@@ -260,7 +260,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                         splitSessionPass = false;
                                                     }
 
-                                                    if (((CalveLin.TherapyDataContainers.PSTD.V6.SessionInfoV6)(ventSession.sessionInfo)).StartTime.Add(((CalveLin.TherapyDataContainers.PSTD.V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                    if (((CalveLin.TherapyDataContainers.PSTD.V6.SessionInfoV6)(ventSession.sessionInfo)).StartTime.Add(((CalveLin.TherapyDataContainers.PSTD.V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) < ventSession.actualStartTime)
                                                     {
                                                         TimeSpan durationNew = this.actualStart - this.actualStart;
                                                         chartDataSeries.X.Add(durationNew.TotalMinutes / 60);
@@ -321,7 +321,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                         splitSessionPass = false;
                                                     }
 
-                                                    if (((CalveLin.TherapyDataContainers.PSTD.V6.SessionInfoV6)(ventSession.sessionInfo)).StartTime.Add(((CalveLin.TherapyDataContainers.PSTD.V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                    if (((CalveLin.TherapyDataContainers.PSTD.V6.SessionInfoV6)(ventSession.sessionInfo)).StartTime.Add(((CalveLin.TherapyDataContainers.PSTD.V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) < ventSession.actualStartTime)
                                                     {
                                                         TimeSpan durationNew = this.actualStart - this.actualStart;
                                                         chartDataSeries.X.Add(durationNew.TotalMinutes / 60);
