@@ -176,6 +176,7 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV4Details
                 for (int i = 0; i < sessions.Count; i++)
                 {
                    
+                    activeConnectDuration = TimeSpan.Zero;
                     if (connectData.TryGetValue(((SessionInfoV6)sessions[i].sessionInfo).StartTime, out connectorList))
                     {
                         activeConnectDuration = this.GetSplitConnectTime(sessions[i], connectorList,ref flag);
