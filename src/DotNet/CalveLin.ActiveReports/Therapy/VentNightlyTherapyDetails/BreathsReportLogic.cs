@@ -274,7 +274,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                         durationDuringSession = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                         splitSessionPass = false;
                                                     }
-                                                    if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                    else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                     {
                                                         TimeSpan gapSplitC = this.actualStart - this.actualStart;
                                                         series.X.Add(gapSplitC.TotalMinutes / 60);
@@ -316,7 +316,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                     durationDuringSession = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                     splitSessionPass = false;
                                                 }
-                                                if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                 {
                                                     TimeSpan gapSplitI = this.actualStart - this.actualStart;
                                                     series.X.Add(gapSplitI.TotalMinutes / 60);
@@ -375,7 +375,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                             durationDuringSession = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                             splitSessionPass = false;
                                                         }
-                                                        if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                        else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                         {
                                                             TimeSpan gapSplitS = this.actualStart - this.actualStart;
                                                             series.X.Add(gapSplitS.TotalMinutes / 60);
@@ -419,7 +419,7 @@ namespace CalveLin.ActiveReports.Therapy.VentDailyDetails
                                                         durationDuringSession = ((RelativeTimeDataV3)relativeTimeData[i]).Duration;
                                                         splitSessionPass = false;
                                                     }
-                                                    if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
+                                                    else if (((SessionInfoV6)ventSession.sessionInfo).StartTime.Add(((RelativeTimeDataV3)relativeTimeData[i]).RelativeTime) <= ventSession.actualStartTime)
                                                     {
                                                         TimeSpan gapSplitABAC = this.actualStart - this.actualStart;
                                                         series.X.Add(gapSplitABAC.TotalMinutes / 60);
