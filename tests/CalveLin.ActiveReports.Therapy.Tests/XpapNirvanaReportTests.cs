@@ -81,7 +81,7 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         {
             List<List<PrintedItem>> pages = Run("nirvana", ReportElement.ModeSummary, ReportElement.ClearAndObstructedAirwayAndApneaIndex,
                                                 ReportElement.HypopneaAndRERA, ReportElement.PercentOfNightInPeriodicBreathing,
-                                                ReportElement.PercentOfNightInLargeLeakAndPeriodicBreathing);
+                                                ReportElement.PercentOfNightInLargeLeakAndPeriodicBreathing, ReportElement.Histogram);
             List<PrintedItem> items = pages.SelectMany(p => p).ToList();
 
             // REMstar Auto summary of the auto-CPAP nights 11-06 (6.5 h), 11-08 (6 h) and 11-09 (7 h), the auto bi-level summary
@@ -103,6 +103,9 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(new[] { "0.2" }, Texts(items, "textAverageRERAIndex"));               // 0.2, 0.1, 0.3 and 0.1
             Assert.Equal(new[] { "1.9%" }, Texts(items, "fldAvgPctOfNightInPB"));              // 1.5, 3.0, 2.0 and 1.0
             Assert.Equal(new[] { "2Minutes30Seconds" }, Texts(items, "textAverageLargeLeak")); // (180 + 0 + 360 + 60 s) / 4 days
+
+            // the auto bi-level histogram of 11-07: 210 minutes at IPAP 12 and at 13
+            Assert.Equal(new[] { "210.0", "210.0" }, new[] { 12, 13 }.SelectMany(p => Texts(items, "fldIPAPMinutesAtPressure" + p)));
 
             // one flags page per detail night; 11-06's indices weigh its two sessions (3.5 h and 3 h)
             List<List<PrintedItem>> daily = pages.Where(p => Texts(p, "labelTitle").Contains("Sleep Therapy Flags")).ToList();

@@ -262,14 +262,14 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                                     {
                                         (retVal[pressure] as HistogramCounterAtPressureDataV5).CpapCounterAtPressure += (hpData as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;
                                         (retVal[pressure] as HistogramCounterAtPressureDataV5).EpapCounterAtPressure += (hpData as HistogramCounterAtPressureDataV5).EpapCounterAtPressure;
-                                        (retVal[pressure] as HistogramCounterAtPressureDataV5).IpapCounterAtPressure = (retVal[pressure] as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;
+                                        (retVal[pressure] as HistogramCounterAtPressureDataV5).IpapCounterAtPressure += (hpData as HistogramCounterAtPressureDataV5).IpapCounterAtPressure;
                                     }
                                     else
                                     {
                                         newItem = new HistogramCounterAtPressureDataV5 { Pressure = (hpData as HistogramCounterAtPressureDataV5).Pressure };
                                         (newItem as HistogramCounterAtPressureDataV5).CpapCounterAtPressure = (hpData as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;
                                         (newItem as HistogramCounterAtPressureDataV5).EpapCounterAtPressure = (hpData as HistogramCounterAtPressureDataV5).EpapCounterAtPressure;
-                                        (newItem as HistogramCounterAtPressureDataV5).IpapCounterAtPressure = (newItem as HistogramCounterAtPressureDataV5).CpapCounterAtPressure;
+                                        (newItem as HistogramCounterAtPressureDataV5).IpapCounterAtPressure = (hpData as HistogramCounterAtPressureDataV5).IpapCounterAtPressure;
                                         retVal.Add(new KeyValuePair<int, HistogramCounterAtPressureData>(pressure, newItem));
                                     }
                                 }
