@@ -1750,8 +1750,8 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (IsUdf2Vent0())
                 {
-                    float UDf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
-                    if (UDf2Version < 2.03f)
+                    float udf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
+                    if (udf2Version < 2.03f)
                     {
                         data.AverageAHI = this.LocalNA;
                     }
@@ -1932,8 +1932,8 @@ namespace CalveLin.ActiveReports.Therapy
 
                 if (IsUdf2Vent0())
                 {
-                    float UDf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
-                    if (UDf2Version < 2.03f)
+                    float udf2Version = ParseFirmwareVersion(TherapyDataLogic.DeviceFirmwareVersion);
+                    if (udf2Version < 2.03f)
                     {
                         data.AverageAHI = this.LocalNA;
                     }

@@ -124,7 +124,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
             return timeSpan.TotalMinutes;
         }
         private System.Collections.Generic.IDictionary<string, double> GetHistogramChartData(IDictionary<DateTime, 
-            System.Collections.Generic.SortedList<int, HistogramCounterAtPressureData>> MaP, string histogramTypeName)
+            System.Collections.Generic.SortedList<int, HistogramCounterAtPressureData>> timeAtPressures, string histogramTypeName)
         {
             System.Collections.Generic.IDictionary<string, double> chartData =
                 new System.Collections.Generic.SortedList<string, double>();
@@ -146,7 +146,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
             bool isninetyPctReached = false;
             TimeSpan timeSpan1;
             double totalIpapDuration = 0;
-            foreach (HistogramCounterAtPressureData val in MaP[((SessionInfoV6)this.sessionInfo).StartTime].Values)
+            foreach (HistogramCounterAtPressureData val in timeAtPressures[((SessionInfoV6)this.sessionInfo).StartTime].Values)
             {
                 if (sessionDurationInMinutes > 0)
                 {
@@ -173,7 +173,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     }
                 }
             }
-            foreach (HistogramCounterAtPressureData val in MaP[((SessionInfoV6)this.sessionInfo).StartTime].Values)
+            foreach (HistogramCounterAtPressureData val in timeAtPressures[((SessionInfoV6)this.sessionInfo).StartTime].Values)
             {
                 lblTotaliPAPinPressureAxis = "";
                 lblpercentageOfNight = "";

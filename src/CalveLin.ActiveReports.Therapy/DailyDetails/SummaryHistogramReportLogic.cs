@@ -315,18 +315,18 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
         /// <summary>
         /// Returns aggregated data corresponding to given histogram.
         /// </summary>
-        /// <param name="MaP">The set of data to process</param>        
+        /// <param name="countersAtPressure">The set of data to process</param>        
         /// <returns>Aggegated data</returns>
-        private IDictionary<int, HistogramCounterAtPressureData> AggregateDetailedData(IDictionary<DateTime, SortedList<int, HistogramCounterAtPressureData>> MaP)
+        private IDictionary<int, HistogramCounterAtPressureData> AggregateDetailedData(IDictionary<DateTime, SortedList<int, HistogramCounterAtPressureData>> countersAtPressure)
         {
             IDictionary<int, HistogramCounterAtPressureData> aggregatedData = new SortedList<int, HistogramCounterAtPressureData>();
             int pressureValue;
 
             foreach (System.DateTime key1 in this.detailedDays.Keys)
             {
-                if (MaP.ContainsKey(key1))
+                if (countersAtPressure.ContainsKey(key1))
                 {
-                    foreach (HistogramCounterAtPressureData histogramDataAtPressure in MaP[key1].Values)
+                    foreach (HistogramCounterAtPressureData histogramDataAtPressure in countersAtPressure[key1].Values)
                     {
                         pressureValue = (int)((HistogramCounterAtPressureDataV5)histogramDataAtPressure).Pressure;
 
@@ -356,10 +356,10 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
         /// <summary>
         /// Gets histogram chart data
         /// </summary>
-        /// <param name="MaP">The set of data to process</param>
+        /// <param name="timeAtPressures">The set of data to process</param>
         /// <param name="histogramTypeName">Histogram type name</param>
         /// <returns>Histogram Chart Data</returns>
-        private IDictionary<string, double> GetHistogramChartData(IDictionary<int, HistogramCounterAtPressureData> MaP , string histogramTypeName)
+        private IDictionary<string, double> GetHistogramChartData(IDictionary<int, HistogramCounterAtPressureData> timeAtPressures , string histogramTypeName)
         {
             IDictionary<string, double> histogramData = new SortedList<string, double>();
 
@@ -371,7 +371,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
             float cumulativeMinutesAtPressure = 0;
             bool ninetyPctFound = false;
 
-            foreach (var dataAtPressure in MaP.Values)
+            foreach (var dataAtPressure in timeAtPressures.Values)
             {
                 if (this.sessionDurationInMinutes > 0)
                 {
@@ -390,7 +390,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                 }
             }
 
-            foreach (var dataAtPressure in MaP.Values)
+            foreach (var dataAtPressure in timeAtPressures.Values)
             {
                 string strMinsAtPressure = "";
                 string strPctOfSleep = "";

@@ -157,7 +157,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
 
             return sessionDuration.TotalMinutes;
         }
-        private IDictionary<string, double> GetHistogramChartData(IDictionary<DateTime, SortedList<int, List<HistogramCounterAtPressureData>>> MaP, string histogramTypeName)
+        private IDictionary<string, double> GetHistogramChartData(IDictionary<DateTime, SortedList<int, List<HistogramCounterAtPressureData>>> timeAtPressures, string histogramTypeName)
         {
             IDictionary<string, double> dicHistogramData = new SortedList<string, double>();
             string FieldXName = string.Empty, FieldYName = string.Empty, FieldZName = string.Empty, FieldLimitationName = string.Empty,
@@ -174,14 +174,14 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
             double sessionDurationInMinutes = 0.0;
             var ninetyPctDuration = TimeSpan.FromSeconds(0);
             double totalDurationInSeconds = 0.0;
-            if ((null != MaP) && (MaP.ContainsKey(startDate)))
+            if ((null != timeAtPressures) && (timeAtPressures.ContainsKey(startDate)))
             {
-                List<int> keys = new List<int>(MaP[startDate].Keys);
+                List<int> keys = new List<int>(timeAtPressures[startDate].Keys);
                 if (totalSessionDurationInMinutes > 0)
                 {
                     foreach (int key in keys)
                     {
-                        List<HistogramCounterAtPressureData> histoList = MaP[startDate][key];
+                        List<HistogramCounterAtPressureData> histoList = timeAtPressures[startDate][key];
                         foreach (HistogramCounterAtPressureData data in histoList)
                         {
                             if (IsHistogramDataAvailable(data, tableType))
@@ -210,7 +210,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                 foreach (int key in keys)
                 {
                     
-                    List<HistogramCounterAtPressureData> histoList = MaP[startDate][key];
+                    List<HistogramCounterAtPressureData> histoList = timeAtPressures[startDate][key];
                     foreach (HistogramCounterAtPressureData data in histoList)
                     {
                         if (IsHistogramDataAvailable(data, tableType))

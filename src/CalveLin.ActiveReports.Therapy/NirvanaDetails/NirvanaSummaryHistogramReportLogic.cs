@@ -235,7 +235,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
             return totalDuration.TotalMinutes;
         }
 
-        private IDictionary<int,HistogramCounterAtPressureData> AggregateDetailedData(IDictionary<DateTime, SortedList<int,List<HistogramCounterAtPressureData>>> MaP, DailyDetailsSummaryType tabletype)
+        private IDictionary<int,HistogramCounterAtPressureData> AggregateDetailedData(IDictionary<DateTime, SortedList<int,List<HistogramCounterAtPressureData>>> countersAtPressure, DailyDetailsSummaryType tabletype)
         {
             IDictionary<int, HistogramCounterAtPressureData> retVal = new SortedList<int, HistogramCounterAtPressureData>();
             int pressure=0;
@@ -247,7 +247,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
             {
                 foreach (DateTime currentDay in detailedHistogramDays)
                 {
-                    if (MaP.TryGetValue(currentDay, out counterAtPressureData))
+                    if (countersAtPressure.TryGetValue(currentDay, out counterAtPressureData))
                     {
                         foreach (int key in counterAtPressureData.Keys)
                         {
@@ -325,7 +325,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
             return connectionTmspan.TotalMinutes;
         }
 
-        private IDictionary<string, double> GetHistogramChartData(IDictionary<int, HistogramCounterAtPressureData> MaP, string histogramTypeName)
+        private IDictionary<string, double> GetHistogramChartData(IDictionary<int, HistogramCounterAtPressureData> timeAtPressures, string histogramTypeName)
         {
             IDictionary<string, double> seriesMaP = new SortedList<string, double>();
             string colMinAtPr = "", colPcOfNight = "", colFLimUGL = "", colSnoreUGL = "", colReraUGL = "", colRawOa = "", colRawCa = "", colRawHyp = "", colRawAHI = "";
@@ -341,9 +341,9 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
             TimeSpan chartingTime;
             double totalPercentage = 0;
             double totalConnectTime = 0;
-            if (MaP != null)
+            if (timeAtPressures != null)
             {
-                foreach (HistogramCounterAtPressureData data in MaP.Values)
+                foreach (HistogramCounterAtPressureData data in timeAtPressures.Values)
                 {
 
                     if (this.sessionDurationInMinutes > 0)
@@ -367,7 +367,7 @@ namespace CalveLin.ActiveReports.Therapy.NirvanaDetails
                     }
                 }
 
-            foreach (HistogramCounterAtPressureData item in MaP.Values)
+            foreach (HistogramCounterAtPressureData item in timeAtPressures.Values)
             {
                 colMinAtPr = "";
                 colPcOfNight = "";
