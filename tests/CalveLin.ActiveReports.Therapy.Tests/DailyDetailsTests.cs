@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using C1.Win.C1Chart;
 using CalveLin.ActiveReports.DataContainers;
+using CalveLin.TherapyDataContainers.PSTD.V3;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document.Section;
 using Xunit;
@@ -26,9 +27,11 @@ namespace CalveLin.ActiveReports.Therapy.Tests
         }
 
         /// <summary>What the reports of a daily element printed on the daily page of the given date.</summary>
-        private static List<PrintedItem> DailyPage(string data, ReportElement element, DateTime page)
+        private static List<PrintedItem> DailyPage(string data, ReportElement element, DateTime page, Action<TherapyReportSettings> change = null)
         {
-            var factory = new ReportComponentFactory(new TherapyDataReportLogic(ExampleData.Settings(data)));
+            TherapyReportSettings settings = ExampleData.Settings(data);
+            change?.Invoke(settings);
+            var factory = new ReportComponentFactory(new TherapyDataReportLogic(settings));
             var items = new List<PrintedItem>();
             foreach (SectionReport report in factory.GetDailyReportComponent(new ReportComponent { Component = element },
                                                                              factory.GetSortedDailyPageInfo().Single(p => p.SessionDate == page)))
@@ -76,6 +79,11 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             Assert.Equal(new[] { "0.5/2", "1.75/2", "2.08/2", "3/2" }, Points(items, "", 2));
             Assert.Equal(new[] { "3.5/4", "3.75/4" }, Points(items, "", 4));
             Assert.Equal(new[] { "2.42/5" }, Points(items, "", 5));
+
+            // a record without an event (value 0, at 0:10) gets no marker, and the hypopneas keep their times
+            items = DailyPage("xpap", ReportElement.DailySleepAndTherapyFlags, new DateTime(2026, 11, 2, 10, 0, 0),
+                s => s.View.Session.HypopneaFlags[new DateTime(2026, 11, 2, 10, 0, 0)].Insert(0, new RelativeTimeDataV3 { RelativeTime = TimeSpan.FromMinutes(10) }));
+            Assert.Equal(new[] { "0.5/2", "1.75/2", "2.08/2", "3/2" }, Points(items, "", 2));
         }
 
         [Fact]

@@ -200,12 +200,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     case FlagType.VS:
                         for (int i = 0; i < relativeTimeData.Count; ++i)
                         {
-                            series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                             if (((V3.RelativeTimeDataV3)relativeTimeData[i]).Value > 0)
                             {
                                 totalIndices += ((V3.RelativeTimeDataV3)relativeTimeData[i]).Value;
                                 totalOccurrences++;
 
+                                series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                                 series.Y.Add(1);
                             }
                         }
@@ -214,12 +214,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     case FlagType.H:
                         for (int i = 0; i < relativeTimeData.Count; ++i)
                         {
-                            series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                             if (((V3.RelativeTimeDataV3)relativeTimeData[i]).Value > 0)
                             {
                                 totalIndices += ((V3.RelativeTimeDataV3)relativeTimeData[i]).Value;
                                 totalOccurrences++;
 
+                                series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                                 series.Y.Add(2);
                             }
                         }
@@ -228,12 +228,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     case FlagType.OA:
                         for (int i = 0; i < relativeTimeData.Count; ++i)
                         {
-                            series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                             if (((V3.RelativeTimeDataV3)relativeTimeData[i]).Value > 0)
                             {
                                 totalIndices += ((V3.RelativeTimeDataV3)relativeTimeData[i]).Value;
                                 totalOccurrences++;
 
+                                series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                                 series.Y.Add(3);
                             }
                         }
@@ -242,12 +242,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     case FlagType.FL:
                         for (int i = 0; i < relativeTimeData.Count; ++i)
                         {
-                            series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                             if (((V3.RelativeTimeDataV3)relativeTimeData[i]).Value > 0)
                             {
                                 totalIndices += ((V3.RelativeTimeDataV3)relativeTimeData[i]).Value;
                                 totalOccurrences++;
 
+                                series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                                 series.Y.Add(4);
                             }
                         }
@@ -256,12 +256,12 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
                     case FlagType.NR:
                         for (int i = 0; i < relativeTimeData.Count; ++i)
                         {
-                            series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                             if (((V3.RelativeTimeDataV3)relativeTimeData[i]).Value > 0)
                             {
                                 totalIndices += ((V3.RelativeTimeDataV3)relativeTimeData[i]).Value;
                                 totalOccurrences++;
 
+                                series.X.Add(((V3.RelativeTimeDataV3)relativeTimeData[i]).RelativeTime.TotalMinutes / 60);
                                 series.Y.Add(5);
                             }
                         }
