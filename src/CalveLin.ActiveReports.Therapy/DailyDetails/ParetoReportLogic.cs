@@ -116,11 +116,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
 
         private DateTime GetStartTime(IList<DateTime> days)
         {
-            List<DateTime> localDays = new List<DateTime>();
-            if (this.reportLogic is NirvanaReportLogic)
-            {
-                localDays = new List<DateTime>(days);
-            }
+            List<DateTime> localDays = new List<DateTime>(days);
             localDays.Sort();
 
             if (localDays.Count > 0)
@@ -133,11 +129,7 @@ namespace CalveLin.ActiveReports.Therapy.DailyDetails
 
         private DateTime GetEndTime(IList<DateTime> days)
         {
-            List<DateTime> localDays = new List<DateTime>();
-            if (this.reportLogic is NirvanaReportLogic)
-            {
-                localDays = new List<DateTime>(days);
-            }
+            List<DateTime> localDays = new List<DateTime>(days);
 
             localDays.Sort();
 
