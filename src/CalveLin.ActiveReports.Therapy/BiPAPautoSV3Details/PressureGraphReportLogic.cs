@@ -398,6 +398,15 @@ namespace CalveLin.ActiveReports.Therapy.BiPAPautoSV3Details
                                 chartDataSeries.Y.Add(((RelativeTimeDataV3)relativeTimeData[index]).Value);
                             }
                         }
+
+                        TimeWeightedValue averageValue;
+                        if (!averageData.TryGetValue(pressureType, out averageValue))
+                        {
+                            averageValue = new TimeWeightedValue();
+                            averageData.Add(pressureType, averageValue);
+                        }
+
+                        averageValue.Add(((RelativeTimeDataV3)relativeTimeData[index]).Duration, ((RelativeTimeDataV3)relativeTimeData[index]).Value);
                     }
                     minutesBeforeSession += ((RelativeTimeDataV3)relativeTimeData[index]).Duration;
                 }
