@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using C1.Win.C1Chart;
 using CalveLin.ActiveReports.DataContainers;
+using CalveLin.TherapyDataContainers;
+using CalveLin.TherapyDataContainers.Base;
 using GrapeCity.ActiveReports.Document.Section;
 using Xunit;
 
@@ -74,6 +76,16 @@ namespace CalveLin.ActiveReports.Therapy.Tests
             ChartDataSeries apneas = chart.ChartGroups.Group0.ChartData.SeriesList.Cast<ChartDataSeries>()
                 .Single(s => s.Length > 0 && Convert.ToDouble(s.Y[0]) == 3);
             Assert.Equal(new[] { 1.17, 2.67, 3.33 }, Enumerable.Range(0, apneas.Length).Select(i => Math.Round(Convert.ToDouble(apneas.X[i]), 2)));
+
+            // an xPAP Super large-summary day in auto bi-level gets the auto bi-level summary, of that day alone (AI 1.0 + HI 1.4)
+            TherapyReportSettings settings = ExampleData.Settings("xpap");
+            settings.View.Day.LastOfDayTherapyModes[new DateTime(2026, 11, 5)] = TherapyModes.BiPAPAutoBiLevel;
+            settings.View.Day.LastOfDayDeviceDataSources[new DateTime(2026, 11, 5)] = DeviceDataSource.LargeSummary;
+            List<GrapeCity.ActiveReports.SectionReport> summaries = new ReportComponentFactory(new TherapyDataReportLogic(settings))
+                .GetReportComponent(new ReportComponent { Component = ReportElement.ModeSummary });
+            GrapeCity.ActiveReports.SectionReport autoBiLevel = summaries.Single(r => r.GetType().Name == "AutoBiLevelSummaryReport");
+            autoBiLevel.Run();
+            Assert.Equal(new[] { "2.4" }, Texts(autoBiLevel.Document.Pages.SelectMany(p => p.Items), "fldAvgAHI"));
         }
 
         [Fact]

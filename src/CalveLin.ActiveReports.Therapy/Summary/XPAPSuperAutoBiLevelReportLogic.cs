@@ -53,7 +53,7 @@ namespace CalveLin.ActiveReports.Therapy.Summary
             {
                 if (((DataModeSourceSpanV5)value).SourceCategory == SourceCategories.SDCC && ((DataModeSourceSpanV5)value).DeviceDataSource != DeviceDataSource.CrozEXCMssgDS && ((DataModeSourceSpanV5)value).DeviceDataSource != DeviceDataSource.BDPSDS && ((DataModeSourceSpanV5)value).DeviceDataSource != DeviceDataSource.CrozEXTitrDS)
                 {
-                    if (((DataModeSourceSpanV5)value).TherapyMode == TherapyModes.Auto_CPAP || ((DataModeSourceSpanV5)value).TherapyMode == TherapyModes.S_Auto_CPAP)
+                    if (((DataModeSourceSpanV5)value).TherapyMode == TherapyModes.BiPAPAutoBiLevel || ((DataModeSourceSpanV5)value).TherapyMode == TherapyModes.BiPAPAutoBiLevelHybrid)
                     {
                         abModeSpans.Add(((DataModeSourceSpanV5)value).StartDate, value);
                     }
